@@ -1,0 +1,488 @@
+using JEdiParse.Models;
+using JEdiParse.Services;
+using CylaVan;
+using Models;
+using Services;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Services
+{
+    public class ImporterDocsCcFromEdiFiles : IImporterDocsCcFromEdiFiles
+    {
+        private CylaVanFrmMain cylaVan;
+        private string fileFilter = Config.ParCC_EDI1_DefaultFilter;
+        private string initialDirectory = Config.MobilePCInsoftEDIPath_PcToDevice;
+        /// <summary>
+        /// These counters are never reset, so an instance used for several imports accumulates
+        /// totals across runs.
+        /// </summary>
+        private int DocOK = 0;
+        private int DocNOOK = 0;
+        private int ProductUpdateOrInsert = 0;
+        public bool CombinationOfSameItems = false;
+
+        public ImporterDocsCcFromEdiFiles(CylaVanFrmMain cylaVanFrm)
+        {
+            if (cylaVanFrm != null)
+            {
+                cylaVan = cylaVanFrm;
+            }
+        }
+
+        /// <summary>
+        /// In command mode files are collected from the default directory with the default filter
+        /// without any dialog; otherwise the operator chooses them, and cancelling yields an empty
+        /// list.
+        /// </summary>
+        private List<string> GetFiles()
+        {
+            List<string> files = new List<string>();
+            OpenFileDialog ofd = new OpenFileDialog();
+            ofd.Multiselect = true;
+            ofd.InitialDirectory = initialDirectory;
+            ofd.Filter = fileFilter;
+            if (cylaVan.IsCommandMode())
+            {
+                ImportFilesService ifs = new ImportFilesService();
+                files = ifs.GetFiles(ofd.InitialDirectory, ofd.Filter);
+
+                return files;
+            }
+            else
+            {
+                ofd.ShowDialog();
+                if (ofd.FileNames.Length > 0)
+                {
+                    foreach (string file in ofd.FileNames)
+                    {
+                        files.Add(file);
+                    }
+                }
+
+                return files;
+            }
+        }
+
+        // dla base
+        private void UpdateBaseSQLite(SQLiteConnection sQLiteConnection)
+        {
+            sQLiteConnection.Open();
+            SQLiteCommand cmd = sQLiteConnection.CreateCommand();
+            cmd.CommandText = "pragma table_info('DocTable1')";
+            DataTable mData = new DataTable();
+            using (SQLiteDataAdapter myDataAdapter = new SQLiteDataAdapter(cmd))
+            {
+                myDataAdapter.Fill(mData);
+            }
+            if (mData != null)
+            {
+                if (mData.Select("name = 'CreatedAt'")?.Length == 0)
+                {
+                    cmd = sQLiteConnection.CreateCommand();
+                    cmd.CommandText = "alter table DocTable1 add column CreatedAt TIMESTAMP DEFAULT CURRENT_TIMESTAMP NOT NULL";
+                    cmd.ExecuteNonQuery();
+                }
+                if (mData.Select("name = 'DocIsCC'")?.Length == 0)
+                {
+                    cmd = sQLiteConnection.CreateCommand();
+                    cmd.CommandText = "ALTER TABLE DocTable1 ADD COLUMN DocIsCC INTEGER default 0";
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            sQLiteConnection.Close();
+        }
+
+        /// <summary>
+        /// Writes one document header and all its positions in a single transaction, so a file is
+        /// stored completely or not at all.
+        /// </summary>
+        private InventoryDocument_CCEDI Save(InventoryDocument_CCEDI document)
+        {
+            string exceptionText = string.Empty;
+            using (SQLiteConnection sQLiteConnection = new SQLiteConnection(Config.ConnectionStringSQLite))
+            {
+                SQLiteTransaction sQLiteTransaction = null;
+                try
+                {
+                    // The schema check opens and closes the connection itself, so it must run
+                    // before the Open below, and its column changes are not part of the document
+                    // transaction.
+                    UpdateBaseSQLite(sQLiteConnection);
+
+                    sQLiteConnection.Open();
+                    sQLiteTransaction = sQLiteConnection.BeginTransaction();
+                    SQLiteCommand cmd = sQLiteConnection.CreateCommand();
+
+                    cmd.Parameters.AddWithValue("DocOpis", document.DocOpis);
+                    cmd.Parameters.AddWithValue("DocTyp", document.DocType);
+                    cmd.Parameters.AddWithValue("DocIsCC", document.DocIsCC);
+                    cmd.CommandText = "INSERT INTO DocTable1 (DocOpis, DocTyp, DocIsCC) VALUES (@DocOpis, @DocTyp, @DocIsCC)";
+                    cmd.ExecuteNonQuery();
+
+                    // The new document id is read on the same connection right after the insert,
+                    // so it refers to the DocTable1 row just written and links all positions to
+                    // it.
+                    cmd.CommandText = "SELECT last_insert_rowid()";
+                    object lastinsertrowid = cmd.ExecuteScalar();
+
+                    // Each position checks Table2 for the barcode within this document and Table1
+                    // for the barcode in the product base, and both lookups see rows inserted
+                    // earlier in the same transaction, so repeated barcodes in one file are found.
+                    foreach (Doc_CCEDI position in document.Positions)
+                    {
+                        cmd.Parameters.Clear();
+                        cmd.Parameters.AddWithValue("@DocId1", lastinsertrowid);
+                        cmd.Parameters.AddWithValue("@KodKreskowy1", position.Barcode);
+                        cmd.CommandText = "SELECT IloscZad from Table2 where DocId1 = @DocId1 and KodKreskowy1 = @KodKreskowy1";
+                        object findDuplicationProduct_inner = cmd.ExecuteScalar();
+
+                        cmd.Parameters.Clear();
+                        cmd.Parameters.AddWithValue("@KodKreskowy", position.Barcode);
+                        cmd.CommandText = "SELECT Nazwa from Table1 where KodKreskowy = @KodKreskowy";
+                        object findDuplicationProduct_main = cmd.ExecuteScalar();
+
+                        // Table2
+                        float? qtyPresetTmp = 0;
+                        // With merging off, or on the first occurrence of a barcode in this
+                        // document, every file line becomes its own Table2 row; with merging on,
+                        // later lines for the same barcode add to the first row, so 3 then 2 gives
+                        // one row with IloscZad 5.
+                        if (findDuplicationProduct_inner == null || !CombinationOfSameItems)
+                        {
+                            cmd.Parameters.Clear();
+                            cmd.Parameters.AddWithValue("@KodKreskowy1", position.Barcode);
+                            cmd.Parameters.AddWithValue("@IloscZad", position.QtyPreset);
+                            cmd.Parameters.AddWithValue("@Ilosc", 0);
+                            cmd.Parameters.AddWithValue("@DocId1", lastinsertrowid);
+
+                            cmd.CommandText = "INSERT INTO Table2 (KodKreskowy1, IloscZad, DocId1, Ilosc) VALUES (@KodKreskowy1, @IloscZad, @DocId1, @Ilosc)";
+                            cmd.ExecuteNonQuery();
+                            // Only inserted rows are counted; the summary reports merged lines as
+                            // file positions minus this count, e.g. 10 lines with 7 inserted gives
+                            // 3 merged.
+                            document.InsertedPosition++;
+                        }
+                        else if (findDuplicationProduct_inner != null && CombinationOfSameItems)
+                        {
+                            float? receiveQuantityXml = position.QtyPreset;
+                            float wQuantityCSV = (float)Convert.ChangeType(findDuplicationProduct_inner, typeof(float));
+                            // Adding a null preset quantity yields null, so a line without a
+                            // quantity turns the merged IloscZad into null rather than keeping the
+                            // stored value.
+                            float? valueTotal = (receiveQuantityXml + wQuantityCSV);
+                            qtyPresetTmp = (valueTotal == null ? (float?)null : valueTotal);
+
+                            cmd.Parameters.Clear();
+                            cmd.Parameters.AddWithValue("@KodKreskowy1", position.Barcode);
+                            cmd.Parameters.AddWithValue("@IloscZad", qtyPresetTmp);
+                            cmd.Parameters.AddWithValue("@DocId1", lastinsertrowid);
+
+                            cmd.CommandText = "UPDATE Table2 Set IloscZad = @IloscZad where (KodKreskowy1 = @KodKreskowy1 and DocId1 = @DocId1)";
+                            cmd.ExecuteNonQuery();
+                        }
+
+                        // Table1
+                        if (findDuplicationProduct_main == null && position.Name != null)
+                        {
+                            cmd.Parameters.Clear();
+                            cmd.Parameters.AddWithValue("@KodKreskowy", position.Barcode);
+                            cmd.Parameters.AddWithValue("@Nazwa", position.Name);
+                            cmd.Parameters.AddWithValue("@CenaPC", (position.PricePurchase == null ? DBNull.Value : (object)Convert.ToDecimal(position.PricePurchase)));
+                            cmd.Parameters.AddWithValue("@CenaPC2", (position.PriceSell == null ? DBNull.Value : (object)Convert.ToDecimal(position.PriceSell)));
+                            cmd.Parameters.AddWithValue("@IloscPC", (position.QtyStock == null ? DBNull.Value : (object)Convert.ToDecimal(position.QtyStock)));
+                            cmd.Parameters.AddWithValue("@Indeks", position.Index);
+                            cmd.Parameters.AddWithValue("@Jednostka", position.Unit);
+                            cmd.Parameters.AddWithValue("@CenaZaJednostke", position.PricePerUnit);
+                            cmd.Parameters.AddWithValue("@Dzielnik", (position.Divisor == null ? DBNull.Value : (object)Convert.ToDecimal(position.Divisor)));
+
+                            cmd.CommandText = "INSERT INTO Table1 (KodKreskowy, Nazwa, CenaPC, CenaPC2, IloscPC, Indeks, Jednostka, CenaZaJednostke, Dzielnik) VALUES (@KodKreskowy, @Nazwa, @CenaPC, @CenaPC2, @IloscPC, @Indeks, @Jednostka, @CenaZaJednostke, @Dzielnik)";
+                            cmd.ExecuteNonQuery();
+                            ProductUpdateOrInsert++;
+                        }
+                    }
+
+                    sQLiteTransaction?.Commit();
+                }
+                catch (SQLiteException ex)
+                {
+                    document.Exception = ex.Message;
+                    sQLiteTransaction?.Rollback();
+                }
+                finally
+                {
+                    sQLiteTransaction?.Dispose();
+                }
+            }
+            return document;
+        }
+
+        private int GetDocsCount()
+        {
+            int lastInsertedDocId = 0;
+            using (SQLiteConnection sQLiteConnection = new SQLiteConnection(Config.ConnectionStringSQLite))
+            {
+                try
+                {
+                    sQLiteConnection.Open();
+                    SQLiteCommand cmd = sQLiteConnection.CreateCommand();
+                    cmd.CommandText = "SELECT Count(*) from DocTable1";
+                    lastInsertedDocId = (int)Convert.ChangeType(cmd.ExecuteScalar(), typeof(int));
+                }
+                catch (SQLiteException)
+                {
+                }
+            }
+            return lastInsertedDocId;
+        }
+
+        /// <summary>
+        /// The document description is the file name without extension, and the type falls back to
+        /// STD when no default type is configured.
+        /// </summary>
+        private InventoryDocument_CCEDI SetDocHead(string fileName)
+        {
+            InventoryDocument_CCEDI document = new InventoryDocument_CCEDI();
+
+            string fileForOP = Path.GetFileNameWithoutExtension(fileName);
+            document.DocOpis = fileForOP;
+            document.DocType = !String.IsNullOrEmpty(Config.ParCC_EDI5_DefaultDocType) ? Config.ParCC_EDI5_DefaultDocType : "STD";
+            return document;
+        }
+
+        /// <summary>
+        /// Reads one file, saves it when it parsed without errors and has positions, and returns a
+        /// one-line result for the operator; each outcome increments exactly one of DocOK or
+        /// DocNOOK.
+        /// </summary>
+        private string GetDocFromFileAndInsertToBase(string fileName)
+        {
+            string error = string.Empty;
+            string setIndexNameForErrors = string.Empty;
+            ListFromFile<Doc_CCEDI> fromFile = new ListFromFile<Doc_CCEDI>(FieldsInFileDefine_CCEDI(), fileName, setIndexNameForErrors);
+
+            // The merge setting is read again for every file, so a change in configuration applies
+            // from the next file on.
+            CombinationOfSameItems = Config.ParCC_EDI6_CombinationOfSameItems;
+
+            List<Doc_CCEDI> listObjFromFile = fromFile.GetList();
+            InventoryDocument_CCEDI document = SetDocHead(fileName);
+
+            document.Positions = listObjFromFile;
+            document.DocIsCC = 1;
+
+            // Parse errors take priority over the content: a file with any error is not saved even
+            // if some lines were read.
+            if (fromFile != null && fromFile.Errors.Count == 0 && listObjFromFile?.Count > 0)
+            {
+                document = Save(document);
+                if (string.IsNullOrEmpty(document.Exception))
+                {
+                    DocOK++;
+                    return string.Format("Dokument: {0}, W pliku: {1}, Na dokumencie: {2}, Złączonych: {3}", document.DocOpis, document.Positions.Count, document.InsertedPosition, (document.Positions.Count - document.InsertedPosition));
+                }
+                else
+                {
+                    DocNOOK++;
+                    return "Dokument: " + document.DocOpis + ", Błąd: " + document.Exception;
+                }
+            }
+            else if (fromFile != null && fromFile.Errors.Count > 0)
+            {
+                DocNOOK++;
+
+                // Every parse error is written to the log separately, while the returned line only
+                // carries their count.
+                foreach (string item in fromFile?.Errors)
+                {
+                    HelperMethodsService.SaveLog(new Logs
+                    {
+                        LOG_Description = "Błąd przetwarzania pliku CSV C&C " + document.DocOpis + " -> " + item
+                    });
+                }
+                return string.Format("Dokument: {0}, Błędów w przetwarzaniu pliku: {1}, szczegóły w logu.", document.DocOpis, fromFile?.Errors.Count);
+            }
+            else if (listObjFromFile?.Count == 0)
+            {
+                DocNOOK++;
+                return "Dokument: " + document.DocOpis + ", Błąd: Brak pozycji na dokumencie";
+            }
+            else
+            {
+                DocNOOK++;
+                return "Dokument: " + document.DocOpis + ", Błąd: nieokreślony";
+            }
+        }
+
+        /// <summary>
+        /// Imports every selected file, refreshes the device product base when at least one
+        /// document was saved, copies the base to the devices and reports a summary; returns an
+        /// empty string only if nothing failed before the summary, otherwise the error text or the
+        /// summary.
+        /// </summary>
+        public string GetDocsFromFilesAndInsertToBase(bool tryb_testowy, Label lab_info = null, CylaVanFrmMain cylaVan = null)
+        {
+            string error = string.Empty;
+            bool labInfo_cylaVanFrmMain_Loaded = false;
+
+            if (lab_info != null && cylaVan != null)
+            {
+                labInfo_cylaVanFrmMain_Loaded = true;
+            }
+
+            List<string> filesForImport = GetFiles();
+            if (filesForImport?.Count < 1)
+            {
+                error = "Brak plików do importu";
+                // Label and form messages are shown only when both were passed in; otherwise
+                // results reach only the return value and the log.
+                if (labInfo_cylaVanFrmMain_Loaded) lab_info.Text += cylaVan.GetTimeNowNoStatic() + error;
+                return error;
+            }
+
+            foreach (string item in filesForImport)
+            {
+                if (labInfo_cylaVanFrmMain_Loaded) lab_info.Text += cylaVan.GetTimeNowNoStatic() + GetDocFromFileAndInsertToBase(item);
+            }
+
+            if (DocOK > 0)
+            {
+                // kopiowanie towarów do android baz
+                int percentProgress = 1;
+                // The shared connection string is switched to the mobile database file here, so
+                // every later SQLite access that uses Config.ConnectionStringSQLite goes to that
+                // file.
+                Config.ConnectionStringSQLite = string.Format("Data Source ={0};Version=3", Config.MobilePCPath + Config.MobileBaseFileSQLite);
+                UnitOfWorkSQLite unitOfWorkSQLite = new UnitOfWorkSQLite();
+                JM_EDIServiceSQLite jM_EDIServiceSQLite = new JM_EDIServiceSQLite();
+
+                // dla ili na dokumencie jest bezpieczniej załadować wszystkie towary jednym wywolaniem bez doładowywania
+                DataTable fakeDocHeaders = null;
+                DataTable fakeDocPositions = null;
+                IResult<int> resultAndSetHeadDoc = jM_EDIServiceSQLite
+                    .SQLite_SaveTowaryOnlyStartOrFinish(false, false, true, fakeDocPositions, fakeDocHeaders, 0, 0, "", percentProgress);
+
+                if (resultAndSetHeadDoc.MessageM != null && (resultAndSetHeadDoc.MessageM.TypeMessage != TypeMessageEnum.Success))
+                {
+                    error = resultAndSetHeadDoc.MessageM.Text;
+                    if (labInfo_cylaVanFrmMain_Loaded) lab_info.Text += cylaVan.GetTimeNowNoStatic() + resultAndSetHeadDoc.MessageM.Text;
+                }
+                else
+                {
+                    error = "";
+                }
+
+                GC.Collect();
+            }
+
+            // kopiowanie bazy na android base
+            if (error == "" && !tryb_testowy & labInfo_cylaVanFrmMain_Loaded) error = cylaVan.CopySQLBaseToAndroidBaseFormDevice();
+
+            if (error != "")
+            {
+                if (labInfo_cylaVanFrmMain_Loaded) cylaVan.TerminalInfoNoStatic("Uwaga: ", "Błąd podczas ładowania dokumentów ! \n" + error + "\nSzczegóły w pliku " + Config.LogFileName + ".", ToolTipIcon.Error);
+                HelperMethodsService.SaveLog(new Logs
+                {
+                    LOG_Description = "Błąd podczas ładowania towarów z dokumentów -> " + error
+                });
+            }
+
+            if (error == "")
+            {
+                error = string.Format("Zapisano dokumentów: {0}, Błędnych dokumentów: {1}, Zaktualizowanych produktów: {2}", DocOK, DocNOOK, ProductUpdateOrInsert);
+
+                // The notification icon follows the outcome: warning for mixed results, error when
+                // no document was saved, info when all succeeded.
+                if (DocNOOK > 0 && DocOK > 0)
+                {
+                    if (labInfo_cylaVanFrmMain_Loaded) cylaVan.TerminalInfoNoStatic("Uwaga: ", error, ToolTipIcon.Warning);
+                }
+                if (DocNOOK > 0 && DocOK == 0)
+                {
+                    if (labInfo_cylaVanFrmMain_Loaded) cylaVan.TerminalInfoNoStatic("Uwaga: ", error, ToolTipIcon.Error);
+                }
+                if (DocNOOK == 0 && DocOK > 0)
+                {
+                    if (labInfo_cylaVanFrmMain_Loaded) cylaVan.TerminalInfoNoStatic("Uwaga: ", error, ToolTipIcon.Info);
+                }
+
+                if (labInfo_cylaVanFrmMain_Loaded) lab_info.Text += cylaVan.GetTimeNowNoStatic() + error;
+                HelperMethodsService.SaveLog(new Logs
+                {
+                    LOG_Description = "Podsumowanie ładowania dokumentów -> " + error
+                });
+            }
+
+            return error;
+        }
+
+        /// <summary>
+        /// Maps file columns to Doc_CCEDI properties: Kod to Barcode, Nazwa to Name and Ilosc to
+        /// QtyPreset; other product fields are not read from the file and stay null.
+        /// </summary>
+        static List<FieldInFile> FieldsInFileDefine_CCEDI()
+        {
+            FieldsInFile fieldInFile = new FieldsInFile()
+            {
+                Fields = new List<FieldInFile>
+                {
+                    new FieldInFile{Name="Barcode", EdiName = "Kod"},
+                    new FieldInFile{Name="Name", EdiName = "Nazwa"},
+                    new FieldInFile{Name="QtyPreset", EdiName = "Ilosc"}
+                }
+            };
+            return fieldInFile.Fields;
+        }
+    }
+
+    public class ProductInfo_CCEDI
+    {
+        [Index(0)]
+        public string Name { get; set; }
+
+        [Index(0)]
+        public string Index { get; set; }
+
+        [Index(0)]
+        public string Unit { get; set; }
+
+        [Index(0)]
+        public string PricePerUnit { get; set; }
+
+        [Index(0)]
+        public string Barcode { get; set; }
+
+        [Index(0)]
+        public float? QtyStock { get; set; }
+
+        [Index(0)]
+        public float? PricePurchase { get; set; }
+
+        [Index(0)]
+        public float? PriceSell { get; set; }
+
+        [Index(0)]
+        public float? Divisor { get; set; }
+    }
+
+    public class Doc_CCEDI : ProductInfo_CCEDI
+    {
+        [Index(0)]
+        public float? QtyPreset { get; set; }
+    }
+
+    public class InventoryDocument_CCEDI
+    {
+        public List<Doc_CCEDI> Positions;
+        public string DocOpis;
+        public string DocType;
+        public int DocIsCC;
+        public string Exception;
+        public int InsertedPosition;
+    }
+}
