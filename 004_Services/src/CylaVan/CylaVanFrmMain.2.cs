@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using CylaVan.Services;
-using CylaVan.Models;
+using Services;
+using Models;
 using CylaVan.Properties;
 
 namespace CylaVan

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using OpenNETCF.Desktop.Communication;
-using CylaVan.Models;
+using Models;
 using CylaVan.Properties;
 using JMTPUtilities;
 

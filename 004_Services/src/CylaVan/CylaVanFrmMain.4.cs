@@ -4,8 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using CylaVan.Models;
-using CylaVan.Services;
+using Models;
+using Services;
 
 namespace CylaVan
 {

@@ -1,12 +1,10 @@
 namespace CylaVan
 {
     using JBaseReader;
-    using CylaVan.Services;
+    using Services;
     using JMTPUtilities;
-    using TalvarelMobile;
     using MySql.Data.MySqlClient;
     using OpenNETCF.Desktop.Communication;
-    using rmSerwer;
     using System;
     using System.Data;
     using System.Data.SqlClient;
@@ -227,7 +225,7 @@ namespace CylaVan
 
             if (result != "1" && result != "")
             {
-                this.TerminalInfo("Uwaga: ", "Błąd podczas ładowania towarów z CSV ! \n" + result + "\nSzczegóły w pliku " + Models.Config.LogFileName + ".", ToolTipIcon.Error);
+                TerminalInfo("Uwaga: ", "Błąd podczas ładowania towarów z CSV ! \n" + result + "\nSzczegóły w pliku " + Models.Config.LogFileName + ".", ToolTipIcon.Error);
                 Services.HelperMethodsService.SaveLog(new Models.Logs { LOG_Description = "Błąd podczas ładowania towarów z CSV -> " + result });
             }
 
@@ -317,7 +315,7 @@ namespace CylaVan
 
             if (result != "1" && result != "")
             {
-                this.TerminalInfo("Uwaga: ", "Błąd podczas ładowania towarów z TXT stała długość ! \n" + result + "\nSzczegóły w pliku " + Models.Config.LogFileName + ".", ToolTipIcon.Error);
+                TerminalInfo("Uwaga: ", "Błąd podczas ładowania towarów z TXT stała długość ! \n" + result + "\nSzczegóły w pliku " + Models.Config.LogFileName + ".", ToolTipIcon.Error);
                 Services.HelperMethodsService.SaveLog(new Models.Logs { LOG_Description = "Błąd podczas ładowania towarów z TXT stała długość -> " + result });
             }
 
@@ -376,7 +374,7 @@ namespace CylaVan
             if (messageErr != "")
             {
                 // The message and log text name PCM7 even though this path imports from Excel.
-                this.TerminalInfo("Uwaga: ", "Błąd podczas ładowania towarów z PCM7 ! \n" + messageErr + "\nSzczegóły w pliku " + Models.Config.LogFileName + ".", ToolTipIcon.Error);
+                TerminalInfo("Uwaga: ", "Błąd podczas ładowania towarów z PCM7 ! \n" + messageErr + "\nSzczegóły w pliku " + Models.Config.LogFileName + ".", ToolTipIcon.Error);
                 Services.HelperMethodsService.SaveLog(new Models.Logs { LOG_Description = "Błąd podczas ładowania towarów z PCM7 -> " + messageErr });
             }
 
@@ -607,7 +605,7 @@ where Aktywny {1}
 
             if (messageErr != "")
             {
-                this.TerminalInfo("Uwaga: ", "Błąd podczas ładowania towarów z PCM7 ! \n" + messageErr + "\nSzczegóły w pliku " + Models.Config.LogFileName + ".", ToolTipIcon.Error);
+                TerminalInfo("Uwaga: ", "Błąd podczas ładowania towarów z PCM7 ! \n" + messageErr + "\nSzczegóły w pliku " + Models.Config.LogFileName + ".", ToolTipIcon.Error);
                 Services.HelperMethodsService.SaveLog(new Models.Logs { LOG_Description = "Błąd podczas ładowania towarów z PCM7 -> " + messageErr });
             }
 

@@ -5,18 +5,13 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Models;
 using Services;
-using JMobileInwServer;
 using System.IO;
 using System.Data.SqlClient;
-using JMvvmLight.GUIInterfaces;
-using Devices_GUI;
 using System.Net.NetworkInformation;
 using CylaVan.GUI;
 using rms.parametry;
 using JMTPUtilities;
-using JEdiParseLib;
 using NPOI.SS.UserModel;
-using JExcelReader_NPOI;
 using MySql.Data.MySqlClient;
 
 namespace CylaVan

@@ -10,7 +10,6 @@ using System.Data.SqlServerCe;
 using System.Data.SQLite;
 using Models;
 using JMTPUtilities;
-using PlikiCSV;
 using NPOI.XSSF.UserModel;
 using NPOI.XSSF;
 using NPOI.HSSF.UserModel;

@@ -1,5 +1,5 @@
-using CylaVan.Models;
-using CylaVan.Services;
+using Models;
+using Services;
 using JMTPUtilities;
 using NPOI.HSSF.Util;
 using OpenNETCF.Desktop.Communication;
@@ -25,12 +25,12 @@ namespace CylaVan
         private ProfilesService profilesService;
         private IJM_EDIServiceSDF jm_ediServiceSDF;
 
-        global::CylaVan.Services.UnitOfWorkSDF unitOfWorkSDF;
+        global::Services.UnitOfWorkSDF unitOfWorkSDF;
         private IJM_EDIService jm_ediService;
-        global::CylaVan.Services.UnitOfWork unitOfWork;
+        global::Services.UnitOfWork unitOfWork;
 
         private IJM_EDIServiceSQLite jm_ediServiceSQLite;
-        global::CylaVan.Services.UnitOfWorkSQLite unitOfWorkSQLite;
+        global::Services.UnitOfWorkSQLite unitOfWorkSQLite;
         
         /// <summary>
         /// The static label, tray icon, RAPI and device fields are shared across the process. The

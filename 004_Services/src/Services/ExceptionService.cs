@@ -4,7 +4,7 @@ namespace Services
     using System;
     public class ExceptionService
     {
-        public static string GetException(Exception ex, string title, LogTypeEnum logTypeEnum = LogTypeEnum.Exception,string user = null)
+        public static string GetException(Exception ex, string title = null, LogTypeEnum logTypeEnum = LogTypeEnum.Exception,string user = null)
         {
             string exception = ex.Message;
             exception = string.Format("{0} \n{1} \n{2}", title, exception, GetError(ex));

@@ -9,9 +9,6 @@ using CylaVan;
 using CylaVan.GUI;
 using System.Data.SqlServerCe;
 using System.Data.SQLite;
-using Csv;
-using Edi;
-using mormo;
 
 namespace Services
 {
@@ -33,7 +30,7 @@ namespace Services
 
             string sql = new ImporterFromWinshopMSSQL().zapytanie_SQL;
 
-            return jm_ediService.FT_DGV_GetUniversal(TypeQuery.SelectTable, sql);
+            return jm_ediService.FT_DGV_GetUniversal("", sql);
         }
 
         private IResult<bool> IsCodeInBase(string code)

@@ -2,12 +2,9 @@ namespace Services
 {
     using System;
     using System.IO;
-    using Csv;
-    using Edi;
 
     using Models;
 
-    using mormo;
 
     public class HelperMethodsService
     {

@@ -13,7 +13,7 @@ namespace Services
         /// </summary>
         /// <param name="sqlat">string, zapytanie sql</param>
         /// <param name="par1">string, parametr dodatkowy</param>
-        IResult<DataTable> SQLite_SQL_Table(string sqlat, string par1);
+        IResult<DataTable> SQLite_SQL_Table(string sqlat, string par1 = "");
 
         /// <summary>
         /// Metoda oferuje wykonanie wskazanego zapytania SQL dla bazy SQLite.

@@ -1,4 +1,3 @@
-using Common.CommonHelperMethods;
 using Microsoft.VisualBasic;
 using Models;
 using System;

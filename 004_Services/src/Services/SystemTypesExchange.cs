@@ -169,13 +169,13 @@ namespace Services
 
             switch (Config.ParametrSystemMagazynowyNo)
             {
-                case (int)Models.SystemImportProductsEnum.CegidY2_INVENT:
+                case (int)Models.SystemImportProductsEnum.EWID_Cegid:
 
                     result = string.IsNullOrEmpty(Config.ParCegidY2FromDevice_NameFilter) ? "INVENT_Y2_" + doc_name + ".TXT" : Config.ParCegidY2FromDevice_NameFilter.Replace("DOK_NAZWA", doc_name);
                     break;
 
 
-                case (int)Models.SystemImportProductsEnum.Y2:
+                case (int)Models.SystemImportProductsEnum.Winshop_MSSQL12:
                     result = string.IsNullOrEmpty(Config.Par_FileFromDeviceWinshop1_NameFilter) ? "INVENT.txt" : Config.Par_FileFromDeviceWinshop1_NameFilter.Replace("DOK_NAZWA", doc_name);
                     break;
                 default:
@@ -210,7 +210,7 @@ namespace Services
             string folderpath = @"Kopie_plikow\";
             switch (Config.ParametrSystemMagazynowyNo)
             {
-                case (int)Models.SystemImportProductsEnum.Y2:
+                case (int)Models.SystemImportProductsEnum.Winshop_MSSQL12:
                     result = Config.MobilePCInsoftEDIPath + folderpath + Path.GetFileNameWithoutExtension(fileonlyname) + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmssfff") + Path.GetExtension(fileonlyname);
                     break;
                 case (int)Models.SystemImportProductsEnum.YAPOS:

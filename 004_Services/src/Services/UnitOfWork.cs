@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Transactions;
 using Models;
-using Models.ViewModels;
-using Models.SqlParameters;
 namespace Services
 {
     public class UnitOfWork : Services.IUnitOfWork
