@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -19,6 +22,48 @@ namespace Tests
             foreach (var file in Directory.GetFiles(source))
                 File.Copy(file, Path.Combine(target, Path.GetFileName(file)));
             return target + Path.DirectorySeparatorChar;
+        }
+
+        /// <summary>Writes the settings file the program loads at start; elements C1..C36 as the program names them.</summary>
+        public static void Settings(string dir, params string[] elements)
+        {
+            var xml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Config>\n<C1>TALVAREL-Serwer</C1>\n<C2>v1.0</C2>\n";
+            for (int i = 0; i < elements.Length; i += 2)
+                xml += "<" + elements[i] + ">" + System.Security.SecurityElement.Escape(elements[i + 1]) + "</" + elements[i] + ">\n";
+            File.WriteAllText(dir + "TALVAREL-Serwer.xml", xml + "</Config>\n");
+        }
+
+        /// <summary>Rows of an SQLite base, each as its values joined by '|'.</summary>
+        public static List<string> Rows(string baseFile, string sql)
+        {
+            using (var connection = new SQLiteConnection("Data Source=" + baseFile))
+            using (var command = new SQLiteCommand(sql, connection))
+            {
+                connection.Open();
+                var rows = new List<string>();
+                using (var reader = command.ExecuteReader())
+                    while (reader.Read())
+                        rows.Add(string.Join("|", Enumerable.Range(0, reader.FieldCount).Select(i => Convert.ToString(reader.GetValue(i), System.Globalization.CultureInfo.InvariantCulture))));
+                return rows;
+            }
+        }
+
+        /// <summary>
+        /// A stand-in terminal folder holding the terminal's empty base, made by the program itself
+        /// (a test-mode run creates the base beside the program).
+        /// </summary>
+        public static string Device(string dir)
+        {
+            var device = Path.Combine(dir, "terminal");
+            Directory.CreateDirectory(Path.Combine(device, "Download"));
+            Run(dir, "ImportProducts");
+            File.Move(dir + "JMobileInwDatabase3.5v4.db", Path.Combine(device, "Download", "JMobileInwDatabase3.5v4.db"));
+            return device;
+        }
+
+        public static string LastMessage(string dir)
+        {
+            return File.ReadAllText(dir + "TALVAREL-Serwer.LastMessage.txt");
         }
 
         /// <summary>Exit code as the system reports it (0..255).</summary>

@@ -293,18 +293,16 @@ namespace CylaVan
 
             if (result == "1" && !tryb_testowy) result = this.CopySQLBaseToAndroidBaseFormDevice();
 
-            // The source file is moved only after a full success, including the device copy, so a
-            // failed import can be retried from the same file.
-            if (result == "1" && Models.Config.ParTextLength7_MoveFileAfterImport == "1" && !string.IsNullOrEmpty(plikSource))
+            // The source file is moved only after a full success, including the device copy ("" after
+            // an upload, "1" in test mode), so a failed import can be retried from the same file.
+            if ((result == "1" || result == "") && Models.Config.ParTextLength7_MoveFileAfterImport == "1" && !string.IsNullOrEmpty(plikSource))
             {
                 try
                 {
                     if (!Directory.Exists(Models.Config.MobilePCInsoftEDIPath_PcToDevice + "Kopie_plikow")) Directory.CreateDirectory(Models.Config.MobilePCInsoftEDIPath_PcToDevice + "Kopie_plikow");
-                    // The timestamp format has no minutes: "yyyyMMddHHssfff" gives
-                    // 20240105143012345 for 14:xx:30.345. Names can therefore repeat across
-                    // minutes within the same hour, and File.Move throws if the target exists.
-                    // That exception is caught and logged, and the file stays in place.
-                    string newPath = Models.Config.MobilePCInsoftEDIPath_PcToDevice + @"Kopie_plikow\" + Path.GetFileNameWithoutExtension(plikSource) + "_" + DateTime.Now.ToString("yyyyMMddHHssfff") + Path.GetExtension(plikSource);
+                    // If File.Move throws (the target exists), the exception is caught and logged,
+                    // and the file stays in place.
+                    string newPath = Models.Config.MobilePCInsoftEDIPath_PcToDevice + @"Kopie_plikow\" + Path.GetFileNameWithoutExtension(plikSource) + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + Path.GetExtension(plikSource);
                     if (File.Exists(plikSource)) File.Move(plikSource, newPath);
                 }
                 catch (Exception exc)

@@ -145,6 +145,10 @@ namespace CylaVan
                                 {
                                     GetProductsFromRMS();
                                 }
+                                else if (wybor == (int)SystemImportProductsEnum.SubiektGT)
+                                {
+                                    GetProductsFromSubiektGT();
+                                }
                                 else
                                 {
                                     if (wybor == (int)SystemImportProductsEnum.CSV8)
@@ -223,6 +227,10 @@ namespace CylaVan
                         if (wybor == (int)SystemImportProductsEnum.RMS_MySQL)
                         {
                             GetProductsFromRMS();
+                        }
+                        else if (wybor == (int)SystemImportProductsEnum.SubiektGT)
+                        {
+                            GetProductsFromSubiektGT();
                         }
                         else
                         {

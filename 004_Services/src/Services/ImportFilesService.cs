@@ -4,6 +4,7 @@ namespace Services
     using System;
     using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     public class ImportFilesService
     {
         public string GetLastFile(string path, string filters)
@@ -68,13 +69,14 @@ namespace Services
                     string[] result = filters.Split(new string[] { "|" }, StringSplitOptions.None);
                     if (result != null && result != null && result.Length > 1)
                     {
-                        FileInfo[] fis = di.GetFiles(result[1]);
+                        // A filter may list several patterns separated by ';', as in a file dialog.
+                        FileInfo[] fis = result[1].Split(';').SelectMany(pattern => di.GetFiles(pattern)).ToArray();
 
                         if (fis != null || fis.Length > 0)
                         {
                             foreach (FileInfo f in fis)
                             {
-                                pathOut.Add(f.FullName);
+                                if (!pathOut.Contains(f.FullName)) pathOut.Add(f.FullName);
                             }
                         }
                     }
