@@ -48,16 +48,41 @@ namespace Tests
             }
         }
 
+        public static void Execute(string baseFile, string sql)
+        {
+            using (var connection = new SQLiteConnection("Data Source=" + baseFile))
+            using (var command = new SQLiteCommand(sql, connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>Two documents marked for export (INW1, PZ2), one already taken (OLD), and their products.</summary>
+        public static void MarkedDocuments(string baseFile)
+        {
+            Execute(baseFile, @"INSERT INTO Table1 (KodKreskowy, Nazwa, Indeks) VALUES ('5901','Mleko','A1'),('5902','Mleko 2','A1'),('5903','Ser','');
+                INSERT INTO DocTable1 (DocOpis, DocTyp, DocDoEksportu) VALUES ('INW1','INW',1),('PZ2','PZ',1),('OLD','STD',0);
+                INSERT INTO Table2 (KodKreskowy1, Ilosc, DocId1) VALUES ('5901',3,1),('5902',2.5,1),('5903',1,1),('5903',4,2),('5901',9,3);");
+        }
+
         /// <summary>
-        /// A stand-in terminal folder holding the terminal's empty base, made by the program itself
-        /// (a test-mode run creates the base beside the program).
+        /// The terminal's empty base beside the program, made by the program itself: a test-mode
+        /// products run (Tortarix files, none there) creates it.
         /// </summary>
+        public static string NewBase(string dir)
+        {
+            Settings(dir, "C7", "7");
+            Run(dir, "ImportProducts");
+            return dir + "JMobileInwDatabase3.5v4.db";
+        }
+
+        /// <summary>A stand-in terminal folder holding the terminal's empty base.</summary>
         public static string Device(string dir)
         {
             var device = Path.Combine(dir, "terminal");
             Directory.CreateDirectory(Path.Combine(device, "Download"));
-            Run(dir, "ImportProducts");
-            File.Move(dir + "JMobileInwDatabase3.5v4.db", Path.Combine(device, "Download", "JMobileInwDatabase3.5v4.db"));
+            File.Move(NewBase(dir), Path.Combine(device, "Download", "JMobileInwDatabase3.5v4.db"));
             return device;
         }
 

@@ -256,7 +256,7 @@ namespace CylaVan
                 // used whatever button closes it.
                 if (IsEnablePobranieWieluDokumentow() == false)
                 {
-                    if ((table != null) && (table.Rows.Count > 1))
+                    if ((table != null) && (table.Rows.Count > 1) && !IsCommandMode())
                     {
                         ExportSelectedDocumentFrm f1 = new ExportSelectedDocumentFrm(table);
                         if (DialogResult.Yes == f1.ShowDialog())
@@ -451,11 +451,9 @@ namespace CylaVan
                                     try
                                     {
                                         // The copy name adds a timestamp to the base file name.
-                                        // The format skips minutes (HHssfff), so two copies an
-                                        // hour apart in the same second and millisecond would
-                                        // collide. The empty catch keeps such a clash from
-                                        // stopping the export.
-                                        string pathAndFileCopy_2 = Config.MobilePCInsoftEDIPath + "Kopie_plikow\\" + Path.GetFileNameWithoutExtension(pathAndFileClear) + "_" + DateTime.Now.ToString("yyyyMMddHHssfff") + Path.GetExtension(pathAndFileClear);
+                                        // The empty catch keeps a name clash from stopping the
+                                        // export.
+                                        string pathAndFileCopy_2 = Config.MobilePCInsoftEDIPath + "Kopie_plikow\\" + Path.GetFileNameWithoutExtension(pathAndFileClear) + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + Path.GetExtension(pathAndFileClear);
                                         File.Copy(pathAndFile, pathAndFileCopy_2);
                                     }
                                     catch

@@ -20,7 +20,6 @@ namespace Services
         SystemTypesExchange systemTypesExchange = new SystemTypesExchange();
 
         private SqlConnection unitOfWork2;
-        public static int Par10_pobranych_plikow = 0;
 
         /// <summary>
         /// Inserts the document header and all its positions in one SQL Server transaction on
@@ -266,7 +265,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
 
                 if (v_table != null && v_table.Rows.Count > 0)
                 {
-                    Par10_pobranych_plikow = 0;
+                    CylaVanFrmMain.Par10_pobranych_plikow = 0;
 
                     // A single SqlConnection is built for the whole run and reused for each
                     // document by JR_Dodaj_Dokument.
@@ -316,13 +315,13 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                             }
                             else
                             {
-                                Par10_pobranych_plikow++;
+                                CylaVanFrmMain.Par10_pobranych_plikow++;
                             }
                         }
                     }
-                    if(Par10_pobranych_plikow > 0)
+                    if(CylaVanFrmMain.Par10_pobranych_plikow > 0)
                     {
-                        lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Pobrano plików: " + Par10_pobranych_plikow.ToString();
+                        lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Pobrano plików: " + CylaVanFrmMain.Par10_pobranych_plikow.ToString();
                         GC.Collect();
 
                         if (!tryb_testowy)

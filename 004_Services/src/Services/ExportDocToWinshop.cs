@@ -186,7 +186,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
 
                 if (dt != null && dt.Rows.Count > 0)
                 {
-                    Config.Par10_pobranych_plikow = 0;
+                    CylaVanFrmMain.Par10_pobranych_plikow = 0;
 
                     Config.Winshop_DocPosImpOK = 0;
                     Config.Winshop_DocPosImpNOOK = 0;
@@ -392,15 +392,15 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                             }
                             else
                             {
-                                Config.Par10_pobranych_plikow++;
+                                CylaVanFrmMain.Par10_pobranych_plikow++;
                             }
                             #endregion UdpateDB
                         }
                     }
 
-                    if (Config.Par10_pobranych_plikow > 0)
+                    if (CylaVanFrmMain.Par10_pobranych_plikow > 0)
                     {
-                        lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + $"Pobrano plików: {Config.Par10_pobranych_plikow.ToString()} Zgodnych kodów: {Config.Winshop_DocPosImpOK} Nierozpoznanych kodów: {Config.Winshop_DocPosImpNOOK}";
+                        lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + $"Pobrano plików: {CylaVanFrmMain.Par10_pobranych_plikow.ToString()} Zgodnych kodów: {Config.Winshop_DocPosImpOK} Nierozpoznanych kodów: {Config.Winshop_DocPosImpNOOK}";
 
                         //czyszczenie pamięci
                         GC.Collect();

@@ -605,9 +605,8 @@ namespace Services
         }
 
         /// <summary>
-        /// Downloads each listed photo into the photo folder and then deletes it from the device.
-        /// OK and error counts are based only on the delete result; the download result is not
-        /// checked.
+        /// Downloads each listed photo into the photo folder and then deletes it from the device;
+        /// a photo whose download failed stays on the device and counts as an error.
         /// </summary>
         public string GetAndroidFilesFromDevice(String my_device, List<MTP_MyGoodDeviceAndPhotos.MyPhotos> my_files)
         {
@@ -644,10 +643,10 @@ namespace Services
                 foreach (MTP_MyGoodDeviceAndPhotos.MyPhotos photofile in my_files)
                 {
                     PortableDeviceFile my_jmisys_file1 = new PortableDeviceFile(photofile.my_photo_file_Id, photofile.my_photo_file_name, true, "");
-                    myJM_Device.MTP_DownloadFile(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]), my_jmisys_file1, Config.MobilePCInsoftEDIPath_Photos);
+                    string downloaded = myJM_Device.MTP_DownloadFile(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]), my_jmisys_file1, Config.MobilePCInsoftEDIPath_Photos);
 
                     my_jmisys_file1 = new PortableDeviceFile(photofile.my_photo_file_Id, photofile.my_photo_file_name, true, "");
-                    if (myJM_Device.MTP_DeleteFile(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]), my_jmisys_file1) == "")
+                    if (downloaded == "" && myJM_Device.MTP_DeleteFile(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]), my_jmisys_file1) == "")
                     {
                         Config.MobileUpdateOKQty++;
                     }
