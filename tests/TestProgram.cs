@@ -14,14 +14,21 @@ namespace Tests
     /// </summary>
     public static class TestProgram
     {
+        public static string TempDir()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "talvarel-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir + Path.DirectorySeparatorChar;
+        }
+
+        /// <summary>The program and its libraries, without what earlier runs left beside them.</summary>
         public static string Copy()
         {
-            var source = AppDomain.CurrentDomain.BaseDirectory;
-            var target = Path.Combine(Path.GetTempPath(), "talvarel-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(target);
-            foreach (var file in Directory.GetFiles(source))
-                File.Copy(file, Path.Combine(target, Path.GetFileName(file)));
-            return target + Path.DirectorySeparatorChar;
+            var target = TempDir();
+            foreach (var file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                if (new[] { ".dll", ".exe", ".config" }.Contains(Path.GetExtension(file)))
+                    File.Copy(file, target + Path.GetFileName(file));
+            return target;
         }
 
         /// <summary>Writes the settings file the program loads at start; elements C1..C36 as the program names them.</summary>
@@ -106,6 +113,62 @@ namespace Tests
                 if (!process.WaitForExit(120000)) { process.Kill(); throw new TimeoutException(arguments); }
                 return process.ExitCode;
             }
+        }
+    }
+
+    /// <summary>
+    /// The main window constructed as the program starts it without arguments, in an application
+    /// domain of its own whose folder is a copy of the program (so its settings, base and static
+    /// state are its own). Calls cross the domain by name.
+    /// </summary>
+    public class FormHost : MarshalByRefObject
+    {
+        CylaVan.CylaVanFrmMain form;
+
+        public static FormHost Open(string dir)
+        {
+            var domain = AppDomain.CreateDomain("form-" + Guid.NewGuid().ToString("N"), null, new AppDomainSetup { ApplicationBase = dir });
+            var host = (FormHost)domain.CreateInstanceAndUnwrap(typeof(FormHost).Assembly.FullName, typeof(FormHost).FullName);
+            host.Open();
+            return host;
+        }
+
+        void Open()
+        {
+            form = new CylaVan.CylaVanFrmMain(new string[0]);
+        }
+
+        object Field(string name)
+        {
+            return typeof(CylaVan.CylaVanFrmMain).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>Raises a control's event as the user does (OnClick of a button, OnTick of the timer).</summary>
+        public void Raise(string control, string method = "OnClick")
+        {
+            var target = Field(control);
+            target.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { typeof(EventArgs) }, null)
+                .Invoke(target, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>A text box's or label's text, a check box's "True"/"False".</summary>
+        public string Get(string control)
+        {
+            var target = Field(control);
+            return target is System.Windows.Forms.CheckBox box ? box.Checked.ToString() : ((System.Windows.Forms.Control)target).Text;
+        }
+
+        public void Set(string control, string value)
+        {
+            var target = Field(control);
+            if (target is System.Windows.Forms.CheckBox box) box.Checked = value == "True";
+            else ((System.Windows.Forms.Control)target).Text = value;
+        }
+
+        /// <summary>Calls a method of the window, returning its result as text.</summary>
+        public string Call(string method, params object[] arguments)
+        {
+            return Convert.ToString(typeof(CylaVan.CylaVanFrmMain).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, arguments));
         }
     }
 }
