@@ -280,6 +280,7 @@ namespace Services
                 if (string.IsNullOrEmpty(doc.Exception))
                 {
                     DocOK++;
+                    CylaVanFrmMain.Par10_pobranych_plikow++;
                     // The merged count is the file rows minus the inserted rows. For example, 10
                     // rows with 7 inserted gives 3 merged.
                     return string.Format("Dokument: {0}, W pliku: {1}, Na dokumencie: {2}, Złączonych: {3}", doc.DocOpis, doc.Positions.Count, doc.InsertedPosition, (doc.Positions.Count - doc.InsertedPosition));

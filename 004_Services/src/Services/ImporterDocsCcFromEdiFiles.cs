@@ -284,6 +284,7 @@ namespace Services
                 if (string.IsNullOrEmpty(document.Exception))
                 {
                     DocOK++;
+                    CylaVanFrmMain.Par10_pobranych_plikow++;
                     return string.Format("Dokument: {0}, W pliku: {1}, Na dokumencie: {2}, Złączonych: {3}", document.DocOpis, document.Positions.Count, document.InsertedPosition, (document.Positions.Count - document.InsertedPosition));
                 }
                 else
