@@ -151,6 +151,29 @@ namespace Tests
                 .Invoke(target, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>Raises a click and returns the text of the message box it shows (text and caption), closing it.</summary>
+        public string RaiseAndReadMessage(string control)
+        {
+            string message = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (System.Windows.Forms.Form open in System.Windows.Forms.Application.OpenForms)
+                    if (open != form)
+                    {
+                        timer.Stop();
+                        message = string.Join("|", open.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly)
+                            .Where(field => field.FieldType == typeof(string)).Select(field => field.GetValue(open)));
+                        open.Close();
+                        return;
+                    }
+            };
+            timer.Start();
+            Raise(control);
+            timer.Dispose();
+            return message;
+        }
+
         /// <summary>A text box's or label's text, a check box's "True"/"False".</summary>
         public string Get(string control)
         {

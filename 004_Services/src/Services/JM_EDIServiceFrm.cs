@@ -383,17 +383,13 @@ namespace Services
                                 string newfilename;
                                 if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
                                 {
-                                    // The timestamp omits minutes, so two backups of the same file
-                                    // within the same hour can collide on name; with the same
-                                    // second and millisecond, File.Move throws and stops the whole
-                                    // export.
                                     newfilename = Config.MobilePCInsoftEDIPath + "Kopie_plikow\\" + 
-                                        Path.GetFileNameWithoutExtension(varCsvFilename) + "_" + DateTime.Now.ToString("yyyyMMddHHssfff") + Path.GetExtension(varCsvFilename);
+                                        Path.GetFileNameWithoutExtension(varCsvFilename) + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + Path.GetExtension(varCsvFilename);
                                 }
                                 else if (Config.ParametrSystemMagazynowyNoFileFromDevice > 0)
                                 {
                                     newfilename = Config.MobilePCInsoftEDIPath + "Kopie_plikow\\" +
-                                        Path.GetFileNameWithoutExtension(varCsvFilename) + "_" + DateTime.Now.ToString("yyyyMMddHHssfff") + Path.GetExtension(varCsvFilename);
+                                        Path.GetFileNameWithoutExtension(varCsvFilename) + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + Path.GetExtension(varCsvFilename);
                                 }
                                 else
                                 {
@@ -464,7 +460,7 @@ namespace Services
                                             try
                                             {
                                                 String newfilename2 = Config.MobilePCInsoftEDIPath + "Kopie_plikow\\" +
-                                                    Path.GetFileNameWithoutExtension(varCsvFilename) + "_" + DateTime.Now.ToString("yyyyMMddHHssfff") + Path.GetExtension(varCsvFilename);
+                                                    Path.GetFileNameWithoutExtension(varCsvFilename) + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + Path.GetExtension(varCsvFilename);
 
 
                                                 // A backup copy of the new file is also kept; a copy

@@ -137,6 +137,9 @@ namespace Services
                 {
                     if (towary != null && towary.Rows.Count > 0)
                     {
+                        // Rows are read by position up to row[7]; tables with fewer columns (RMS,
+                        // Subiekt GT: Kod, Nazwa, CenaEw, CenaDet, StanMag) leave the rest empty.
+                        while (towary.Columns.Count < 8) towary.Columns.Add();
                         var JM2params = 0;
                         if (towary.Columns.Contains("JM2Nazwa"))
                         {
