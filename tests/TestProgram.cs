@@ -181,11 +181,19 @@ namespace Tests
             return target is System.Windows.Forms.CheckBox box ? box.Checked.ToString() : ((System.Windows.Forms.Control)target).Text;
         }
 
+        /// <summary>Ticks a check box ("True"), picks a combo box item, or types a text.</summary>
         public void Set(string control, string value)
         {
             var target = Field(control);
             if (target is System.Windows.Forms.CheckBox box) box.Checked = value == "True";
+            else if (target is System.Windows.Forms.ComboBox combo && combo.Items.Contains(value)) combo.SelectedItem = value;
             else ((System.Windows.Forms.Control)target).Text = value;
+        }
+
+        /// <summary>Changes a value in the table a grid shows, as an edit in the grid does.</summary>
+        public void SetGridValue(string grid, int row, string column, object value)
+        {
+            ((System.Data.DataTable)((System.Windows.Forms.DataGridView)Field(grid)).DataSource).Rows[row][column] = value;
         }
 
         /// <summary>Calls a method of the window, returning its result as text.</summary>
