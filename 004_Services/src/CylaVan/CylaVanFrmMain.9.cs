@@ -66,6 +66,8 @@ namespace CylaVan
 
         private void cBox_Profiles_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // A name typed for a new profile selects nothing: it is only saved under that name.
+            if (cBox_Profiles.SelectedIndex < 0) return;
             CurrentProfile = cBox_Profiles.SelectedItem.ToString();
             configService.LoadConfig(ProfilesService.ProjectDirtUserProfiles + CurrentProfile + ProfilesService.ProjectConfigFileExtension);
             LoadConfig();
