@@ -196,6 +196,12 @@ namespace Tests
             ((System.Data.DataTable)((System.Windows.Forms.DataGridView)Field(grid)).DataSource).Rows[row][column] = value;
         }
 
+        /// <summary>The names of the pages tabControl1 shows, in order.</summary>
+        public string Pages()
+        {
+            return string.Join(",", ((System.Windows.Forms.TabControl)Field("tabControl1")).TabPages.Cast<System.Windows.Forms.TabPage>().Select(page => page.Name));
+        }
+
         /// <summary>Calls a method of the window, returning its result as text.</summary>
         public string Call(string method, params object[] arguments)
         {
