@@ -105,11 +105,6 @@ namespace CylaVan
             else if (system == (int)SystemImportDocumentsCCEnum.Edi_Files) TabPageShowToggle(ParEnum_tab.ParCCEdi);
         }
 
-        private void BT_ParSQLWinshop_Click(object sender, EventArgs e)
-        {
-            TabPageShowToggle(ParEnum_tab.ParSQL);
-        }
-
         private void BT_TestConnectKCFirmaBase_Click(object sender, EventArgs e)
         {
             string connectionString = TB_ToDeviceConnectionStringKCFirma.Text.Replace("FILENAME", TB_ToDeviceFileBaseKCFirma.Text)
@@ -128,16 +123,6 @@ namespace CylaVan
         private void button2_Click(object sender, EventArgs e)
         {
             GetFilesFromDevice_AdroidToPcM();
-        }
-
-        private void btn_koniec_Click(object sender, EventArgs e)
-        {
-            closeToolStripMenuItem_Click(sender, e);
-        }
-
-        private void notifyIcon_DoubleClick(object sender, EventArgs e)
-        {
-            showToolStripMenuItem_Click(sender, e);
         }
     }
 }

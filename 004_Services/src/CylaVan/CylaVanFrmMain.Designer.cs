@@ -476,7 +476,7 @@ namespace CylaVan
             this.btn_koniec.Size = new System.Drawing.Size(115, 26);
             this.btn_koniec.Text = "Zakończ";
             this.btn_koniec.UseVisualStyleBackColor = true;
-            this.btn_koniec.Click += new System.EventHandler(this.btn_koniec_Click);
+            this.btn_koniec.Click += new System.EventHandler(this.closeToolStripMenuItem_Click);
             // 
             // lab_info
             // 
@@ -1842,7 +1842,7 @@ namespace CylaVan
             this.BT_ParSQLWinshop.Size = new System.Drawing.Size(107, 26);
             this.BT_ParSQLWinshop.Text = "SQL Winshop";
             this.BT_ParSQLWinshop.UseVisualStyleBackColor = true;
-            this.BT_ParSQLWinshop.Click += new System.EventHandler(this.BT_ParSQLWinshop_Click);
+            this.BT_ParSQLWinshop.Click += new System.EventHandler(this.BT_ParSQL_Click);
             // 
             // lab_FileFromDeviceWinshop_CharFillLength
             // 
@@ -3243,7 +3243,7 @@ namespace CylaVan
             this.notifyIcon.ContextMenuStrip = this.contextMenuStrip;
             this.notifyIcon.Text = "TALVAREL-Serwer";
             this.notifyIcon.Visible = true;
-            this.notifyIcon.DoubleClick += new System.EventHandler(this.notifyIcon_DoubleClick);
+            this.notifyIcon.DoubleClick += new System.EventHandler(this.showToolStripMenuItem_Click);
             // 
             // contextMenuStrip
             // 
