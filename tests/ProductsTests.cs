@@ -19,17 +19,17 @@ namespace Tests
         }
 
         [Fact]
-        public void Csv_saves_the_good_lines_and_counts_the_bad_one()
+        public void Csv_saves_the_good_lines_and_counts_the_bad_ones()
         {
             var dir = TestProgram.Copy();
             TestProgram.Settings(dir, "C7", "2", "C9", "Pliki CSV|*.csv@;@\"@1@1@2@3@100@4@100@5@1@6@7@8@1@9@1@1");
             Input(dir, "produkty.csv", "KOD;NAZWA;CZ;CS;ILOSC;INDEKS;JM;CJ;DZ",
-                "\"5901\";\"Mleko\";250;399;10;IND1;szt;3.99;1", "5902;Ser;abc;500;2;IND2;kg;5;1", "5903;Chleb;100;200;3,5;;szt;2;2");
+                "\"5901\";\"Mleko\";250;399;10;IND1;szt;3.99;1", "5902;Ser;abc;500;2;IND2;kg;5;1", "5901;Mleko bis;1;1;1;;szt;1;1", "5903;Chleb;100;200;3,5;;szt;2;2");
 
             Assert.Equal(2, TestProgram.Run(dir, "ImportProducts"));
             Assert.Equal(new[] { "5901|Mleko|2.5|3.99|10|IND1|szt|3.99||1", "5903|Chleb|1|2|3.5||szt|2||2" },
                 TestProgram.Rows(dir + Base, "select * from Table1 order by KodKreskowy"));
-            Assert.Contains("Błędnych rekordów do SQLite: 1", TestProgram.LastMessage(dir));
+            Assert.Contains("Błędnych rekordów do SQLite: 2", TestProgram.LastMessage(dir));
             Assert.Single(TestProgram.Rows(dir + Base, "select * from Table1Info where Parametr_Name = 'info_doctype_xml' and Wartosc like '%<Nazwa>STD</Nazwa>%'"));
         }
 
@@ -88,8 +88,7 @@ namespace Tests
             Input(dir, "IN_0001_EXP.txt", "100\tSpodnie\t-M\tM\t2", "100\tSpodnie\t-M\tM\t3", "200\tBluza\t\t\t1");
             Input(dir, "Produkty_AW.txt", "300\tCzapka\t\t\t6");
 
-            TestProgram.Run(dir, "ImportProducts");
-
+            Assert.Equal(2, TestProgram.Run(dir, "ImportProducts"));
             Assert.Equal(new[] { "IN_0001|V-INW", "Produkty_AW|V-WYS" }, TestProgram.Rows(dir + Base, "select DocOpis, DocTyp from DocTable1 order by DocOpis"));
             Assert.Equal(new[] { "100-M|5|0", "200|1|0", "300|6|0" }, TestProgram.Rows(dir + Base, "select KodKreskowy1, IloscZad, Ilosc from Table2 order by KodKreskowy1"));
             Assert.Equal(new[] { "100-M|Spodnie|M", "200|Bluza|", "300|Czapka|" }, TestProgram.Rows(dir + Base, "select KodKreskowy, Nazwa, Indeks from Table1 order by KodKreskowy"));

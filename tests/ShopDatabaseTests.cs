@@ -46,9 +46,9 @@ namespace Tests
         }
 
         [Fact]
-        public void PcMarket_products_over_odbc_fill_the_base()
+        public void PcMarket_products_over_odbc_fill_the_base_past_a_product_without_barcode()
         {
-            Database("pcm_products", PcMarket);
+            Database("pcm_products", PcMarket + "INSERT INTO Towar VALUES (4,NULL,'Bez kodu','B1',1,1,1,1,1,0,1,1,1);");
             var dir = TestProgram.Copy();
             TestProgram.Settings(dir, "C7", "0", "C24", "1", "C27", "pcm_products");
 
@@ -56,6 +56,7 @@ namespace Tests
 
             Assert.Equal(new[] { "2901|Mleko|2|3.44|10|M1|szt", "5901|Mleko|2|3.69|10|M1|szt", "5902|Ser|10|21.6|3.5|S1|kg" },
                 TestProgram.Rows(dir + Base, "select KodKreskowy, Nazwa, CenaPC, CenaPC2, IloscPC, Indeks, Jednostka from Table1 order by KodKreskowy"));
+            Assert.Contains("Błędnych rekordów do SQLite: 1", TestProgram.LastMessage(dir));
         }
 
         [Fact]

@@ -126,7 +126,7 @@ namespace CylaVan
                 // A failed insert, such as a duplicate key, is caught here so the method returns a
                 // message and the import can go on with the next line.
                 try { x = MobileSQLiteInsertTow.ExecuteNonQuery(); }
-                catch (Exception ex) { exMsg = ex.Message; }
+                catch (Exception ex) { exMsg = ex.Message; try { MobileSQLiteInsertTow.Reset(); } catch { } }
 
 
                 if (x != 0 || y != 0)
@@ -326,7 +326,7 @@ namespace CylaVan
                     int x = 0, y = 0;
 
                     try { x = MobileSQLiteInsertTow.ExecuteNonQuery(); }
-                    catch (Exception ex) { exMsg = ex.Message; }
+                    catch (Exception ex) { exMsg = ex.Message; try { MobileSQLiteInsertTow.Reset(); } catch { } }
 
 
                     if (x != 0 || y != 0)

@@ -375,6 +375,7 @@ namespace Services
             {
 
                 result = string.Format("Zapisano dokumentów: {0}, Błędnych dokumentów: {1}, Zaktualizowanych produktów: {2}", DocOK, DocNOOK, ProductUpdateOrInsert);
+                Models.Config.MobileUpdateOKQty = DocOK;
 
                 // Tray icon by outcome: warning for mixed results, error when all documents
                 // failed, info when all succeeded. Nothing is shown if there were no documents.

@@ -147,6 +147,7 @@ namespace Services
                         catch (Exception exx)
                         {
                             HelperMethodsService.SaveLog(new Models.Logs { LOG_Description = "Błąd zapisu towaru: ( " + exx.Message.ToString() + " ) KodKreskowy: " + product.KodKreskowy });
+                            try { command.Reset(); } catch { }
                         }
 
                         // Any result other than exactly one affected row, including an exception

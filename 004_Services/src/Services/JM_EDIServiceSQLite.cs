@@ -215,6 +215,7 @@ namespace Services
                                     LOG_Description = "Błąd zapisu towaru ( " + ttt.Message.ToString() + " ) '" + row[0].ToString() + "'  '" + row[1].ToString() + "' '" + row[2].ToString() + "' '" + row[3].ToString() + "' '" + row[4].ToString() + "'"
                                 };
                                 HelperMethodsService.SaveLog(log);
+                                try { sQLiteCommand.Reset(); } catch { }
                             }
                             if (num == 0)
                             {
@@ -375,6 +376,7 @@ namespace Services
                                         LOG_Description = "Błąd zapisu towaru ( " + ttt.Message.ToString() + " ) '" + row[0].ToString() + "'  '" + row[1].ToString() + "' '" + row[2].ToString() + "' '" + row[3].ToString() + "' '" + row[4].ToString() + "'"
                                     };
                                     HelperMethodsService.SaveLog(log);
+                                    try { sQLiteCommand.Reset(); } catch { }
                                 }
                                 if (num == 0)
                                 {
