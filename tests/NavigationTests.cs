@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Every settings page opens from its button (for the system chosen) and closes with its back button.</summary>
+    /// <summary>Every settings page opens from its button (for the system chosen) and closes with its back button, clicked on the shown window.</summary>
     public class NavigationTests
     {
         [Fact]
@@ -31,7 +31,7 @@ namespace Tests
                 if (page[0] != null) form.Set(page[0], page[1]);
                 form.Raise(page[2]);
                 Assert.Equal("tPage1_Main,tPage2_ParMain," + page[3], form.Pages());
-                form.Raise(page[4]);
+                Assert.Equal("tPage2_ParMain", form.ClickFocused(page[4]));
                 Assert.Equal("tPage1_Main,tPage2_ParMain", form.Pages());
             }
         }

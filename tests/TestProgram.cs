@@ -151,6 +151,17 @@ namespace Tests
                 .Invoke(target, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>Clicks a button as the user does, on the shown window with the button focused; returns the page then shown, or null if the window is gone.</summary>
+        public string ClickFocused(string control)
+        {
+            form.Show();
+            form.WindowState = System.Windows.Forms.FormWindowState.Normal;
+            var button = (System.Windows.Forms.Button)Field(control);
+            button.Focus();
+            button.PerformClick();
+            return form.Visible ? ((System.Windows.Forms.TabControl)Field("tabControl1")).SelectedTab.Name : null;
+        }
+
         /// <summary>Raises a click and returns the text of the message box it shows (text and caption), closing it.</summary>
         public string RaiseAndReadMessage(string control)
         {

@@ -616,7 +616,7 @@ namespace CylaVan
             // 
             this.lab_info2.Location = new System.Drawing.Point(163, 4);
             this.lab_info2.Name = "lab_info2";
-            this.lab_info2.Size = new System.Drawing.Size(400, 20);
+            this.lab_info2.Size = new System.Drawing.Size(400, 34);
             this.lab_info2.Text = "";
             // 
             // TB_Path
