@@ -36,11 +36,12 @@ namespace Tests
         [Fact]
         public void Csv_maps_columns_by_list_and_index_divides_trims_and_reports_bad_lines()
         {
-            var file = Write("KOD;CENA;NAZWA\n\"590\";1250;\"Mleko\";x\n\"591\";3,5;\"Ser\"\n\"592\";abc;\"Zly\"\n");
+            var file = Write("KOD;CENA;NAZWA\n\"590\";1250;\"Mleko\";x;y\n\"591\";3,5;\"Ser\"\n\"592\";abc;\"Zly\"\n");
             var fields = new List<Csv.Models.FieldInFile>
             {
                 new Csv.Models.FieldInFile { Name = "Code", FieldNoInFile = 1 },
                 new Csv.Models.FieldInFile { Name = "Price", FieldNoInFile = 2, Divisor = 100 },
+                new Csv.Models.FieldInFile { Name = "Extra", FieldNoInFile = 5 },
             };
             var parser = new Csv.Services.ListFromFile<CsvRow>(fields, file, ";") { IsHeaderLine = true, CharTrim = "\"" };
             var list = parser.GetList();
@@ -49,7 +50,7 @@ namespace Tests
             Assert.Equal("590", list[0].Code);
             Assert.Equal("Mleko", list[0].Name);
             Assert.Equal(12.5m, list[0].Price);
-            Assert.Equal("x", list[0].Extra);
+            Assert.Equal("y", list[0].Extra);
             Assert.Equal(0.035m, list[1].Price);
             Assert.Null(list[1].Extra);
             Assert.Single(parser.Errors);
@@ -60,7 +61,7 @@ namespace Tests
         [Fact]
         public void Edi_reads_only_line_records_by_tag_in_code_page_852()
         {
-            var file = Write("IloscLinii:2\nLinia:Kod{5901}Nazwa{Żółw}Ilosc{1250}\nLinia:Kod{59-02}Nazwa{Ser}Ilosc{2,5}\nKoniec:\n",
+            var file = Write("IloscLinii:2\nLinia:Kod{5901}Nazwa{Żółw}Ilosc{1250}\nLinia:Kod{59-02}Nazwa{Ser}Ilosc{2,5}\nKod{5903}Nazwa{Mak}Ilosc{100}Linia:\nKoniec:\n",
                 Encoding.GetEncoding(852));
             var fields = new List<Edi.Models.FieldInFile>
             {
@@ -71,12 +72,13 @@ namespace Tests
             var parser = new Edi.Services.ListFromFile<EdiRow>(fields, file, ";");
             var list = parser.GetList();
 
-            Assert.Equal(2, list.Count);
+            Assert.Equal(3, list.Count);
             Assert.Equal("5901", list[0].Barcode);
             Assert.Equal("Żółw", list[0].Name);
             Assert.Equal(12.5m, list[0].Qty);
             Assert.Equal("5902", list[1].Barcode);
             Assert.Equal(0.025m, list[1].Qty);
+            Assert.Equal("5903", list[2].Barcode);
             Assert.Empty(parser.Errors);
         }
     }

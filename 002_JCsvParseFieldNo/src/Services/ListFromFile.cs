@@ -77,13 +77,14 @@ namespace JCsvParseFieldNo.Services
                         var type = Nullable.GetUnderlyingType(item.PropertyType) ?? item.PropertyType;
                         if (Nullable.GetUnderlyingType(item.PropertyType.GetType()) == null)
                         {
-                            int fieldNo = ff != null ? ff.FieldNoInFile : index.Index;
+                            // The field list's column, where it maps one, wins over the Index.
+                            int fieldNo = ff != null && ff.FieldNoInFile > 0 ? ff.FieldNoInFile : index.Index;
                             // With IgnoreIfNotExist set, a line with fewer fields than fieldNo
                             // yields an empty value instead of an index error.
                             if (ignore != null && ignore.IgnoreIfNotExist && lineFields != null && lineFields.Length < fieldNo)
                                 wert = string.Empty;
                             else
-                                wert = index != null && (index == null || index.Index >= 1) ? lineFields[index.Index - 1] : lineFields[ff.FieldNoInFile - 1];
+                                wert = lineFields[fieldNo - 1];
                             // Blank or whitespace values set the property to null, which throws
                             // for non-nullable value types and ends up as an error for the line.
                             if (!string.IsNullOrWhiteSpace(wert))

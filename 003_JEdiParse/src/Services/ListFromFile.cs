@@ -145,17 +145,16 @@ namespace JEdiParse.Services
             int sInt, eInt;
             sInt = eInt = 0;
 
-            // Matches the first "name{" anywhere, so a name that is the tail of a longer tag name
-            // can match that tag instead.
+            // Matches the first "name{" that is not the tail of a longer tag name.
             sInt = line.IndexOf(NameValue + "{");
+            while (sInt > 0 && char.IsLetterOrDigit(line[sInt - 1]))
+                sInt = line.IndexOf(NameValue + "{", sInt + 1);
             if (sInt < 0)
                 return Edi;
-            // If there is no closing brace, eInt is -1 and Substring throws, so the line goes to
-            // Errors.
             eInt = line.IndexOf("}", sInt);
-            // A tag at the very start of the line (sInt 0) is treated as not found and both
-            // entries stay null.
-            if (sInt != 0 && eInt != 0)
+            // A tag without a closing brace (eInt -1) is treated as not found and both entries
+            // stay null.
+            if (eInt >= 0)
             {
                 Edi[0] = line.Substring(sInt, (eInt - sInt) + 1);
                 Edi[1] = Edi[0].Replace(NameValue + "{", "");
