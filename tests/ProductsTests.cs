@@ -35,7 +35,7 @@ namespace Tests
 
         static string Fixed(string barcode, string name, string buy, string sell, string qty, string index, string unit)
         {
-            return barcode.PadRight(13) + name.PadRight(20) + buy.PadLeft(8) + sell.PadLeft(8) + qty.PadLeft(6) + index.PadRight(8) + unit.PadRight(3) + "|";
+            return barcode.PadRight(13) + name.PadRight(20) + buy.PadLeft(8) + sell.PadLeft(8) + qty.PadLeft(6) + index.PadRight(8) + unit.PadRight(3);
         }
 
         [Fact]
@@ -85,13 +85,13 @@ namespace Tests
         {
             var dir = TestProgram.Copy();
             TestProgram.Settings(dir, "C7", "7");
-            Input(dir, "IN_0001_EXP.txt", "100\tSpodnie\t-M\tM\t2", "100\tSpodnie\t-M\tM\t3", "200\tBluza\t\t\t1");
+            Input(dir, "IN_0001_EXP.txt", "100\tSpodnie\t-M\tM\t2", "100\tSpodnie\t-M\tM\t3", "200\tBluza\t\t\t1", "400\tKurtka\t\t\t", "400\tKurtka\t\t\t2");
             Input(dir, "Produkty_AW.txt", "300\tCzapka\t\t\t6");
 
             Assert.Equal(2, TestProgram.Run(dir, "ImportProducts"));
             Assert.Equal(new[] { "IN_0001|V-INW", "Produkty_AW|V-WYS" }, TestProgram.Rows(dir + Base, "select DocOpis, DocTyp from DocTable1 order by DocOpis"));
-            Assert.Equal(new[] { "100-M|5|0", "200|1|0", "300|6|0" }, TestProgram.Rows(dir + Base, "select KodKreskowy1, IloscZad, Ilosc from Table2 order by KodKreskowy1"));
-            Assert.Equal(new[] { "100-M|Spodnie|M", "200|Bluza|", "300|Czapka|" }, TestProgram.Rows(dir + Base, "select KodKreskowy, Nazwa, Indeks from Table1 order by KodKreskowy"));
+            Assert.Equal(new[] { "100-M|5|0", "200|1|0", "300|6|0", "400|2|0" }, TestProgram.Rows(dir + Base, "select KodKreskowy1, IloscZad, Ilosc from Table2 order by KodKreskowy1"));
+            Assert.Equal(new[] { "100-M|Spodnie|M", "200|Bluza|", "300|Czapka|", "400|Kurtka|" }, TestProgram.Rows(dir + Base, "select KodKreskowy, Nazwa, Indeks from Table1 order by KodKreskowy"));
         }
     }
 }

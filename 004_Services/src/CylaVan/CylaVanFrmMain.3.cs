@@ -57,9 +57,7 @@ namespace CylaVan {
             if( Config.Par_ZPL_Change_To_CI28 != CHBOX_ChangeZPL_Country_ToUTF8.Checked ) result += "Parametry kodwania UTF-8 dla szablonu zpl; ";
 
             sel = systemTypesExchange.SystemComboBoxGet<SystemImportDocumentsCCEnum>(cBox_ImportDocumentsCCSystem);
-            // This label has no trailing "; " separator, so the next label appended is joined to
-            // it without one.
-            if( Config.ParametrSystemMagazynowyDocCCToDevice != sel ) result += "Sposób importu dokumentów Click & Collect do urządzenia ";
+            if( Config.ParametrSystemMagazynowyDocCCToDevice != sel ) result += "Sposób importu dokumentów Click & Collect do urządzenia; ";
             if( Config.ImportCC_CSV_ParAll != SetParDocCCFromCsv() ) result += "Parametry importu Click & Collect z CSV; ";
 
             if( Config.ImportCC_EDI_ParAll != SetParDocCCFromEdi() ) result += "Parametry importu Click & Collect z EDI; ";
@@ -439,8 +437,8 @@ namespace CylaVan {
             try {
                 if( czy_nadpisac ) if( File.Exists(filedest) ) File.Delete(filedest);
 
-                // The TALVARELWait.exe START/STOP pair brackets the transfer when enabled. If the copy
-                // throws, STOP is skipped, because it sits inside the try block after the copy.
+                // The TALVARELWait.exe START/STOP pair brackets the transfer when enabled; the catch
+                // sends STOP as well when the copy throws.
                 if( Config.MobileUruchamiacWait )
                     rapi.CreateProcess("\\Program Files\\JMobileInw\\TALVARELWait.exe", "START");
                 // The argument order is destination, then source, as this RAPI call expects;
@@ -455,6 +453,8 @@ namespace CylaVan {
                     rapi.CreateProcess("\\Program Files\\JMobileInw\\TALVARELWait.exe", "STOP");
             } catch( Exception ex ) {
                 result = "Błąd: " + ex.Message.ToString();
+                if( Config.MobileUruchamiacWait )
+                    try { rapi.CreateProcess("\\Program Files\\JMobileInw\\TALVARELWait.exe", "STOP"); } catch { }
             }
             rapi.Disconnect();
             return result;
@@ -485,6 +485,8 @@ namespace CylaVan {
                     rapi.CreateProcess("\\Program Files\\JMobileInw\\TALVARELWait.exe", "STOP");
             } catch( Exception ex ) {
                 result = "Błąd: " + ex.Message.ToString();
+                if( Config.MobileUruchamiacWait )
+                    try { rapi.CreateProcess("\\Program Files\\JMobileInw\\TALVARELWait.exe", "STOP"); } catch { }
             }
             rapi.Disconnect();
             return result;

@@ -215,10 +215,9 @@ namespace CylaVan
                     string toCheck1 = line_rekord.Substring(startBarcode, lengthBardcode)
                         .TrimStart(charDelay).TrimEnd(charDelay);
 
-                    // The index is taken only when the line is strictly longer than start plus
-                    // length; a field ending exactly at the last character counts as missing.
-                    // Example: start 10, length 5 needs at least 16 characters.
-                    object  toCheck2 = (line_rekord.Length > startIndeks + lengthIndeks && lengthIndeks > 0) ?
+                    // The index is taken only when the line reaches start plus length; example:
+                    // start 10, length 5 needs at least 15 characters.
+                    object  toCheck2 = (line_rekord.Length >= startIndeks + lengthIndeks && lengthIndeks > 0) ?
                         line_rekord.Substring(startIndeks, lengthIndeks).TrimStart(charDelay).TrimEnd(charDelay) : (object)DBNull.Value;
 
                     // Index present and barcode filled: use both in turn. Barcode empty: key the
@@ -246,7 +245,7 @@ namespace CylaVan
                     }
 
                     startBarcode = int.Parse(Config.ParTextLength_Col2_NameStart); lengthBardcode = int.Parse(Config.ParTextLength_Col2_NameLength);
-                    MobileSQLiteInsertTow.Parameters["@Nazwa"].Value = (line_rekord.Length > startBarcode + lengthBardcode && lengthBardcode > 0) ? 
+                    MobileSQLiteInsertTow.Parameters["@Nazwa"].Value = (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ? 
                         line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay) : (object)DBNull.Value;
 
                     // A divisor of 0 is treated as 1, so a zero setting leaves the value
@@ -258,7 +257,7 @@ namespace CylaVan
                     // the current culture. An empty or non-numeric field throws and fails the
                     // whole line.
                     MobileSQLiteInsertTow.Parameters["@CenaPC"].Value =
-                        (line_rekord.Length > startBarcode + lengthBardcode && lengthBardcode > 0) ?
+                        (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
                          (float.Parse(
                              line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay).Replace(przecinek_nook_char, przecinek_ok_char)
                              )) / d : (object)DBNull.Value;
@@ -266,7 +265,7 @@ namespace CylaVan
                     d = int.Parse(Config.ParTextLength_Col4_Dzielnik) == 0 ? 1 : int.Parse(Config.ParTextLength_Col4_Dzielnik);
                     startBarcode = int.Parse(Config.ParTextLength_Col4_CenaBruttoSprzedazyStart); lengthBardcode = int.Parse(Config.ParTextLength_Col4_CenaBruttoSprzedazyLength);
                     MobileSQLiteInsertTow.Parameters["@CenaPC2"].Value =
-                        (line_rekord.Length > startBarcode + lengthBardcode && lengthBardcode > 0) ?
+                        (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
                             (float.Parse(
                                 line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay).Replace(przecinek_nook_char, przecinek_ok_char)
                                 )) / d : (object)DBNull.Value;
@@ -274,17 +273,17 @@ namespace CylaVan
                     d = int.Parse(Config.ParTextLength_Col41_Dzielnik) == 0 ? 1 : int.Parse(Config.ParTextLength_Col41_Dzielnik);
                     startBarcode = int.Parse(Config.ParTextLength_Col41_IloscPCStart); lengthBardcode = int.Parse(Config.ParTextLength_Col41_IloscPCLength);
                     MobileSQLiteInsertTow.Parameters["@IloscPC"].Value =
-                        (line_rekord.Length > startBarcode + lengthBardcode && lengthBardcode > 0) ?
+                        (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
                             (float.Parse(
                                 line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay).Replace(przecinek_nook_char, przecinek_ok_char)
                                 )) / d : (object)DBNull.Value;
 
                     startBarcode = int.Parse(Config.ParTextLength_Col5_IndeksStart); lengthBardcode = int.Parse(Config.ParTextLength_Col5_IndeksLength);
-                    MobileSQLiteInsertTow.Parameters["@Indeks"].Value = (line_rekord.Length > startBarcode + lengthBardcode && lengthBardcode > 0) ?
+                    MobileSQLiteInsertTow.Parameters["@Indeks"].Value = (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
                         line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay) : (object)DBNull.Value;
 
                     startBarcode = int.Parse(Config.ParTextLength_Col6_JednostkaStart); lengthBardcode = int.Parse(Config.ParTextLength_Col6_JednostkaLength);
-                    string _jednostka = (line_rekord.Length > startBarcode + lengthBardcode && lengthBardcode > 0) ?
+                    string _jednostka = (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
                         line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay) : null;
                     
                     // The dictionary is a ';'-separated list. The first entry containing the read
@@ -308,7 +307,7 @@ namespace CylaVan
                     MobileSQLiteInsertTow.Parameters["@Jednostka"].Value = (object)_jednostka ?? DBNull.Value;
 
                     startBarcode = int.Parse(Config.ParTextLength_Col7_CenaZaJednostkeStart); lengthBardcode = int.Parse(Config.ParTextLength_Col7_CenaZaJednostkeLength);
-                    MobileSQLiteInsertTow.Parameters["@CenaZaJednostke"].Value = (line_rekord.Length > startBarcode + lengthBardcode && lengthBardcode > 0) ?
+                    MobileSQLiteInsertTow.Parameters["@CenaZaJednostke"].Value = (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
                         line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay) : (object)DBNull.Value;
 
                     MobileSQLiteInsertTow.Parameters["@Gramatura"].Value = (object)DBNull.Value;
@@ -316,7 +315,7 @@ namespace CylaVan
                     d = int.Parse(Config.ParTextLength_Col9_DzielnikDzielnik) == 0 ? 1 : int.Parse(Config.ParTextLength_Col9_DzielnikDzielnik);
                     startBarcode = int.Parse(Config.ParTextLength_Col9_DzielnikCenyJednostkowejStart); lengthBardcode = int.Parse(Config.ParTextLength_Col9_DzielnikCenyJednostkowejLength);
                     MobileSQLiteInsertTow.Parameters["@Dzielnik"].Value =
-                        (line_rekord.Length > startBarcode + lengthBardcode && lengthBardcode > 0) ?
+                        (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
                             (float.Parse(
                                 line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay).Replace(przecinek_nook_char, przecinek_ok_char)
                                 )) / d : (object)DBNull.Value;
@@ -428,6 +427,7 @@ namespace CylaVan
                     mycmd.Parameters.AddWithValue("@Kod", Convert.ToString(MobileSDFInsertTow.Parameters[0].Value));
                     try { y = mycmd.ExecuteNonQuery(); }
                     catch { }
+                    mycmd.Dispose();
                 }
 
                 if (x != 0 || y != 0)
@@ -601,6 +601,7 @@ namespace CylaVan
                     catch (Exception ex)
                     {
                         ret = ex.ToString();
+                        conn.Close();
                     }
                 }
             }

@@ -437,11 +437,10 @@ namespace CylaVan
                     if (! string.IsNullOrEmpty(keyHelpText))
                     {
                         // Only used when ParTextLength2_DodatkowyKodText is set. The index field
-                        // is cut out only when the row is strictly longer than start + length and
-                        // the length is positive. A row ending exactly at the field end gets an
-                        // empty index. Example: with start 10 and length 5, a row needs at least
-                        // 16 characters. Padding characters are then trimmed from both ends.
-                        indeks = (rowData.Length > indeksPozStart + indeksPozLength && indeksPozLength > 0) ? rowData.Substring(indeksPozStart, indeksPozLength).TrimStart(delHelpChar).TrimEnd(delHelpChar) : "";
+                        // is cut out only when the row reaches start + length and the length is
+                        // positive. Example: with start 10 and length 5, a row needs at least 15
+                        // characters. Padding characters are then trimmed from both ends.
+                        indeks = (rowData.Length >= indeksPozStart + indeksPozLength && indeksPozLength > 0) ? rowData.Substring(indeksPozStart, indeksPozLength).TrimStart(delHelpChar).TrimEnd(delHelpChar) : "";
                         //Sprawdź czy jest typ rekordu pomocniczy czyli z dodatkowym tekstem kodu
                         if (!rowData.Contains(keyHelpText))
                         {
@@ -487,10 +486,9 @@ namespace CylaVan
                                     // A helper row is replaced by a copy of its master row, with
                                     // the master's barcode swapped for the helper's barcode. The
                                     // master must come earlier in the file, because a helper seen
-                                    // first finds no entry in the dictionary. Replace changes
-                                    // every occurrence of the barcode text in the master row, not
-                                    // just the one in the barcode columns.
-                                    rowData = rowDataMaster.Replace(barcodeMaster, barcodeHelp);
+                                    // first finds no entry in the dictionary. Only the barcode
+                                    // columns change.
+                                    rowData = rowDataMaster.Substring(0, barcodePozStart) + barcodeHelp + rowDataMaster.Substring(barcodePozStart + barcodePozLength);
                                 }
                                 else
                                 {
@@ -587,10 +585,8 @@ namespace CylaVan
             //Wykonaj  eksport danych
             if (iStepResult == "1")
             {
-                // Writes at most rows iRowNo through 8, so no more than 9 lines of the list (8
-                // when there is a header) reach the SDF. Failed rows are counted but not logged,
-                // unlike in the SQLite path.
-                for (int i = iRowNo; i < 9 && i < list_dane.Count; i++)
+                // Failed rows are counted but not logged, unlike in the SQLite path.
+                for (int i = iRowNo; i < list_dane.Count; i++)
                 {
                     string[] csvData = list_dane[i].Split(Config.ImportzCSV_Par_ZnakRozdzielający);
                     if (MobileMyConnectSDF_SaveRekord(csvData) == "1")
@@ -652,9 +648,9 @@ namespace CylaVan
             //Wykonaj  eksport danych
             if (iStepResult == "1")
             {
-                // Uses the same 9-line limit and the same CSV split as the product export, even
-                // though it is reached from the document flow.
-                for (int i = iRowNo; i < 9 && i < list_dane.Count; i++)
+                // Uses the same CSV split as the product export, even though it is reached from
+                // the document flow.
+                for (int i = iRowNo; i < list_dane.Count; i++)
                 {
                     string[] csvData = list_dane[i].Split(Config.ImportzCSV_Par_ZnakRozdzielający);
                     if (MobileMyConnectSDF_SaveRekord(csvData) == "1")
@@ -1023,20 +1019,17 @@ namespace CylaVan
             if (iR.MessageM != null && iR.MessageM.TypeMessage != TypeMessageEnum.Success)
             {
                 MessageBox.Show("Błąd pobrania tablicy:" + Environment.NewLine + iR.MessageM?.ToString());
+                return;
             }
             else
             {
                 dt = iR.Item;
-                // Rows.Count below is the number of result rows, which is always 1 for COUNT(*).
-                // The record count itself is in ilosc.
                 ilosc = dt.Rows[0][0].ToString(); ;
-                MessageBox.Show("Tablica:" + Environment.NewLine + "Rekordów: " + dt.Rows.Count.ToString());
+                MessageBox.Show("Tablica:" + Environment.NewLine + "Rekordów: " + ilosc);
             }
 
             string SQL;
             SQL = "UPDATE Table1Info SET Wartosc = {0} where Parametr = 1";
-            // When the count query fails, ilosc is empty, so the formatted UPDATE has no value
-            // after "=".
             var iRR = jm_ediServiceSDF.SDF_SQL_Execute(SQL, ilosc);
             if (iRR.MessageM != null && iRR.MessageM.TypeMessage != TypeMessageEnum.Success)
             {

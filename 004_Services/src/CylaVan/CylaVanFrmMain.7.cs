@@ -144,9 +144,9 @@ namespace CylaVan
                             pingTest = "Zapis rekordów do SQLite.";
                             IResult<int> result0 = jm_ediServiceSQLite.SQLite_SaveTowary(table, table0, 0, 0,
                                 "", par_1);
-                            // Unlike the Subiekt GT path, any message here, success included, is
-                            // taken as the result and blocks the upload.
-                            if (result0.MessageM != null)
+                            // As in the Subiekt GT path, only an error message is taken as the
+                            // result and blocks the upload.
+                            if (result0.MessageM != null && result0.MessageM.TypeMessage != TypeMessageEnum.Success)
                             {
                                 result = result0.MessageM.Text;
                                 lab_info.Text += GetTimeNow() + result0.MessageM.Text;
@@ -267,6 +267,7 @@ namespace CylaVan
                         {
                             table = f1._docsHeadTable;
                         }
+                        f1.Dispose();
                     }
                 }
 
@@ -316,6 +317,12 @@ namespace CylaVan
                                 || (dataTableResult.MessageM.TypeMessage == TypeMessageEnum.Success))
                             {
                                 table1 = dataTableResult.Item;
+                            }
+                            else
+                            {
+                                // A document whose lines cannot be read is left marked for export.
+                                lab_info.Text += GetTimeNow() + "Błąd: " + dataTableResult.MessageM.Text;
+                                continue;
                             }
                         }
 
@@ -371,7 +378,7 @@ namespace CylaVan
                                         // Outside command mode the user may override the
                                         // configured warehouse name. In command mode the
                                         // configured value is used without a prompt.
-                                        magazynTmp = Interaction.InputBox(ParametryGlobal.AppName, "Podaj nazwę magazynu", magazynTmp);
+                                        magazynTmp = Interaction.InputBox("Podaj nazwę magazynu", ParametryGlobal.AppName, magazynTmp);
                                     }
                                     Par_FileFromDeviceCSV2_LineStructure_tmp = Config.ParCegidY2FromDevice_LineStructure;
                                 }
@@ -464,13 +471,10 @@ namespace CylaVan
                         }
                        
                         // Aktualizuj nagłówki dokumentów
-                        jm_ediServiceSQLite.SQLite_SQL_Execute("UPDATE DocTable1 SET DocDoEksportu = 0 where DocId = {0}",
+                        var updateResult = jm_ediServiceSQLite.SQLite_SQL_Execute("UPDATE DocTable1 SET DocDoEksportu = 0 where DocId = {0}",
                             docId.ToString());
-                        // This checks the result of the line query, not of the UPDATE, whose
-                        // return value is ignored. The counter therefore grows whenever the line
-                        // query succeeded.
-                        if ((dataTableResult.MessageM != null)
-                            && (dataTableResult.MessageM.TypeMessage != TypeMessageEnum.Success))
+                        if ((updateResult.MessageM != null)
+                            && (updateResult.MessageM.TypeMessage != TypeMessageEnum.Success))
                         {
                             lab_info.Text += GetTimeNow() + "Błąd update";
                         }
@@ -490,7 +494,7 @@ namespace CylaVan
                         if (tryb_testowy == false)
                         {
                             // Najpierw plik a potem baza bo inaczej nowy plik nie dojdzie do insoftu
-                            CopySQLBaseToAndroidBaseFormDevice();
+                            result = CopySQLBaseToAndroidBaseFormDevice();
                         }
                     }
                 }
@@ -621,7 +625,7 @@ namespace CylaVan
                         }
                     }
                 }
-                lab_info.Text += GetTimeNow() + "Skopiowano bazę do terminala.";
+                if (result == "") lab_info.Text += GetTimeNow() + "Skopiowano bazę do terminala.";
 
             }
             catch (Exception ex)

@@ -550,13 +550,14 @@ namespace CylaVan
                 try
                 {
                     // Creating RAPI needs ActiveSync on the machine. The catch below reports this
-                    // to the user and closes the form.
+                    // to the user, closes the form and ends the setup.
                     rapi = new RAPI();
                 }
                 catch (Exception exc)
                 {
                     MessageBox.Show("Aplikacja wymaga zainstalowanej aplikacji ActiveSync" + Environment.NewLine + exc.Message);
                     this.Close();
+                    return;
                 }
                 try
                 {

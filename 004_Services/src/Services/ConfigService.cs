@@ -630,7 +630,7 @@ namespace Services
                                     // Part indexes run to 20 here, so 21 parts are read. Part 21,
                                     // if present, is the combine-same-items flag, "1" meaning
                                     // true.
-                                    if (par.Length >= 20)
+                                    if (par.Length >= 21)
                                     {
                                         Models.Config.ParCC_CSV1_DefaultFilter = par[0];
                                         Models.Config.ParCC_CSV2_SplitChar = par[1];
@@ -996,11 +996,10 @@ namespace Services
                 {
                     if (!String.IsNullOrEmpty(arg))
                     {
-                        // Only the text between the first and second '=' is used, so a value that
-                        // itself contains '=' is cut short.
+                        // The value is all the text after the first '=', '=' signs included.
                         if (arg.Split('=').Length >= 2)
                         {
-                            string[] argr = arg.Split('=');
+                            string[] argr = arg.Split(new[] { '=' }, 2);
 
                             switch (argr[0].ToUpper())
                             {

@@ -97,6 +97,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                     {
                         v_table = v_frm._docsHeadTable;
                     }
+                    v_frm.Dispose();
                 }
 
 
@@ -129,6 +130,12 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                             if (tempResult.MessageM == null || tempResult.MessageM.TypeMessage == TypeMessageEnum.Success)
                             {
                                 DocPos = tempResult.Item;
+                            }
+                            else
+                            {
+                                // A document whose lines cannot be read is left marked for export.
+                                lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Błąd: " + tempResult.MessageM.Text;
+                                continue;
                             }
                         }
 
@@ -183,7 +190,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                         // The warehouse name is asked for only in interactive
                                         // mode; in command mode the configured value is used
                                         // without a prompt.
-                                        v_NameMagazyn = Microsoft.VisualBasic.Interaction.InputBox(ParametryGlobal.AppName, "Podaj nazwę magazynu", v_NameMagazyn);
+                                        v_NameMagazyn = Microsoft.VisualBasic.Interaction.InputBox("Podaj nazwę magazynu", ParametryGlobal.AppName, v_NameMagazyn);
                                     }
 
                                     //da CSV
@@ -276,10 +283,8 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                 {
                                     try
                                     {
-                                        // The timestamp has no minutes (HHssfff), so two copies
-                                        // made in the same hour can collide; a failed copy is
-                                        // silently ignored, and the export goes on.
-                                        string fn = Config.MobilePCInsoftEDIPath + "Kopie_plikow\\" + Path.GetFileNameWithoutExtension(v_FileNameDoc) + "_" + System.DateTime.Now.ToString("yyyyMMddHHssfff") + Path.GetExtension(v_FileNameDoc);
+                                        // A failed copy is silently ignored, and the export goes on.
+                                        string fn = Config.MobilePCInsoftEDIPath + "Kopie_plikow\\" + Path.GetFileNameWithoutExtension(v_FileNameDoc) + "_" + System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + Path.GetExtension(v_FileNameDoc);
 
                                         File.Copy(v_FullFileName, fn);
                                     }
@@ -287,11 +292,10 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                 }
                             }
 
-                            // The flag is cleared even when no lines were written. The check below
-                            // looks at the earlier read result, not at the result of this UPDATE.
-                            jm_ediServiceSQLite.SQLite_SQL_Execute("UPDATE DocTable1 SET DocDoEksportu = 0 where DocId = {0}", v_DocId1.ToString());
-                            if (tempResult.MessageM != null
-                                && tempResult.MessageM.TypeMessage != TypeMessageEnum.Success)
+                            // The flag is cleared even when the document has no lines.
+                            var updateResult = jm_ediServiceSQLite.SQLite_SQL_Execute("UPDATE DocTable1 SET DocDoEksportu = 0 where DocId = {0}", v_DocId1.ToString());
+                            if (updateResult.MessageM != null
+                                && updateResult.MessageM.TypeMessage != TypeMessageEnum.Success)
                             {
                                 lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() +"Błąd update";
                             }

@@ -261,6 +261,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                     {
                         v_table = v_frm._docsHeadTable;
                     }
+                    v_frm.Dispose();
                 }
 
                 if (v_table != null && v_table.Rows.Count > 0)
@@ -294,6 +295,12 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                             {
                                 DocPos = tempResult.Item;
                             }
+                            else
+                            {
+                                // A document whose lines cannot be read is not sent and stays marked.
+                                lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Błąd: " + tempResult.MessageM.Text;
+                                continue;
+                            }
                         }
 
                         //Wyslanie do bazy dokumentu
@@ -306,10 +313,9 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                         if (v_table != null
                             && tempResult2.MessageM == null)
                         {
-                            jm_ediServiceSQLite.SQLite_SQL_Execute("UPDATE DocTable1 SET DocDoEksportu = 0 where DocId = {0}", v_DocId1.ToString());
-                            // This checks the earlier read result, not the result of the UPDATE.
-                            if (tempResult.MessageM != null
-                                && tempResult.MessageM.TypeMessage != TypeMessageEnum.Success)
+                            var updateResult = jm_ediServiceSQLite.SQLite_SQL_Execute("UPDATE DocTable1 SET DocDoEksportu = 0 where DocId = {0}", v_DocId1.ToString());
+                            if (updateResult.MessageM != null
+                                && updateResult.MessageM.TypeMessage != TypeMessageEnum.Success)
                             {
                                 lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() +"Błąd update";
                             }

@@ -182,6 +182,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                     {
                         dt = exportSelectedDocumentFrm._docsHeadTable;
                     }
+                    exportSelectedDocumentFrm.Dispose();
                 }
 
                 if (dt != null && dt.Rows.Count > 0)
@@ -213,6 +214,12 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                             if (readResult.MessageM == null || readResult.MessageM.TypeMessage == TypeMessageEnum.Success)
                             {
                                 dtPozycje = readResult.Item;
+                            }
+                            else
+                            {
+                                // A document whose lines cannot be read is left marked for export.
+                                lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Błąd: " + readResult.MessageM.Text;
+                                continue;
                             }
                         }
 
@@ -275,7 +282,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                     nazwa_magazynu1 = Config.ParCegidY2FromDevice_NameMagazyn;
                                     if (!cylaVan.IsCommandMode())
                                     {
-                                        nazwa_magazynu1 = Microsoft.VisualBasic.Interaction.InputBox(ParametryGlobal.AppName, @"Podaj nazwę magazynu", nazwa_magazynu1);
+                                        nazwa_magazynu1 = Microsoft.VisualBasic.Interaction.InputBox(@"Podaj nazwę magazynu", ParametryGlobal.AppName, nazwa_magazynu1);
                                     }
 
                                     LineStructure = Config.ParCegidY2FromDevice_LineStructure;
@@ -314,7 +321,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                         var CharFillQLength = string.IsNullOrEmpty(CharFillLength) ? 25 : int.Parse(CharFillLength);
                                         var QSpace = (CharFillQLength) - Ilosc1.Length - dtPozycje.Rows[i][0].ToString().Length;
                                         string ZnakilPol = "";
-                                        ZnakilPol = ZnakilPol.PadLeft(QSpace, CharFill[0]);
+                                        ZnakilPol = ZnakilPol.PadLeft(Math.Max(QSpace, 0), CharFill[0]);
 
                                         if (IsControlProductExists && !IsCodeInBase(dtPozycje.Rows[i][0].ToString()).Item)
                                         {
@@ -384,9 +391,9 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
 
                             #region UdpateDB SQLite - Ustawienie Export na False
 
-                            jm_ediServiceSQLite.SQLite_SQL_Execute("UPDATE DocTable1 SET DocDoEksportu = 0 where DocId = {0}", doc_id.ToString());
+                            var updateResult = jm_ediServiceSQLite.SQLite_SQL_Execute("UPDATE DocTable1 SET DocDoEksportu = 0 where DocId = {0}", doc_id.ToString());
 
-                            if (readResult.MessageM != null && readResult.MessageM.TypeMessage != TypeMessageEnum.Success)
+                            if (updateResult.MessageM != null && updateResult.MessageM.TypeMessage != TypeMessageEnum.Success)
                             {
                                 lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Błąd update";
                             }

@@ -14,7 +14,7 @@ namespace Services
             {
                 messageAll = messageAll + "\r\n" + message;
             }
-            else
+            else if (string.IsNullOrEmpty(messageAll))
             {
                 messageAll = message;
             }

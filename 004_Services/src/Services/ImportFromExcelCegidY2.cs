@@ -164,6 +164,10 @@ namespace Services
                 col.DataType = typeof(float);
                 dt.Columns.Add(col);
                 col = new DataColumn();
+                col.ColumnName = "Indeks";
+                col.DataType = typeof(string);
+                dt.Columns.Add(col);
+                col = new DataColumn();
                 col.ColumnName = "Jednostka";
                 col.DataType = typeof(string);
                 dt.Columns.Add(col);
@@ -220,7 +224,7 @@ namespace Services
                         product.Indeks= (cellIndexTowar != null) ? cellIndexTowar.ToString() : null;
                         product.Jednostka = (cellJednostka != null) ? cellJednostka.ToString() : null;
                         // Values are matched to the columns by position, so the order of the
-                        // arguments must follow the order the columns were added. The last two
+                        // arguments must follow the order the columns were added. The last three
                         // columns get no value and stay DBNull.
                         dt.Rows.Add(product.KodKreskowy, product.Nazwa, product.CenaPC, product.CenaPC2, product.IloscPC, product.Indeks, product.Jednostka);
                         iRow++;

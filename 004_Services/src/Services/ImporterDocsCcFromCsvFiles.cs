@@ -28,8 +28,7 @@ namespace Services
         private string initialDirectory = Config.MobilePCInsoftEDIPath_PcToDevice;
 
         /// <summary>
-        /// With a null form the field stays null, and GetFiles dereferences it, so a usable form
-        /// must be passed here.
+        /// With a null form the field stays null, and GetFiles takes the files as in command mode.
         /// </summary>
         public ImporterDocsCcFromCsvFiles(CylaVanFrmMain cylaVanFrm)
         {
@@ -53,7 +52,7 @@ namespace Services
             openFileDialog1.InitialDirectory = initialDirectory;
             openFileDialog1.Filter = fileFilter;
 
-            if (cylaVan.IsCommandMode() == true)
+            if (cylaVan == null || cylaVan.IsCommandMode() == true)
             {
                 ImportFilesService ifs = new ImportFilesService();
                 var images = ifs.GetFiles(openFileDialog1.InitialDirectory, openFileDialog1.Filter);
@@ -98,9 +97,9 @@ namespace Services
                 {
                     var command2 = sQLiteConnection.CreateCommand();
 
-                    // SQLite accepts a NOT NULL column added by ALTER TABLE only when it has a
-                    // non-null default, which CURRENT_TIMESTAMP provides.
-                    command2.CommandText = "alter table DocTable1 add column CreatedAt TIMESTAMP DEFAULT CURRENT_TIMESTAMP NOT NULL";
+                    // ALTER TABLE cannot add a column with the default CURRENT_TIMESTAMP, nor a NOT
+                    // NULL column without a constant default, so the added column takes nulls.
+                    command2.CommandText = "alter table DocTable1 add column CreatedAt TIMESTAMP";
                     command2.ExecuteNonQuery();
                 }
 
@@ -126,6 +125,7 @@ namespace Services
             using (var sQLiteConnection = new SQLiteConnection(Config.ConnectionStringSQLite))
             {
                 SQLiteTransaction tran = null;
+                int productsBefore = ProductUpdateOrInsert;
                 try
                 {
                     UpdateBaseSQLite(sQLiteConnection);
@@ -172,10 +172,10 @@ namespace Services
                         }
                         else
                         {
-                            // A null stored quantity converts to 0. A null quantity in the file
+                            // A null stored quantity counts as 0. A null quantity in the file
                             // stores null and replaces the earlier sum. For example, 2 already
                             // stored plus 3 in the file gives 5.
-                            var qtyPresetDb = (float)Convert.ChangeType(qtyPreset, typeof(float));
+                            var qtyPresetDb = qtyPreset == DBNull.Value ? 0 : (float)Convert.ChangeType(qtyPreset, typeof(float));
                             var qtyPresetS = (item.QtyPreset is null) ? (float?)null : item.QtyPreset + qtyPresetDb;
                             command.Parameters.Clear();
                             command.Parameters.AddWithValue("@KodKreskowy1", item.Barcode);
@@ -213,6 +213,7 @@ namespace Services
                 catch (SQLiteException e)
                 {
                     document.Exception = e.Message;
+                    ProductUpdateOrInsert = productsBefore;
                     if (tran != null)
                         tran.Rollback();
                 }

@@ -47,7 +47,7 @@ namespace Services
             ofd.Multiselect = true;
             ofd.InitialDirectory = initialDirectory;
             ofd.Filter = fileFilter;
-            if (cylaVan.IsCommandMode())
+            if (cylaVan == null || cylaVan.IsCommandMode())
             {
                 ImportFilesService ifs = new ImportFilesService();
                 files = ifs.GetFiles(ofd.InitialDirectory, ofd.Filter);
@@ -85,7 +85,8 @@ namespace Services
                 if (mData.Select("name = 'CreatedAt'")?.Length == 0)
                 {
                     cmd = sQLiteConnection.CreateCommand();
-                    cmd.CommandText = "alter table DocTable1 add column CreatedAt TIMESTAMP DEFAULT CURRENT_TIMESTAMP NOT NULL";
+                    // ALTER TABLE cannot add a column with the default CURRENT_TIMESTAMP.
+                    cmd.CommandText = "alter table DocTable1 add column CreatedAt TIMESTAMP";
                     cmd.ExecuteNonQuery();
                 }
                 if (mData.Select("name = 'DocIsCC'")?.Length == 0)
@@ -108,6 +109,7 @@ namespace Services
             using (SQLiteConnection sQLiteConnection = new SQLiteConnection(Config.ConnectionStringSQLite))
             {
                 SQLiteTransaction sQLiteTransaction = null;
+                int productsBefore = ProductUpdateOrInsert;
                 try
                 {
                     // The schema check opens and closes the connection itself, so it must run
@@ -171,7 +173,7 @@ namespace Services
                         else if (findDuplicationProduct_inner != null && CombinationOfSameItems)
                         {
                             float? receiveQuantityXml = position.QtyPreset;
-                            float wQuantityCSV = (float)Convert.ChangeType(findDuplicationProduct_inner, typeof(float));
+                            float wQuantityCSV = findDuplicationProduct_inner == DBNull.Value ? 0 : (float)Convert.ChangeType(findDuplicationProduct_inner, typeof(float));
                             // Adding a null preset quantity yields null, so a line without a
                             // quantity turns the merged IloscZad into null rather than keeping the
                             // stored value.
@@ -212,6 +214,7 @@ namespace Services
                 catch (SQLiteException ex)
                 {
                     document.Exception = ex.Message;
+                    ProductUpdateOrInsert = productsBefore;
                     sQLiteTransaction?.Rollback();
                 }
                 finally
@@ -348,7 +351,8 @@ namespace Services
 
             foreach (string item in filesForImport)
             {
-                if (labInfo_cylaVanFrmMain_Loaded) lab_info.Text += cylaVan.GetTimeNowNoStatic() + GetDocFromFileAndInsertToBase(item);
+                string docInfo = GetDocFromFileAndInsertToBase(item);
+                if (labInfo_cylaVanFrmMain_Loaded) lab_info.Text += cylaVan.GetTimeNowNoStatic() + docInfo;
             }
 
             if (DocOK > 0)

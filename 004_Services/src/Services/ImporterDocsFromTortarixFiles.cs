@@ -48,7 +48,7 @@ namespace Services
                 Filter = fileFilter
             };
 
-            if (cylaVan.IsCommandMode())
+            if (cylaVan == null || cylaVan.IsCommandMode())
             {
                 ImportFilesService importFilesService = new ImportFilesService();
 
@@ -82,6 +82,7 @@ namespace Services
             
             SQLiteConnection conn = new SQLiteConnection(Models.Config.ConnectionStringSQLite);
             SQLiteTransaction myTransaction = null;
+            int productsBefore = ProductUpdateOrInsert;
 
             using (conn)
             {
@@ -137,7 +138,7 @@ namespace Services
                         }
                         else
                         {
-                            float? qtyPreset = position.QtyPreset + (float)Convert.ChangeType(qty, typeof(System.Single)); ;
+                            float? qtyPreset = position.QtyPreset + (qty == DBNull.Value ? 0 : (float)Convert.ChangeType(qty, typeof(System.Single))); ;
 
                             myCommand.Parameters.Clear();                            
                             myCommand.Parameters.AddWithValue("@KodKreskowy1", position.FullCode);
@@ -172,6 +173,7 @@ namespace Services
                 catch (SQLiteException e)
                 {
                     document.Exception = e.Message;
+                    ProductUpdateOrInsert = productsBefore;
 
                     if (myTransaction != null)
                     {
@@ -317,11 +319,10 @@ namespace Services
 
             foreach (string Doc in Files)
             {
+                string docInfo = GetDocFromFileAndInsertToBase(Doc);
                 if (Agent)
                 {
-                    // The import call is inside the Agent check, so files are only read and saved
-                    // when UI objects were passed in.
-                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + GetDocFromFileAndInsertToBase(Doc);
+                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + docInfo;
                 }                
             }
 

@@ -72,6 +72,9 @@ namespace Services
         /// </summary>
         public virtual IResult<DataTable> GetProductsFromExcel()
         {
+            // Each import starts with no errors and an empty table.
+            ErrorList.Clear();
+            PrepareJRetailProductDataTable();
             // Called without a path after the parameterless constructor, this reports the error
             // instead of throwing.
             if (string.IsNullOrWhiteSpace(_pathToExcelFile))
@@ -107,8 +110,6 @@ namespace Services
 
                 JretailProductList = MapSelratorToJRetailModels(SelratorProductList);
 
-                // Rows are appended to the instance DataTable. Calling again on the same instance
-                // adds duplicate rows on top of the earlier ones.
                 DataTable resultDataTable = MapJretailModelsOnDataTable(JretailProductList);
                 ProcessingFinished = true;
 
@@ -219,11 +220,10 @@ namespace Services
         /// </summary>
         protected virtual List<SelratorY2ExcelRecordModel> TryReadSheetDataToModelList(ISheet sheet)
         {
-            // StringCellValue throws on a numeric cell, so a barcode stored as a number makes the
-            // read fail with an exception instead of being accepted.
+            // The cell's text is read, so a barcode stored as a number is accepted too.
             bool isCellContentMissing(ICell cell)
             {
-                if (cell == null || string.IsNullOrWhiteSpace(cell?.StringCellValue.ToString()))
+                if (cell == null || string.IsNullOrWhiteSpace(cell.ToString()))
                 {
                     return true;
                 }
@@ -247,10 +247,9 @@ namespace Services
             int rowEmptyCounter = 2;
 
             int rowCounter = 1;
+            string lastProcessedRow = "";
             do
             {
-                // Reset on every pass, so the error message never shows the previous barcode.
-                string lastProcessedRow = "";
                 if (sheet.GetRow(rowCounter) == null || (IsEmptyRowLoading(sheet.GetRow(rowCounter).GetCell(0))))
                 {
                     rowEmptyCounter++;
@@ -318,7 +317,7 @@ namespace Services
         {
             bool isCellContentMissing(ICell cell)
             {
-                if (cell == null || string.IsNullOrWhiteSpace(cell?.StringCellValue.ToString()))
+                if (cell == null || string.IsNullOrWhiteSpace(cell.ToString()))
                 {
                     return true;
                 }
@@ -388,9 +387,9 @@ namespace Services
             int rowEmptyCounter = 2;
 
             int rowCounter = 1;
+            string lastProcessedRow = "";
             do
             {
-                string lastProcessedRow = "";
                 if (sheet.GetRow(rowCounter) == null || (IsEmptyRowLoading(sheet.GetRow(rowCounter).GetCell(0))))
                 {
                     rowEmptyCounter++;

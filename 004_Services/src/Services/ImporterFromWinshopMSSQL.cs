@@ -72,16 +72,18 @@ WHERE (codebarre.CB_CODEBARRE IS NOT NULL)
             jretailProduct.Indeks = (string)dataRowWinshop["Dostawca"];
             jretailProduct.Jednostka = (string)dataRowWinshop["Referencja"];
             // The unit price label is set only when exactly one of volume and weight is positive;
-            // when both or neither are, CenaZaJednostke stays null.
-            if (float.Parse(dataRowWinshop["Pojemnosc"].ToString()) > 0 && float.Parse(dataRowWinshop["Waga"].ToString()) == 0) 
+            // when both or neither are, CenaZaJednostke stays null. A missing value counts as 0.
+            float pojemnosc = dataRowWinshop["Pojemnosc"] == DBNull.Value ? 0 : float.Parse(dataRowWinshop["Pojemnosc"].ToString());
+            float waga = dataRowWinshop["Waga"] == DBNull.Value ? 0 : float.Parse(dataRowWinshop["Waga"].ToString());
+            if (pojemnosc > 0 && waga == 0) 
             {
                 // The label shows the full price over the whole volume, not a per-unit figure:
                 // price 4.5 with volume 500 gives "4.50zł/500ml" (separators follow the current
                 // culture).
-                jretailProduct.CenaZaJednostke = jretailProduct.CenaPC2.ToString("N2") + "zł/" + float.Parse(dataRowWinshop["Pojemnosc"].ToString()).ToString("N0") + "ml";
-            }else if (float.Parse(dataRowWinshop["Pojemnosc"].ToString()) == 0 && float.Parse(dataRowWinshop["Waga"].ToString()) > 0) 
+                jretailProduct.CenaZaJednostke = jretailProduct.CenaPC2.ToString("N2") + "zł/" + pojemnosc.ToString("N0") + "ml";
+            }else if (pojemnosc == 0 && waga > 0) 
             {
-                jretailProduct.CenaZaJednostke = jretailProduct.CenaPC2.ToString("N2") + "zł/" + float.Parse(dataRowWinshop["Waga"].ToString()).ToString("N0") + "g";
+                jretailProduct.CenaZaJednostke = jretailProduct.CenaPC2.ToString("N2") + "zł/" + waga.ToString("N0") + "g";
             }
             return jretailProduct;
         }

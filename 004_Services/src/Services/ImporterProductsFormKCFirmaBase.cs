@@ -177,6 +177,7 @@ namespace Services
                         myTransaction.Rollback();
                     }
                 }
+                command.Dispose();
             }
 
             return result;

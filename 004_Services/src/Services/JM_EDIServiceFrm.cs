@@ -239,6 +239,7 @@ namespace Services
                 if (dataResult.MessageM != null && dataResult.MessageM.TypeMessage != TypeMessageEnum.Success)
                 {
                     lab_info.Text += CylaVanFrmMain.GetTimeNow() + "Błąd: " + dataResult.MessageM.Text.ToString();
+                    result = dataResult.MessageM.Text;
                 }
                 else
                 {
@@ -499,7 +500,7 @@ namespace Services
                         // In test mode the database is not copied back to the terminal.
                         if (!CylaVanFrmMain.tryb_testowy)
                         {
-                            CopySQLBaseToAndroidBaseFormDevice();
+                            result = CopySQLBaseToAndroidBaseFormDevice();
                         }
                     }
                 }
@@ -591,7 +592,7 @@ namespace Services
                     }
 
                 }
-                lab_info.Text += CylaVanFrmMain.GetTimeNow() + "Skopiowano bazę do terminala.";
+                if (result == "") lab_info.Text += CylaVanFrmMain.GetTimeNow() + "Skopiowano bazę do terminala.";
             }
             catch (Exception ex)
             {

@@ -51,7 +51,9 @@ namespace Services
 
             try
             {
-                var comSelect = new OdbcCommand(string.Format(sql_zapytanie, par1), this.unitOfWork._sqlConnect);
+                // par1 goes in as the parameter marker ? where the query has {0} or '{0}'.
+                var comSelect = new OdbcCommand(string.Format(sql_zapytanie.Replace("'{0}'", "{0}"), "?"), this.unitOfWork._sqlConnect);
+                if (sql_zapytanie.Contains("{0}")) comSelect.Parameters.AddWithValue("@par1", par1 ?? "");
                 result.Item = this.unitOfWork.GetTableSelectItems(comSelect);
                 return result;
             }

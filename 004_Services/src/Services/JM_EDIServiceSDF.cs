@@ -43,7 +43,9 @@ namespace Services
             IResult<DataTable> result = new Result<DataTable>();
             try
             {
-                var comSelect = new SqlCeCommand(string.Format(sqlat, par1), this.unitOfWorkSDF._sqlConnect);
+                // par1 goes in as the parameter @par1 where the query has {0} or '{0}'.
+                var comSelect = new SqlCeCommand(string.Format(sqlat.Replace("'{0}'", "{0}"), "@par1"), this.unitOfWorkSDF._sqlConnect);
+                if (sqlat.Contains("{0}")) comSelect.Parameters.AddWithValue("@par1", par1 ?? "");
                 result.Item = this.unitOfWorkSDF.GetTableSelectItems(comSelect);
                 return result;
             }
@@ -63,7 +65,8 @@ namespace Services
             IResult<int> result = new Result<int>();
             try
             {
-                var comSelect = new SqlCeCommand(string.Format(sqlat, par1), this.unitOfWorkSDF._sqlConnect);
+                var comSelect = new SqlCeCommand(string.Format(sqlat.Replace("'{0}'", "{0}"), "@par1"), this.unitOfWorkSDF._sqlConnect);
+                if (sqlat.Contains("{0}")) comSelect.Parameters.AddWithValue("@par1", par1 ?? "");
                 result.Item = this.unitOfWorkSDF.GetExecuteNonQuery(comSelect);
                 return result;
             }

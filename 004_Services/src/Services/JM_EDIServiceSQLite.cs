@@ -441,7 +441,7 @@ namespace Services
                         result.MessageM.TypeMessage = TypeMessageEnum.Exception;
                     }
                 }
-                result.Item = 1;
+                if (result.MessageM == null) result.Item = 1;
                 return result;
             }
             catch (Exception exception2)

@@ -73,7 +73,8 @@ namespace Services
         {
             if (IsConnectDB)
             {
-                if (this.sqlConnection.State == ConnectionState.Open)
+                // An open transaction keeps the connection until it is committed or rolled back.
+                if (this.sqlConnection.State == ConnectionState.Open && this.sqlTransaction?.Connection == null)
                 {
                     this.sqlConnection.Close();
                     IsConnectDatabase = true;

@@ -273,14 +273,14 @@ namespace Services
                 {
                     sqlConnection.Open();
                     sqlConnection.Close();
-                    UnitOfWork.IsConnectDB = true;
-                    return UnitOfWork.IsConnectDB;
+                    UnitOfWorkOdbc.IsConnectDB = true;
+                    return UnitOfWorkOdbc.IsConnectDB;
                 }
             }
             catch (System.Exception)
             {
-                UnitOfWork.IsConnectDB = false;
-                return UnitOfWork.IsConnectDB;
+                UnitOfWorkOdbc.IsConnectDB = false;
+                return UnitOfWorkOdbc.IsConnectDB;
             }
         }
     }

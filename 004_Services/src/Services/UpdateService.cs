@@ -68,7 +68,7 @@ namespace Services
                 {
                     DirectoryInfo directoryInfo = new DirectoryInfo(Config.ProjectDirect);
                     string backupSoftDirectPath = String.IsNullOrEmpty(Config.BackupSoftDirectPath) ? String.Format("{0}\\{1}_{2}",directoryInfo.Parent.FullName, directoryInfo.Name, DateTime.Now.ToString("yyyyMMddHHmmssff")) : Config.BackupSoftDirectPath;
-                    CopyFilesAndDirect(Config.ProjectDirect, backupSoftDirectPath, false);
+                    CopyFilesAndDirect(Config.ProjectDirect, backupSoftDirectPath, true);
                     result.Item = true;
                 }
                 return result;
@@ -91,11 +91,11 @@ namespace Services
                 if (overwrite && newPath.Contains(".exe"))
                 {
                     string nameProgram = Path.GetFileName(newPath);
-                    string destFilePath = string.Format("{0}\\{1}_OLD", Config.ProjectDirect, nameProgram);
+                    string destFilePath = string.Format("{0}\\{1}_OLD", destDirect, nameProgram);
                     if(File.Exists(destFilePath))
                         File.Delete(destFilePath);
-                    if (File.Exists(string.Format("{0}\\{1}", Config.ProjectDirect, nameProgram)))
-                        File.Move(string.Format("{0}\\{1}", Config.ProjectDirect, nameProgram), destFilePath);
+                    if (File.Exists(string.Format("{0}\\{1}", destDirect, nameProgram)))
+                        File.Move(string.Format("{0}\\{1}", destDirect, nameProgram), destFilePath);
 
                 }
                 File.Copy(newPath, newPath2, overwrite);
@@ -121,8 +121,8 @@ namespace Services
                         result.MessageM = new MessageM("Brak ścieżki (Website) do pobrania pliku z aktualizacją", TypeMessageEnum.Message);
                         return result;
                     }
-                    WebClient myWebClient = new WebClient();
-                    myWebClient.DownloadFile(Config.DownloadUpdateFromWebsite, Config.UpdatetFileZipPathFull);
+                    using (WebClient myWebClient = new WebClient())
+                        myWebClient.DownloadFile(Config.DownloadUpdateFromWebsite, Config.UpdatetFileZipPathFull);
                     UnzipUpdate();
                     result.Item = true;
                 }
