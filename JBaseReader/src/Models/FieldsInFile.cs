@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace JBaseReader.Models
 {  
   /// <summary>
-  /// Model for storing of Intsance fields data
+  /// Model for storing of instance fields data
   /// </summary>
   public class FieldsInFile : FieldInFile
   {

@@ -25,7 +25,7 @@ namespace JBaseReader.Services
     public List<String> Errors;
 
     /// <summary>
-    /// Init of ListFromFile
+    /// Init of ListFromDBFile
     /// </summary>
     /// <param name="fieldsList">If in file is more data then in instance of class -  Fieldlist must be created</param>
     public ListFromDBFile(List<FieldInFile> fieldsList, String connectionString, String sqlCommand)
@@ -36,7 +36,7 @@ namespace JBaseReader.Services
       Errors = new List<String>();
     }
 
-    /// <summary> Init of ListFromFile </summary>
+    /// <summary> Init of ListFromDBFile </summary>
     public ListFromDBFile(String connectionString, String sqlCommand)
     {
       ConnectionString = connectionString;
@@ -47,13 +47,13 @@ namespace JBaseReader.Services
 
     /// <summary> Convert row from DataTable in Object </summary>
     /// <param name="row">Row of data from DataTable</param>
-    private T RowToObject<T>(DataRow row)
+    private T RowToObject(DataRow row)
     {
       // T needs a public parameterless constructor, since the instance is created before the null
       // row check.
       T item = (T)Activator.CreateInstance(typeof(T));
       object valueInRow = null;
-      PropertyInfo itemOfValue = null;
+      PropertyInfo currentProperty = null;
 
       if (row == null) return default(T);
 
@@ -62,30 +62,30 @@ namespace JBaseReader.Services
         var properties = typeof(T).GetProperties();
         foreach (var prop in properties)
         {
-          itemOfValue = prop; //In ase of later error tracking
-          var field = FieldsList?.FirstOrDefault(o => o.Name == prop.Name); //In case of cvs file no fields are defined
-          IndexAttribute Index = prop.GetCustomAttributes().OfType<IndexAttribute>().FirstOrDefault();
-          NameAttribute Name = prop.GetCustomAttributes().OfType<NameAttribute>().FirstOrDefault();
+          currentProperty = prop; //In case of later error tracking
+          var field = FieldsList?.FirstOrDefault(o => o.Name == prop.Name); //In case of csv file no fields are defined
+          IndexAttribute index = prop.GetCustomAttributes().OfType<IndexAttribute>().FirstOrDefault();
+          NameAttribute name = prop.GetCustomAttributes().OfType<NameAttribute>().FirstOrDefault();
           // A property is mapped only if it has a Name attribute, an Index above zero, or an entry
           // in FieldsList; all other properties keep their default values.
-          var param = field != null || Index?.Index > 0 || !String.IsNullOrEmpty(Name?.Name);
+          var isMapped = field != null || index?.Index > 0 || !String.IsNullOrEmpty(name?.Name);
 
 
-          if (param)
+          if (isMapped)
           {
             var propertyType = Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType;
             if (Nullable.GetUnderlyingType(prop.PropertyType.GetType()) == null)
             {
               // Priority is Name attribute, then Index, then the FieldsList header, so a named
               // property ignores its Index.
-              if (!String.IsNullOrEmpty(Name?.Name))
+              if (!String.IsNullOrEmpty(name?.Name))
               {
-                valueInRow = row[Name.Name];
+                valueInRow = row[name.Name];
               }
-              else if (Index?.Index > 0)
+              else if (index?.Index > 0)
               {
                 // Index is 1-based, so [Index(1)] reads column 0.
-                valueInRow = row[Index.Index - 1];
+                valueInRow = row[index.Index - 1];
               }
               else if (field != null)
               {
@@ -116,7 +116,7 @@ namespace JBaseReader.Services
         // The first failing property ends the whole row, and the row is reported once with its
         // values joined by semicolons.
         var line = valueInRow == null || valueInRow == DBNull.Value ? "Null" : valueInRow.ToString();
-        Errors.Add("Error: " + e.Message + " Row: " + String.Join(";", row.ItemArray) + " ValueName: " + itemOfValue?.Name + " Value: " + line);
+        Errors.Add("Error: " + e.Message + " Row: " + String.Join(";", row.ItemArray) + " ValueName: " + currentProperty?.Name + " Value: " + line);
         return default(T);
       }
 
@@ -125,20 +125,19 @@ namespace JBaseReader.Services
     /// <summary> Get Objects list from DataTable </summary>
     public List<T> GetListFromDB()
     {
-      var Lines = new List<T>();
-      var properties = typeof(T).GetProperties();
+      var items = new List<T>();
       GetDataTable();
 
       // Rows that fail conversion come back as default(T) and are skipped below; for a value type
       // T this check never filters anything.
       foreach (DataRow row in DataTableFromDB.Rows)
       {
-        var item = RowToObject<T>(row);
-        if (item != null) Lines.Add(item);
+        var item = RowToObject(row);
+        if (item != null) items.Add(item);
       }
 
 
-      return Lines;
+      return items;
     }
 
     /// <summary> Load Text file in LineList </summary>
@@ -149,8 +148,8 @@ namespace JBaseReader.Services
 
     private void GetDataTable()
     {
-      // This local shadows the field, and the field is only assigned after Fill succeeds.
-      var DataTableFromDB = new DataTable();
+      // The field is only assigned after Fill succeeds.
+      var table = new DataTable();
       // Create the OleDbCommand and OleDbConnection objects.
       OleDbConnection objCmdConn = null;
 
@@ -158,12 +157,12 @@ namespace JBaseReader.Services
       {
         objCmdConn = new OleDbConnection() { ConnectionString = ConnectionString };
         objCmdConn.Open();
-        var oleda = new OleDbDataAdapter(new OleDbCommand(SqlCommand, objCmdConn));
+        var adapter = new OleDbDataAdapter(new OleDbCommand(SqlCommand, objCmdConn));
         // The builder attaches to the adapter on construction; Fill itself needs only the select
         // command.
-        new OleDbCommandBuilder(oleda);
-        oleda.Fill(DataTableFromDB);
-        this.DataTableFromDB = DataTableFromDB;
+        new OleDbCommandBuilder(adapter);
+        adapter.Fill(table);
+        DataTableFromDB = table;
         objCmdConn.Close();
       }
       catch (Exception ex)
