@@ -11,7 +11,7 @@ namespace JCsvParseFieldNo.Services
         /// </summary>
         public static string GetXMLFromList(object obj)
         {
-            using (StringWriter stringwriter = new System.IO.StringWriter())
+            using (StringWriter stringwriter = new StringWriter())
             {
                 var serializer = new XmlSerializer(obj.GetType());
                 serializer.Serialize(stringwriter, obj);

@@ -53,90 +53,90 @@ namespace JCsvParseFieldNo.Services
         /// Returns default(T) for an empty line or on any conversion error; errors are recorded in
         /// Errors with the line and the value being converted.
         /// </summary>
-        T LineToObject<T>(string line)
+        T LineToObject(string line)
         {
             T obj = (T)Activator.CreateInstance(typeof(T));
             if (string.IsNullOrEmpty(line))
             {
                 return default(T);
             }
-            string wert = string.Empty;
+            string value = string.Empty;
             try
             {
                 PropertyInfo[] properties = typeof(T).GetProperties();
                 var lineFields = line.Split(CharSplit[0]);
-                foreach (PropertyInfo item in properties)
+                foreach (PropertyInfo property in properties)
                 {
-                    var ff = FieldsList?.FirstOrDefault(o => o.Name == item.Name);
-                    var index = item.GetCustomAttributes().OfType<IndexAttribute>().FirstOrDefault();
-                    var ignore = item.GetCustomAttributes().OfType<IgnoreIfNotExistAttribute>().FirstOrDefault();
+                    var field = FieldsList?.FirstOrDefault(o => o.Name == property.Name);
+                    var index = property.GetCustomAttributes().OfType<IndexAttribute>().FirstOrDefault();
+                    var ignore = property.GetCustomAttributes().OfType<IgnoreIfNotExistAttribute>().FirstOrDefault();
                     // A property is read only when the field list maps it to a column above zero
                     // or it carries an Index above zero; column numbers are 1-based.
-                    if (ff != null && ff.FieldNoInFile > 0 || index!=null && index.Index > 0)
+                    if (field != null && field.FieldNoInFile > 0 || index!=null && index.Index > 0)
                     {
-                        var type = Nullable.GetUnderlyingType(item.PropertyType) ?? item.PropertyType;
-                        if (Nullable.GetUnderlyingType(item.PropertyType.GetType()) == null)
+                        var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                        if (Nullable.GetUnderlyingType(property.PropertyType.GetType()) == null)
                         {
                             // The field list's column, where it maps one, wins over the Index.
-                            int fieldNo = ff != null && ff.FieldNoInFile > 0 ? ff.FieldNoInFile : index.Index;
+                            int fieldNo = field != null && field.FieldNoInFile > 0 ? field.FieldNoInFile : index.Index;
                             // With IgnoreIfNotExist set, a line with fewer fields than fieldNo
                             // yields an empty value instead of an index error.
                             if (ignore != null && ignore.IgnoreIfNotExist && lineFields != null && lineFields.Length < fieldNo)
-                                wert = string.Empty;
+                                value = string.Empty;
                             else
-                                wert = lineFields[fieldNo - 1];
+                                value = lineFields[fieldNo - 1];
                             // Blank or whitespace values set the property to null, which throws
                             // for non-nullable value types and ends up as an error for the line.
-                            if (!string.IsNullOrWhiteSpace(wert))
+                            if (!string.IsNullOrWhiteSpace(value))
                             { 
                                 // check for decimal separator
                                 if ((type == typeof(decimal)) || (type == typeof(float)) || (type == typeof(double)))
                                 {
                                     // Swaps the other separator for the current culture's one so
                                     // "3.5" and "3,5" both parse.
-                                    wert = wert.Replace(CommaCharNOOK, CommaCharOK);
+                                    value = value.Replace(CommaCharNOOK, CommaCharOK);
                                 }
                                 // Divisors of 0 and 1 are treated as no division; for example
                                 // "1250" with Divisor 100 into a decimal gives 12.5.
-                                if (ff != null && ff.Divisor != 0 && ff.Divisor!=1)
+                                if (field != null && field.Divisor != 0 && field.Divisor!=1)
                                 { 
                                     // if a divisor is given we divide the value before writing it into the object's property
                                     if (!string.IsNullOrEmpty(CharTrim))
                                     {
                                         // Only the first character of CharTrim is trimmed, from
                                         // both ends.
-                                        wert = wert.TrimStart(CharTrim[0]).TrimEnd(CharTrim[0]);
+                                        value = value.TrimStart(CharTrim[0]).TrimEnd(CharTrim[0]);
                                     }
-                                    object objectValue = Convert.ChangeType(wert, type);
+                                    object objectValue = Convert.ChangeType(value, type);
                                     if ((type == typeof(decimal)) || (type == typeof(float)) || (type == typeof(double)))
                                     {
                                         if (type == typeof(decimal))
                                         {
-                                            item.SetValue(obj, ((decimal)objectValue/ ff.Divisor));
+                                            property.SetValue(obj, ((decimal)objectValue/ field.Divisor));
                                         }
                                         else if (type == typeof(float))
                                         {
-                                            item.SetValue(obj, ((float)objectValue / ff.Divisor));
+                                            property.SetValue(obj, ((float)objectValue / field.Divisor));
                                         }
                                         else if (type == typeof(double))
                                         {
-                                            item.SetValue(obj, ((double)objectValue / ff.Divisor));
+                                            property.SetValue(obj, ((double)objectValue / field.Divisor));
                                         }
                                     }
                                     else
                                     {
-                                        item.SetValue(obj, objectValue);
+                                        property.SetValue(obj, objectValue);
                                     }
                                 }
                                 else
                                 {
                                     if (!string.IsNullOrEmpty(CharTrim))
                                     {
-                                        wert = wert.TrimStart(CharTrim[0]).TrimEnd(CharTrim[0]);
+                                        value = value.TrimStart(CharTrim[0]).TrimEnd(CharTrim[0]);
                                     }
-                                    item.SetValue(obj, Convert.ChangeType(wert, type));
+                                    property.SetValue(obj, Convert.ChangeType(value, type));
                                 }
-                            } else { item.SetValue(obj, null); }
+                            } else { property.SetValue(obj, null); }
                         }
                     }
                 }
@@ -144,7 +144,7 @@ namespace JCsvParseFieldNo.Services
             }
             catch (Exception ex)
             {
-                Errors.Add("Error: " + ex.Message + " Line: " + line + " Value: " + wert);
+                Errors.Add("Error: " + ex.Message + " Line: " + line + " Value: " + value);
                 return default(T);
             }
         }
@@ -158,9 +158,9 @@ namespace JCsvParseFieldNo.Services
             CurrentReadPosition = 0;
             var result = new List<T>();
             GetLineList();
-            foreach (string item in LineList)
+            foreach (string line in LineList)
             {
-                var obj = LineToObject<T>(item);
+                var obj = LineToObject(line);
                 if (obj != null)
                 {
                     result.Add(obj);
