@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Xml;
 using System.Xml.Serialization;
 
 
@@ -15,17 +14,17 @@ namespace JEdiParse.Services
         /// <returns>Xml as a string</returns>
         public static string GetXMLFromList(object obj)
         {
-            using (var sww = new System.IO.StringWriter())
+            using (var stringWriter = new StringWriter())
             {
 
                 // The serializer is built from the runtime type of obj, so a null obj throws and
                 // the type needs a public parameterless constructor.
                 XmlSerializer xmlSerializer = new XmlSerializer(obj.GetType());
-                xmlSerializer.Serialize(sww, obj);
+                xmlSerializer.Serialize(stringWriter, obj);
 
                 // StringWriter reports UTF-16, so the XML declaration names utf-16 regardless of
                 // how the string is stored later.
-                return sww.ToString();
+                return stringWriter.ToString();
             }
         }
     }

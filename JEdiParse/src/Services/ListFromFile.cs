@@ -51,7 +51,7 @@ namespace JEdiParse.Services
             else if (CommaCharOK == ",")
                 CommaCharNOOK = ".";
         }
-        private T LineToObject<T>(string line)
+        private T LineToObject(string line)
         {
             T item = (T)Activator.CreateInstance(typeof(T));
             String value;
@@ -67,39 +67,38 @@ namespace JEdiParse.Services
                 var properties = typeof(T).GetProperties();
                 foreach (var property in properties)
                 {
-                    var fld = FieldsList?.FirstOrDefault(o => o.Name == property.Name);
-                    if (fld != null && !String.IsNullOrEmpty(fld.EdiName))
+                    var field = FieldsList?.FirstOrDefault(o => o.Name == property.Name);
+                    if (field != null && !String.IsNullOrEmpty(field.EdiName))
                     {
-                        var ediRes = EDIGetValue(fld.EdiName, line);
-                        Type t = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                        var ediValue = EDIGetValue(field.EdiName, line);
+                        Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
                         // This takes the type of the Type object itself, not the property type, so
-                        // t2 is null and the block below runs for every mapped property.
-                        Type t2 = Nullable.GetUnderlyingType(property.PropertyType.GetType());
-                        if (t2 == null)
+                        // the block below runs for every mapped property.
+                        if (Nullable.GetUnderlyingType(property.PropertyType.GetType()) == null)
                         {
-                            value = ediRes[1];
+                            value = ediValue[1];
                             if (!String.IsNullOrWhiteSpace(value))
                             {
-                                if (!String.IsNullOrEmpty(fld?.EdiCharDelete))
-                                    value = value.Replace(fld?.EdiCharDelete, "");
-                                if (t == typeof(decimal) || t == typeof(float) || t == typeof(double))
+                                if (!String.IsNullOrEmpty(field.EdiCharDelete))
+                                    value = value.Replace(field.EdiCharDelete, "");
+                                if (type == typeof(decimal) || type == typeof(float) || type == typeof(double))
                                     value = value.Replace(CommaCharNOOK, CommaCharOK);
                                 // A divisor of 0 or 1 means no division; decimal, float and double
                                 // values are divided, for example "1250" with divisor 100 gives
                                 // 12.5, while other types are set unchanged.
-                                if (fld != null && fld.Divisor != 0 && fld.Divisor != 1)
+                                if (field != null && field.Divisor != 0 && field.Divisor != 1)
                                 {
                                     if (!String.IsNullOrEmpty(CharTrim))
                                         value = value.TrimStart(CharTrim[0]).TrimEnd(CharTrim[0]);
-                                    var convValue = Convert.ChangeType(value, t);
-                                    if (t == typeof(decimal) || t == typeof(float) || t == typeof(double))
+                                    var convValue = Convert.ChangeType(value, type);
+                                    if (type == typeof(decimal) || type == typeof(float) || type == typeof(double))
                                     {
-                                        if (t == typeof(decimal))
-                                            property.SetValue(item, (Decimal)convValue / fld.Divisor, null);
-                                        else if (t == typeof(float))
-                                            property.SetValue(item, (float)convValue / fld.Divisor, null);
-                                        else if (t == typeof(double))
-                                            property.SetValue(item, (double)convValue / fld.Divisor, null);
+                                        if (type == typeof(decimal))
+                                            property.SetValue(item, (Decimal)convValue / field.Divisor, null);
+                                        else if (type == typeof(float))
+                                            property.SetValue(item, (float)convValue / field.Divisor, null);
+                                        else if (type == typeof(double))
+                                            property.SetValue(item, (double)convValue / field.Divisor, null);
                                     }
                                     else
                                     {
@@ -110,7 +109,7 @@ namespace JEdiParse.Services
                                 {
                                     if (!String.IsNullOrEmpty(CharTrim))
                                         value = value.TrimStart(CharTrim[0]).TrimEnd(CharTrim[0]);
-                                    property.SetValue(item, Convert.ChangeType(value, t), null);
+                                    property.SetValue(item, Convert.ChangeType(value, type), null);
                                 }
                             }
                             else
@@ -135,41 +134,38 @@ namespace JEdiParse.Services
         /// <summary>
         /// Gets the EDI Value If found on line
         /// </summary>
-        /// <param name="NameValue">EDI Value to search</param>
+        /// <param name="ediName">EDI Value to search</param>
         /// <param name="line">Line where to find</param>
         /// <returns>Array with the found part at index 0 and the value at index 1; both null if not found</returns>
-        private string[] EDIGetValue(string NameValue, string line)
+        private string[] EDIGetValue(string ediName, string line)
         {
 
-            String[] Edi = new String[2];
-            int sInt, eInt;
-            sInt = eInt = 0;
+            String[] edi = new String[2];
 
             // Matches the first "name{" that is not the tail of a longer tag name.
-            sInt = line.IndexOf(NameValue + "{");
-            while (sInt > 0 && char.IsLetterOrDigit(line[sInt - 1]))
-                sInt = line.IndexOf(NameValue + "{", sInt + 1);
-            if (sInt < 0)
-                return Edi;
-            eInt = line.IndexOf("}", sInt);
-            // A tag without a closing brace (eInt -1) is treated as not found and both entries
+            int start = line.IndexOf(ediName + "{");
+            while (start > 0 && char.IsLetterOrDigit(line[start - 1]))
+                start = line.IndexOf(ediName + "{", start + 1);
+            if (start < 0)
+                return edi;
+            int end = line.IndexOf("}", start);
+            // A tag without a closing brace (end -1) is treated as not found and both entries
             // stay null.
-            if (eInt >= 0)
+            if (end >= 0)
             {
-                Edi[0] = line.Substring(sInt, (eInt - sInt) + 1);
-                Edi[1] = Edi[0].Replace(NameValue + "{", "");
-                Edi[1] = Edi[1].Replace("}", "");
+                edi[0] = line.Substring(start, (end - start) + 1);
+                edi[1] = edi[0].Replace(ediName + "{", "");
+                edi[1] = edi[1].Replace("}", "");
             }
-            return Edi;
+            return edi;
         }
         public List<T> GetList()
         {
             List<T> list = new List<T>();
-            var properties = typeof(T).GetProperties();
             GetLineList();
             foreach (string line in LineList)
             {
-                T item = LineToObject<T>(line);
+                T item = LineToObject(line);
                 if (item != null)
                     list.Add(item);
             }
