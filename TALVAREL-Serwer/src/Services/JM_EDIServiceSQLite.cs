@@ -27,13 +27,13 @@ namespace Services
 
         //***************************
 
-        public IResult<DataTable> SQLite_SQL_Table(string sqlat, string par1)
+        public IResult<DataTable> SQLite_SQL_Table(string sql, string par1)
         {
             IResult<DataTable> result = new Result<DataTable>();
             try
             {
-                SQLiteCommand sQLiteCommand = new SQLiteCommand(string.Format(sqlat, par1), unitOfWorkSQLite._sqlConnect);
-                result.Item = unitOfWorkSQLite.GetTableSelectItems(sQLiteCommand);
+                SQLiteCommand command = new SQLiteCommand(string.Format(sql, par1), unitOfWorkSQLite._sqlConnect);
+                result.Item = unitOfWorkSQLite.GetTableSelectItems(command);
                 return result;
             }
             catch (Exception exception)
@@ -49,20 +49,20 @@ namespace Services
             try
             {
                 File.Create(baseFile).Close();
-                using (SQLiteConnection sQLiteConnection = new SQLiteConnection(string.Concat("Data Source=", baseFile)))
+                using (SQLiteConnection connection = new SQLiteConnection(string.Concat("Data Source=", baseFile)))
                 {
-                    sQLiteConnection.Open();
-                    SQLiteCommand sQLiteCommand = sQLiteConnection.CreateCommand();
-                    sQLiteCommand.CommandText = "CREATE TABLE IF NOT EXISTS DocTable1(\r\nDocId INTEGER PRIMARY KEY AUTOINCREMENT,\r\nDocOpis NVARCHAR(100) NOT NULL UNIQUE,\r\nDocIlosc FLOAT(8),\r\nDocTyp NVARCHAR(10),\r\nDocIloscZad FLOAT(8),\r\nDocDoEksportu BOOL,\r\nCreatedAt TIMESTAMP DEFAULT CURRENT_TIMESTAMP NOT NULL,\r\nDocIsCC INTEGER default 0)";
-                    sQLiteCommand.ExecuteNonQuery();
-                    sQLiteCommand.CommandText = "CREATE TABLE Table1(\r\n  KodKreskowy NVARCHAR(25) NOT NULL, \r\n  Nazwa NVARCHAR(60), \r\n  CenaPC FLOAT(8), \r\n  CenaPC2 FLOAT(8), \r\n  IloscPC FLOAT(8), \r\n  Indeks NVARCHAR(40), \r\n  Jednostka NVARCHAR(10), \r\n  CenaZaJednostke NVARCHAR(14), \r\n  Gramatura NVARCHAR(10), \r\n  Dzielnik FLOAT(8), \r\n  CONSTRAINT [] PRIMARY KEY (KodKreskowy)) WITHOUT ROWID;";
-                    sQLiteCommand.ExecuteNonQuery();
-                    sQLiteCommand.CommandText = "CREATE TABLE [Table2] (\r\n  [Id1] BIGINT(8), \r\n  [KodKreskowy1] NVARCHAR(25), \r\n  [Ilosc] FLOAT(8), \r\n  [DocId1] BIGINT(8), \r\n  [Table2Id] INTEGER NOT NULL PRIMARY KEY AUTOINCREMENT, \r\n  [IloscZad] FLOAT(8))";
-                    sQLiteCommand.ExecuteNonQuery();
-                    sQLiteCommand.CommandText = "CREATE TABLE [TowAlias] (\r\n  [KodAlias] NVARCHAR(25) NOT NULL, \r\n  [Kod] NVARCHAR(25) NOT NULL, \r\n  CONSTRAINT [] PRIMARY KEY ([KodAlias]))";
-                    sQLiteCommand.ExecuteNonQuery();
-                    sQLiteCommand.CommandText = "CREATE TABLE [Table1Info] (\r\n  [Parametr_Name] NVARCHAR(20), \r\n  [Wartosc] NVARCHAR(5000), \r\n  CONSTRAINT [] PRIMARY KEY ([Parametr_Name]))";
-                    sQLiteCommand.ExecuteNonQuery();
+                    connection.Open();
+                    SQLiteCommand command = connection.CreateCommand();
+                    command.CommandText = "CREATE TABLE IF NOT EXISTS DocTable1(\r\nDocId INTEGER PRIMARY KEY AUTOINCREMENT,\r\nDocOpis NVARCHAR(100) NOT NULL UNIQUE,\r\nDocIlosc FLOAT(8),\r\nDocTyp NVARCHAR(10),\r\nDocIloscZad FLOAT(8),\r\nDocDoEksportu BOOL,\r\nCreatedAt TIMESTAMP DEFAULT CURRENT_TIMESTAMP NOT NULL,\r\nDocIsCC INTEGER default 0)";
+                    command.ExecuteNonQuery();
+                    command.CommandText = "CREATE TABLE Table1(\r\n  KodKreskowy NVARCHAR(25) NOT NULL, \r\n  Nazwa NVARCHAR(60), \r\n  CenaPC FLOAT(8), \r\n  CenaPC2 FLOAT(8), \r\n  IloscPC FLOAT(8), \r\n  Indeks NVARCHAR(40), \r\n  Jednostka NVARCHAR(10), \r\n  CenaZaJednostke NVARCHAR(14), \r\n  Gramatura NVARCHAR(10), \r\n  Dzielnik FLOAT(8), \r\n  CONSTRAINT [] PRIMARY KEY (KodKreskowy)) WITHOUT ROWID;";
+                    command.ExecuteNonQuery();
+                    command.CommandText = "CREATE TABLE [Table2] (\r\n  [Id1] BIGINT(8), \r\n  [KodKreskowy1] NVARCHAR(25), \r\n  [Ilosc] FLOAT(8), \r\n  [DocId1] BIGINT(8), \r\n  [Table2Id] INTEGER NOT NULL PRIMARY KEY AUTOINCREMENT, \r\n  [IloscZad] FLOAT(8))";
+                    command.ExecuteNonQuery();
+                    command.CommandText = "CREATE TABLE [TowAlias] (\r\n  [KodAlias] NVARCHAR(25) NOT NULL, \r\n  [Kod] NVARCHAR(25) NOT NULL, \r\n  CONSTRAINT [] PRIMARY KEY ([KodAlias]))";
+                    command.ExecuteNonQuery();
+                    command.CommandText = "CREATE TABLE [Table1Info] (\r\n  [Parametr_Name] NVARCHAR(20), \r\n  [Wartosc] NVARCHAR(5000), \r\n  CONSTRAINT [] PRIMARY KEY ([Parametr_Name]))";
+                    command.ExecuteNonQuery();
                     result.Item = true;
                     return result;
                 }
@@ -75,13 +75,13 @@ namespace Services
             }
         }
 
-        public IResult<int> SQLite_SQL_Execute(string sqlat, string par1)
+        public IResult<int> SQLite_SQL_Execute(string sql, string par1)
         {
             IResult<int> result = new Result<int>();
             try
             {
-                SQLiteCommand sQLiteCommand = new SQLiteCommand(string.Format(sqlat, par1), unitOfWorkSQLite._sqlConnect);
-                result.Item = unitOfWorkSQLite.GetExecuteNonQuery(sQLiteCommand);
+                SQLiteCommand command = new SQLiteCommand(string.Format(sql, par1), unitOfWorkSQLite._sqlConnect);
+                result.Item = unitOfWorkSQLite.GetExecuteNonQuery(command);
                 return result;
             }
             catch (Exception exception)
@@ -110,29 +110,29 @@ namespace Services
                 new SQLiteCommand("CREATE TABLE [TowAlias] (\r\n  [KodAlias] NVARCHAR(25) NOT NULL, \r\n  [Kod] NVARCHAR(25) NOT NULL, \r\n  CONSTRAINT [] PRIMARY KEY ([KodAlias])) WITHOUT ROWID;", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction).ExecuteNonQuery();
                 unitOfWorkSQLite.CommitTransaction();
                 new SQLiteCommand("vacuum", unitOfWorkSQLite._sqlConnect).ExecuteNonQuery();
-                IResult<bool> result3 = SQLite_SendProductUpdateTimeStemp();
-                result3 = SQLite_SendDocTypes();
-                result3 = SQLite_SendLabel();
-                result3 = SQLite_SendLabelWeight();
-                result3 = SQLite_SendWeightFormats();
+                SQLite_SendProductUpdateTimeStemp();
+                SQLite_SendDocTypes();
+                SQLite_SendLabel();
+                SQLite_SendLabelWeight();
+                SQLite_SendWeightFormats();
                 unitOfWorkSQLite.BeginTransaction();
-                SQLiteCommand sQLiteCommand = new SQLiteCommand("INSERT INTO Table1 (KodKreskowy, Nazwa, CenaPC, CenaPC2, IloscPC, Indeks, Jednostka, CenaZaJednostke, Gramatura, Dzielnik) VALUES (@KodKreskowy, @Nazwa, @CenaPC, @CenaPC2, @IloscPC, @Indeks, @Jednostka, @CenaZaJednostke, @Gramatura, @Dzielnik)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction);
-                sQLiteCommand.Parameters.Add("@KodKreskowy", DbType.String);
-                sQLiteCommand.Parameters.Add("@Nazwa", DbType.String);
-                sQLiteCommand.Parameters.Add("@CenaPC", DbType.Decimal);
-                sQLiteCommand.Parameters.Add("@CenaPC2", DbType.Decimal);
-                sQLiteCommand.Parameters.Add("@IloscPC", DbType.Decimal);
-                sQLiteCommand.Parameters.Add("@Indeks", DbType.String);
-                sQLiteCommand.Parameters.Add("@Jednostka", DbType.String);
-                sQLiteCommand.Parameters.Add("@CenaZaJednostke", DbType.String);
-                sQLiteCommand.Parameters.Add("@Gramatura", DbType.String);
-                sQLiteCommand.Parameters.Add("@Dzielnik", DbType.Decimal);
-                sQLiteCommand.Prepare();
-                SQLiteCommand sQLiteCommand2 = new SQLiteCommand("INSERT INTO TowAlias (KodAlias, Kod) VALUES (@KodAlias, @Kod)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction);
-                sQLiteCommand2.Parameters.Add("@KodAlias", DbType.String);
-                sQLiteCommand2.Parameters.Add("@Kod", DbType.String);
-                sQLiteCommand2.Prepare();
-                int num = 0;
+                SQLiteCommand insertProduct = new SQLiteCommand("INSERT INTO Table1 (KodKreskowy, Nazwa, CenaPC, CenaPC2, IloscPC, Indeks, Jednostka, CenaZaJednostke, Gramatura, Dzielnik) VALUES (@KodKreskowy, @Nazwa, @CenaPC, @CenaPC2, @IloscPC, @Indeks, @Jednostka, @CenaZaJednostke, @Gramatura, @Dzielnik)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction);
+                insertProduct.Parameters.Add("@KodKreskowy", DbType.String);
+                insertProduct.Parameters.Add("@Nazwa", DbType.String);
+                insertProduct.Parameters.Add("@CenaPC", DbType.Decimal);
+                insertProduct.Parameters.Add("@CenaPC2", DbType.Decimal);
+                insertProduct.Parameters.Add("@IloscPC", DbType.Decimal);
+                insertProduct.Parameters.Add("@Indeks", DbType.String);
+                insertProduct.Parameters.Add("@Jednostka", DbType.String);
+                insertProduct.Parameters.Add("@CenaZaJednostke", DbType.String);
+                insertProduct.Parameters.Add("@Gramatura", DbType.String);
+                insertProduct.Parameters.Add("@Dzielnik", DbType.Decimal);
+                insertProduct.Prepare();
+                SQLiteCommand insertAlias = new SQLiteCommand("INSERT INTO TowAlias (KodAlias, Kod) VALUES (@KodAlias, @Kod)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction);
+                insertAlias.Parameters.Add("@KodAlias", DbType.String);
+                insertAlias.Parameters.Add("@Kod", DbType.String);
+                insertAlias.Prepare();
+                int affected = 0;
                 try
                 {
                     if (towary != null && towary.Rows.Count > 0)
@@ -152,72 +152,70 @@ namespace Services
                                 JM2params = 2;
                             }
                         }
-                        int num2 = 0;
                         foreach (DataRow row in towary.Rows)
                         {
-                            num2++;
-                            sQLiteCommand.Parameters[0].Value = row[0];
-                            sQLiteCommand.Parameters[1].Value = row[1];
-                            sQLiteCommand.Parameters[2].Value = row[2];
-                            sQLiteCommand.Parameters[3].Value = row[3];
-                            sQLiteCommand.Parameters[4].Value = row[4];
-                            sQLiteCommand.Parameters[5].Value = row[5];
+                            insertProduct.Parameters[0].Value = row[0];
+                            insertProduct.Parameters[1].Value = row[1];
+                            insertProduct.Parameters[2].Value = row[2];
+                            insertProduct.Parameters[3].Value = row[3];
+                            insertProduct.Parameters[4].Value = row[4];
+                            insertProduct.Parameters[5].Value = row[5];
 
                             if (JM2params == 0)
                             {
-                                sQLiteCommand.Parameters[6].Value = row[6];
+                                insertProduct.Parameters[6].Value = row[6];
                             }
                             else if (JM2params == 1 && towary.Columns.Contains("JM2Nazwa") && row["JM2Nazwa"] != DBNull.Value && row[6] != DBNull.Value && row[7] != DBNull.Value)
                             {
                                 if (row[7] is decimal && ((decimal)row[7]) != decimal.Zero)
                                 {
-                                    sQLiteCommand.Parameters[6].Value = $"{row[6]}|{row["JM2Nazwa"]}";
+                                    insertProduct.Parameters[6].Value = $"{row[6]}|{row["JM2Nazwa"]}";
                                 }
                                 else
                                 {
-                                    sQLiteCommand.Parameters[6].Value = row[6];
+                                    insertProduct.Parameters[6].Value = row[6];
                                 }
                             }
                             else
                             {
-                                sQLiteCommand.Parameters[6].Value = row[6];
+                                insertProduct.Parameters[6].Value = row[6];
                             }
 
                             if (IsWinshopFormat != null && (bool)IsWinshopFormat)
                             {
-                                sQLiteCommand.Parameters[7].Value = row["CenaZaJednostke"];
+                                insertProduct.Parameters[7].Value = row["CenaZaJednostke"];
                             }
 
                             else
                             {
-                                sQLiteCommand.Parameters[9].Value = row[7];
+                                insertProduct.Parameters[9].Value = row[7];
                             }
 
                             if (IsSpecialForShopper != null && (bool)IsSpecialForShopper)
                             {
-                                sQLiteCommand.Parameters[8].Value = row["IleWKodzie"].ToString();
+                                insertProduct.Parameters[8].Value = row["IleWKodzie"].ToString();
                             }
 
                             if (IsSpecialForShopperWithTandem != null && (bool)IsSpecialForShopperWithTandem)
                             {
-                                sQLiteCommand.Parameters[7].Value = row["KodOpakowania"];
+                                insertProduct.Parameters[7].Value = row["KodOpakowania"];
                             }
 
                             try
                             {
-                                num = 0;
-                                num = sQLiteCommand.ExecuteNonQuery();
+                                affected = 0;
+                                affected = insertProduct.ExecuteNonQuery();
                             }
-                            catch (Exception ttt)
+                            catch (Exception ex)
                             {
                                 Logs log = new Logs()
                                 {
-                                    LOG_Description = "Błąd zapisu towaru ( " + ttt.Message.ToString() + " ) '" + row[0].ToString() + "'  '" + row[1].ToString() + "' '" + row[2].ToString() + "' '" + row[3].ToString() + "' '" + row[4].ToString() + "'"
+                                    LOG_Description = "Błąd zapisu towaru ( " + ex.Message + " ) '" + row[0].ToString() + "'  '" + row[1].ToString() + "' '" + row[2].ToString() + "' '" + row[3].ToString() + "' '" + row[4].ToString() + "'"
                                 };
                                 HelperMethodsService.SaveLog(log);
-                                try { sQLiteCommand.Reset(); } catch { }
+                                try { insertProduct.Reset(); } catch { }
                             }
-                            if (num == 0)
+                            if (affected == 0)
                             {
                                 nogood++;
                             }
@@ -229,8 +227,7 @@ namespace Services
                     }
                     if (kody != null && kody.Rows.Count > 0) //Kody zastępcze
                     {
-                        int num3 = 0;
-                        foreach (DataRow row2 in kody.Rows)
+                        foreach (DataRow aliasRow in kody.Rows)
                         {
                             bool dozapisu = false;
                             if (opcja == 1)
@@ -239,17 +236,16 @@ namespace Services
                             }
                             else
                             {
-                                if ((string)row2[0] != (string)row2[1])
+                                if ((string)aliasRow[0] != (string)aliasRow[1])
                                 {
                                     dozapisu = true;
                                 }
                             }
                             if (dozapisu == true)
                             {
-                                num3++;
-                                sQLiteCommand2.Parameters[0].Value = row2[0];
-                                sQLiteCommand2.Parameters[1].Value = row2[1];
-                                if (sQLiteCommand2.ExecuteNonQuery() == 0)
+                                insertAlias.Parameters[0].Value = aliasRow[0];
+                                insertAlias.Parameters[1].Value = aliasRow[1];
+                                if (insertAlias.ExecuteNonQuery() == 0)
                                 {
                                     nogood++;
                                 }
@@ -263,7 +259,7 @@ namespace Services
                 }
                 catch (Exception ex)
                 {
-                    dodatkowy = ex.Message.ToString();
+                    dodatkowy = ex.Message;
                 }
                 if (dodatkowy == "")
                 {
@@ -281,10 +277,10 @@ namespace Services
             }
 
 
-            catch (Exception exception2)
+            catch (Exception exception)
             {
                 unitOfWorkSQLite.RollbackTransaction();
-                result.MessageM = new MessageM(ExceptionService.GetException(exception2), TypeMessageEnum.Exception);
+                result.MessageM = new MessageM(ExceptionService.GetException(exception), TypeMessageEnum.Exception);
                 return result;
             }
             finally
@@ -320,65 +316,63 @@ namespace Services
                 }
                 if (Par_Finish == true)
                 {
-                    IResult<bool> result3 = SQLite_SendProductUpdateTimeStemp();
-                    result3 = SQLite_SendDocTypes();
-                    result3 = SQLite_SendLabel();
-                    result3 = SQLite_SendLabelWeight();
-                    result3 = SQLite_SendWeightFormats();
+                    SQLite_SendProductUpdateTimeStemp();
+                    SQLite_SendDocTypes();
+                    SQLite_SendLabel();
+                    SQLite_SendLabelWeight();
+                    SQLite_SendWeightFormats();
                 }
 
                 if (Par_Update == true)
                 {
                     unitOfWorkSQLite.BeginTransaction();
-                    SQLiteCommand sQLiteCommand = new SQLiteCommand("INSERT INTO Table1 (KodKreskowy, Nazwa, CenaPC, CenaPC2, IloscPC, Indeks, Jednostka, CenaZaJednostke, Gramatura, Dzielnik) VALUES (@KodKreskowy, @Nazwa, @CenaPC, @CenaPC2, @IloscPC, @Indeks, @Jednostka, @CenaZaJednostke, @Gramatura, @Dzielnik)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction);
-                    sQLiteCommand.Parameters.Add("@KodKreskowy", DbType.String);
-                    sQLiteCommand.Parameters.Add("@Nazwa", DbType.String);
-                    sQLiteCommand.Parameters.Add("@CenaPC", DbType.Decimal);
-                    sQLiteCommand.Parameters.Add("@CenaPC2", DbType.Decimal);
-                    sQLiteCommand.Parameters.Add("@IloscPC", DbType.Decimal);
-                    sQLiteCommand.Parameters.Add("@Indeks", DbType.String);
-                    sQLiteCommand.Parameters.Add("@Jednostka", DbType.String);
-                    sQLiteCommand.Parameters.Add("@CenaZaJednostke", DbType.String);
-                    sQLiteCommand.Parameters.Add("@Gramatura", DbType.String);
-                    sQLiteCommand.Parameters.Add("@Dzielnik", DbType.Decimal);
-                    sQLiteCommand.Prepare();
-                    SQLiteCommand sQLiteCommand2 = new SQLiteCommand("INSERT INTO TowAlias (KodAlias, Kod) VALUES (@KodAlias, @Kod)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction);
-                    sQLiteCommand2.Parameters.Add("@KodAlias", DbType.String);
-                    sQLiteCommand2.Parameters.Add("@Kod", DbType.String);
-                    sQLiteCommand2.Prepare();
-                    int num = 0;
+                    SQLiteCommand insertProduct = new SQLiteCommand("INSERT INTO Table1 (KodKreskowy, Nazwa, CenaPC, CenaPC2, IloscPC, Indeks, Jednostka, CenaZaJednostke, Gramatura, Dzielnik) VALUES (@KodKreskowy, @Nazwa, @CenaPC, @CenaPC2, @IloscPC, @Indeks, @Jednostka, @CenaZaJednostke, @Gramatura, @Dzielnik)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction);
+                    insertProduct.Parameters.Add("@KodKreskowy", DbType.String);
+                    insertProduct.Parameters.Add("@Nazwa", DbType.String);
+                    insertProduct.Parameters.Add("@CenaPC", DbType.Decimal);
+                    insertProduct.Parameters.Add("@CenaPC2", DbType.Decimal);
+                    insertProduct.Parameters.Add("@IloscPC", DbType.Decimal);
+                    insertProduct.Parameters.Add("@Indeks", DbType.String);
+                    insertProduct.Parameters.Add("@Jednostka", DbType.String);
+                    insertProduct.Parameters.Add("@CenaZaJednostke", DbType.String);
+                    insertProduct.Parameters.Add("@Gramatura", DbType.String);
+                    insertProduct.Parameters.Add("@Dzielnik", DbType.Decimal);
+                    insertProduct.Prepare();
+                    SQLiteCommand insertAlias = new SQLiteCommand("INSERT INTO TowAlias (KodAlias, Kod) VALUES (@KodAlias, @Kod)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction);
+                    insertAlias.Parameters.Add("@KodAlias", DbType.String);
+                    insertAlias.Parameters.Add("@Kod", DbType.String);
+                    insertAlias.Prepare();
+                    int affected = 0;
                     try
                     {
                         if (towary != null && towary.Rows.Count > 0)
                         {
-                            int num2 = 0;
                             foreach (DataRow row in towary.Rows)
                             {
-                                num2++;
-                                sQLiteCommand.Parameters[0].Value = row[0];
-                                sQLiteCommand.Parameters[1].Value = row[1];
-                                sQLiteCommand.Parameters[2].Value = row[2];
-                                sQLiteCommand.Parameters[3].Value = row[3];
-                                sQLiteCommand.Parameters[4].Value = row[4];
-                                sQLiteCommand.Parameters[5].Value = row[5];
-                                sQLiteCommand.Parameters[6].Value = row[6];
-                                sQLiteCommand.Parameters[9].Value = row[7];
+                                insertProduct.Parameters[0].Value = row[0];
+                                insertProduct.Parameters[1].Value = row[1];
+                                insertProduct.Parameters[2].Value = row[2];
+                                insertProduct.Parameters[3].Value = row[3];
+                                insertProduct.Parameters[4].Value = row[4];
+                                insertProduct.Parameters[5].Value = row[5];
+                                insertProduct.Parameters[6].Value = row[6];
+                                insertProduct.Parameters[9].Value = row[7];
 
                                 try
                                 {
-                                    num = 0;
-                                    num = sQLiteCommand.ExecuteNonQuery();
+                                    affected = 0;
+                                    affected = insertProduct.ExecuteNonQuery();
                                 }
-                                catch (Exception ttt)
+                                catch (Exception ex)
                                 {
                                     Logs log = new Logs()
                                     {
-                                        LOG_Description = "Błąd zapisu towaru ( " + ttt.Message.ToString() + " ) '" + row[0].ToString() + "'  '" + row[1].ToString() + "' '" + row[2].ToString() + "' '" + row[3].ToString() + "' '" + row[4].ToString() + "'"
+                                        LOG_Description = "Błąd zapisu towaru ( " + ex.Message + " ) '" + row[0].ToString() + "'  '" + row[1].ToString() + "' '" + row[2].ToString() + "' '" + row[3].ToString() + "' '" + row[4].ToString() + "'"
                                     };
                                     HelperMethodsService.SaveLog(log);
-                                    try { sQLiteCommand.Reset(); } catch { }
+                                    try { insertProduct.Reset(); } catch { }
                                 }
-                                if (num == 0)
+                                if (affected == 0)
                                 {
                                     nogood++;
                                 }
@@ -390,8 +384,7 @@ namespace Services
                         }
                         if (kody != null && kody.Rows.Count > 0) //Kody zastępcze
                         {
-                            int num3 = 0;
-                            foreach (DataRow row2 in kody.Rows)
+                            foreach (DataRow aliasRow in kody.Rows)
                             {
                                 bool dozapisu = false;
                                 if (opcja == 1)
@@ -400,17 +393,16 @@ namespace Services
                                 }
                                 else
                                 {
-                                    if ((string)row2[0] != (string)row2[1])
+                                    if ((string)aliasRow[0] != (string)aliasRow[1])
                                     {
                                         dozapisu = true;
                                     }
                                 }
                                 if (dozapisu == true)
                                 {
-                                    num3++;
-                                    sQLiteCommand2.Parameters[0].Value = row2[0];
-                                    sQLiteCommand2.Parameters[1].Value = row2[1];
-                                    if (sQLiteCommand2.ExecuteNonQuery() == 0)
+                                    insertAlias.Parameters[0].Value = aliasRow[0];
+                                    insertAlias.Parameters[1].Value = aliasRow[1];
+                                    if (insertAlias.ExecuteNonQuery() == 0)
                                     {
                                         nogood++;
                                     }
@@ -424,7 +416,7 @@ namespace Services
                     }
                     catch (Exception ex)
                     {
-                        dodatkowy = ex.Message.ToString();
+                        dodatkowy = ex.Message;
                     }
                     if (dodatkowy == "")
                     {
@@ -444,10 +436,10 @@ namespace Services
                 if (result.MessageM == null) result.Item = 1;
                 return result;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
                 unitOfWorkSQLite.RollbackTransaction();
-                result.MessageM = new MessageM(ExceptionService.GetException(exception2), TypeMessageEnum.Exception);
+                result.MessageM = new MessageM(ExceptionService.GetException(exception), TypeMessageEnum.Exception);
                 return result;
             }
             finally
@@ -466,55 +458,54 @@ namespace Services
             string value = "";
             if (!string.IsNullOrEmpty(Config.Par14_DocTypes_XML))
             {
-                value = "";
                 value = Config.Par14_DocTypes_XML;
                 try
                 {
                     unitOfWorkSQLite.BeginTransaction();
-                    SQLiteCommand sQLiteCommand = new SQLiteCommand("select Wartosc from Table1Info where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                    SQLiteCommand selectCommand = new SQLiteCommand("select Wartosc from Table1Info where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                     {
                         Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                     };
-                    sQLiteCommand.Prepare();
-                    sQLiteCommand.Parameters[0].Value = parname;
-                    using (SQLiteDataAdapter sQLiteDataAdapter = new SQLiteDataAdapter(sQLiteCommand))
+                    selectCommand.Prepare();
+                    selectCommand.Parameters[0].Value = parname;
+                    using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(selectCommand))
                     {
-                        sQLiteDataAdapter.Fill(dataTable);
+                        adapter.Fill(dataTable);
                     }
                     unitOfWorkSQLite.CommitTransaction();
                     if (dataTable != null && dataTable.Rows.Count == 0)
                     {
                         unitOfWorkSQLite.BeginTransaction();
-                        SQLiteCommand sQLiteCommand2 = new SQLiteCommand("INSERT INTO Table1Info (Parametr_Name, Wartosc) VALUES (@Parametr_Name, @Wartosc)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                        SQLiteCommand insertCommand = new SQLiteCommand("INSERT INTO Table1Info (Parametr_Name, Wartosc) VALUES (@Parametr_Name, @Wartosc)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                         {
                             Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                         };
-                        sQLiteCommand2.Prepare();
-                        sQLiteCommand2.Parameters[0].Value = parname;
-                        sQLiteCommand2.Parameters[1].Value = value;
-                        sQLiteCommand2.ExecuteNonQuery();
+                        insertCommand.Prepare();
+                        insertCommand.Parameters[0].Value = parname;
+                        insertCommand.Parameters[1].Value = value;
+                        insertCommand.ExecuteNonQuery();
                         unitOfWorkSQLite.CommitTransaction();
                     }
                     if (dataTable != null && dataTable.Rows.Count == 1)
                     {
                         unitOfWorkSQLite.BeginTransaction();
-                        SQLiteCommand sQLiteCommand3 = new SQLiteCommand("UPDATE Table1Info SET Wartosc = @Wartosc Where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                        SQLiteCommand updateCommand = new SQLiteCommand("UPDATE Table1Info SET Wartosc = @Wartosc Where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                         {
                             Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                         };
-                        sQLiteCommand3.Prepare();
-                        sQLiteCommand3.Parameters[0].Value = parname;
-                        sQLiteCommand3.Parameters[1].Value = value;
-                        sQLiteCommand3.ExecuteNonQuery();
+                        updateCommand.Prepare();
+                        updateCommand.Parameters[0].Value = parname;
+                        updateCommand.Parameters[1].Value = value;
+                        updateCommand.ExecuteNonQuery();
                         unitOfWorkSQLite.CommitTransaction();
                     }
                     return result;
                 }
-                catch (Exception tt)
+                catch (Exception ex)
                 {
                     Logs log = new Logs()
                     {
-                        LOG_Description = "Błąd zapisu parametru:" + parname + $"( {tt.Message.ToString()} )"
+                        LOG_Description = "Błąd zapisu parametru:" + parname + $"( {ex.Message} )"
                     };
                     HelperMethodsService.SaveLog(log);
                     return result;
@@ -534,50 +525,50 @@ namespace Services
             try
             {
                 unitOfWorkSQLite.BeginTransaction();
-                SQLiteCommand sQLiteCommand = new SQLiteCommand("select Wartosc from Table1Info where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                SQLiteCommand selectCommand = new SQLiteCommand("select Wartosc from Table1Info where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                 {
                     Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                 };
-                sQLiteCommand.Prepare();
-                sQLiteCommand.Parameters[0].Value = parname;
-                using (SQLiteDataAdapter sQLiteDataAdapter = new SQLiteDataAdapter(sQLiteCommand))
+                selectCommand.Prepare();
+                selectCommand.Parameters[0].Value = parname;
+                using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(selectCommand))
                 {
-                    sQLiteDataAdapter.Fill(dataTable);
+                    adapter.Fill(dataTable);
                 }
                 unitOfWorkSQLite.CommitTransaction();
                 if (dataTable != null && dataTable.Rows.Count == 0)
                 {
                     unitOfWorkSQLite.BeginTransaction();
-                    SQLiteCommand sQLiteCommand2 = new SQLiteCommand("INSERT INTO Table1Info (Parametr_Name, Wartosc) VALUES (@Parametr_Name, @Wartosc)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                    SQLiteCommand insertCommand = new SQLiteCommand("INSERT INTO Table1Info (Parametr_Name, Wartosc) VALUES (@Parametr_Name, @Wartosc)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                     {
                         Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                     };
-                    sQLiteCommand2.Prepare();
-                    sQLiteCommand2.Parameters[0].Value = parname;
-                    sQLiteCommand2.Parameters[1].Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                    sQLiteCommand2.ExecuteNonQuery();
+                    insertCommand.Prepare();
+                    insertCommand.Parameters[0].Value = parname;
+                    insertCommand.Parameters[1].Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    insertCommand.ExecuteNonQuery();
                     unitOfWorkSQLite.CommitTransaction();
                 }
                 if (dataTable != null && dataTable.Rows.Count == 1)
                 {
                     unitOfWorkSQLite.BeginTransaction();
-                    SQLiteCommand sQLiteCommand3 = new SQLiteCommand("UPDATE Table1Info SET Wartosc = @Wartosc Where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                    SQLiteCommand updateCommand = new SQLiteCommand("UPDATE Table1Info SET Wartosc = @Wartosc Where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                     {
                         Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                     };
-                    sQLiteCommand3.Prepare();
-                    sQLiteCommand3.Parameters[0].Value = parname;
-                    sQLiteCommand3.Parameters[1].Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                    sQLiteCommand3.ExecuteNonQuery();
+                    updateCommand.Prepare();
+                    updateCommand.Parameters[0].Value = parname;
+                    updateCommand.Parameters[1].Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    updateCommand.ExecuteNonQuery();
                     unitOfWorkSQLite.CommitTransaction();
                 }
                 return result;
             }
-            catch (Exception tt)
+            catch (Exception ex)
             {
                 Logs log = new Logs()
                 {
-                    LOG_Description = "Błąd zapisu parametru:" + parname + $"( {tt.Message.ToString()} )"
+                    LOG_Description = "Błąd zapisu parametru:" + parname + $"( {ex.Message} )"
                 };
                 HelperMethodsService.SaveLog(log);
                 return result;
@@ -598,7 +589,6 @@ namespace Services
             }
             if (File.Exists(path1))
             {
-                value = "";
                 value = File.ReadAllText(path1);
 
                 if (Config.Par_ZPL_Change_To_CI28 == true)
@@ -609,49 +599,49 @@ namespace Services
                 try
                 {
                     unitOfWorkSQLite.BeginTransaction();
-                    SQLiteCommand sQLiteCommand = new SQLiteCommand("select Wartosc from Table1Info where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                    SQLiteCommand selectCommand = new SQLiteCommand("select Wartosc from Table1Info where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                     {
                         Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                     };
-                    sQLiteCommand.Prepare();
-                    sQLiteCommand.Parameters[0].Value = parname;
-                    using (SQLiteDataAdapter sQLiteDataAdapter = new SQLiteDataAdapter(sQLiteCommand))
+                    selectCommand.Prepare();
+                    selectCommand.Parameters[0].Value = parname;
+                    using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(selectCommand))
                     {
-                        sQLiteDataAdapter.Fill(dataTable);
+                        adapter.Fill(dataTable);
                     }
                     unitOfWorkSQLite.CommitTransaction();
                     if (dataTable != null && dataTable.Rows.Count == 0)
                     {
                         unitOfWorkSQLite.BeginTransaction();
-                        SQLiteCommand sQLiteCommand2 = new SQLiteCommand("INSERT INTO Table1Info (Parametr_Name, Wartosc) VALUES (@Parametr_Name, @Wartosc)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                        SQLiteCommand insertCommand = new SQLiteCommand("INSERT INTO Table1Info (Parametr_Name, Wartosc) VALUES (@Parametr_Name, @Wartosc)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                         {
                             Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                         };
-                        sQLiteCommand2.Prepare();
-                        sQLiteCommand2.Parameters[0].Value = parname;
-                        sQLiteCommand2.Parameters[1].Value = value;
-                        sQLiteCommand2.ExecuteNonQuery();
+                        insertCommand.Prepare();
+                        insertCommand.Parameters[0].Value = parname;
+                        insertCommand.Parameters[1].Value = value;
+                        insertCommand.ExecuteNonQuery();
                         unitOfWorkSQLite.CommitTransaction();
                     }
                     if (dataTable != null && dataTable.Rows.Count == 1)
                     {
                         unitOfWorkSQLite.BeginTransaction();
-                        SQLiteCommand sQLiteCommand3 = new SQLiteCommand("UPDATE Table1Info SET Wartosc = @Wartosc Where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                        SQLiteCommand updateCommand = new SQLiteCommand("UPDATE Table1Info SET Wartosc = @Wartosc Where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                         {
                             Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                         };
-                        sQLiteCommand3.Prepare();
-                        sQLiteCommand3.Parameters[0].Value = parname;
-                        sQLiteCommand3.Parameters[1].Value = value;
-                        sQLiteCommand3.ExecuteNonQuery();
+                        updateCommand.Prepare();
+                        updateCommand.Parameters[0].Value = parname;
+                        updateCommand.Parameters[1].Value = value;
+                        updateCommand.ExecuteNonQuery();
                         unitOfWorkSQLite.CommitTransaction();
                     }
                 }
-                catch (Exception tt)
+                catch (Exception ex)
                 {
                     Logs log = new Logs()
                     {
-                        LOG_Description = "Błąd zapisu parametru:" + parname + $"( {tt.Message.ToString()} )"
+                        LOG_Description = "Błąd zapisu parametru:" + parname + $"( {ex.Message} )"
                     };
                     HelperMethodsService.SaveLog(log);
                 }
@@ -668,7 +658,6 @@ namespace Services
             var path = AppDomain.CurrentDomain.BaseDirectory + "UserFiles\\info_label1_weight.prn";
             if (File.Exists(path))
             {
-                value = "";
                 value = File.ReadAllText(path);
 
                 if (Config.Par_ZPL_Change_To_CI28 == true)
@@ -679,49 +668,49 @@ namespace Services
                 try
                 {
                     unitOfWorkSQLite.BeginTransaction();
-                    SQLiteCommand sQLiteCommand = new SQLiteCommand("select Wartosc from Table1Info where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                    SQLiteCommand selectCommand = new SQLiteCommand("select Wartosc from Table1Info where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                     {
                         Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                     };
-                    sQLiteCommand.Prepare();
-                    sQLiteCommand.Parameters[0].Value = parname;
-                    using (SQLiteDataAdapter sQLiteDataAdapter = new SQLiteDataAdapter(sQLiteCommand))
+                    selectCommand.Prepare();
+                    selectCommand.Parameters[0].Value = parname;
+                    using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(selectCommand))
                     {
-                        sQLiteDataAdapter.Fill(dataTable);
+                        adapter.Fill(dataTable);
                     }
                     unitOfWorkSQLite.CommitTransaction();
                     if (dataTable != null && dataTable.Rows.Count == 0)
                     {
                         unitOfWorkSQLite.BeginTransaction();
-                        SQLiteCommand sQLiteCommand2 = new SQLiteCommand("INSERT INTO Table1Info (Parametr_Name, Wartosc) VALUES (@Parametr_Name, @Wartosc)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                        SQLiteCommand insertCommand = new SQLiteCommand("INSERT INTO Table1Info (Parametr_Name, Wartosc) VALUES (@Parametr_Name, @Wartosc)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                         {
                             Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                         };
-                        sQLiteCommand2.Prepare();
-                        sQLiteCommand2.Parameters[0].Value = parname;
-                        sQLiteCommand2.Parameters[1].Value = value;
-                        sQLiteCommand2.ExecuteNonQuery();
+                        insertCommand.Prepare();
+                        insertCommand.Parameters[0].Value = parname;
+                        insertCommand.Parameters[1].Value = value;
+                        insertCommand.ExecuteNonQuery();
                         unitOfWorkSQLite.CommitTransaction();
                     }
                     if (dataTable != null && dataTable.Rows.Count == 1)
                     {
                         unitOfWorkSQLite.BeginTransaction();
-                        SQLiteCommand sQLiteCommand3 = new SQLiteCommand("UPDATE Table1Info SET Wartosc = @Wartosc Where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                        SQLiteCommand updateCommand = new SQLiteCommand("UPDATE Table1Info SET Wartosc = @Wartosc Where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                         {
                             Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                         };
-                        sQLiteCommand3.Prepare();
-                        sQLiteCommand3.Parameters[0].Value = parname;
-                        sQLiteCommand3.Parameters[1].Value = value;
-                        sQLiteCommand3.ExecuteNonQuery();
+                        updateCommand.Prepare();
+                        updateCommand.Parameters[0].Value = parname;
+                        updateCommand.Parameters[1].Value = value;
+                        updateCommand.ExecuteNonQuery();
                         unitOfWorkSQLite.CommitTransaction();
                     }
                 }
-                catch (Exception tt)
+                catch (Exception ex)
                 {
                     Logs log = new Logs()
                     {
-                        LOG_Description = "Błąd zapisu parametru:" + parname + $"( {tt.Message.ToString()} )"
+                        LOG_Description = "Błąd zapisu parametru:" + parname + $"( {ex.Message} )"
                     };
                     HelperMethodsService.SaveLog(log);
                 }
@@ -739,55 +728,54 @@ namespace Services
 
             if (File.Exists(path))
             {
-                value = "";
                 value = File.ReadAllText(path);
 
                 try
                 {
                     unitOfWorkSQLite.BeginTransaction();
-                    SQLiteCommand sQLiteCommand = new SQLiteCommand("select Wartosc from Table1Info where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                    SQLiteCommand selectCommand = new SQLiteCommand("select Wartosc from Table1Info where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                     {
                         Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                     };
-                    sQLiteCommand.Prepare();
-                    sQLiteCommand.Parameters[0].Value = parname;
-                    using (SQLiteDataAdapter sQLiteDataAdapter = new SQLiteDataAdapter(sQLiteCommand))
+                    selectCommand.Prepare();
+                    selectCommand.Parameters[0].Value = parname;
+                    using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(selectCommand))
                     {
-                        sQLiteDataAdapter.Fill(dataTable);
+                        adapter.Fill(dataTable);
                     }
                     unitOfWorkSQLite.CommitTransaction();
                     if (dataTable != null && dataTable.Rows.Count == 0)
                     {
                         unitOfWorkSQLite.BeginTransaction();
-                        SQLiteCommand sQLiteCommand2 = new SQLiteCommand("INSERT INTO Table1Info (Parametr_Name, Wartosc) VALUES (@Parametr_Name, @Wartosc)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                        SQLiteCommand insertCommand = new SQLiteCommand("INSERT INTO Table1Info (Parametr_Name, Wartosc) VALUES (@Parametr_Name, @Wartosc)", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                         {
                             Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                         };
-                        sQLiteCommand2.Prepare();
-                        sQLiteCommand2.Parameters[0].Value = parname;
-                        sQLiteCommand2.Parameters[1].Value = value;
-                        sQLiteCommand2.ExecuteNonQuery();
+                        insertCommand.Prepare();
+                        insertCommand.Parameters[0].Value = parname;
+                        insertCommand.Parameters[1].Value = value;
+                        insertCommand.ExecuteNonQuery();
                         unitOfWorkSQLite.CommitTransaction();
                     }
                     if (dataTable != null && dataTable.Rows.Count == 1)
                     {
                         unitOfWorkSQLite.BeginTransaction();
-                        SQLiteCommand sQLiteCommand3 = new SQLiteCommand("UPDATE Table1Info SET Wartosc = @Wartosc Where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
+                        SQLiteCommand updateCommand = new SQLiteCommand("UPDATE Table1Info SET Wartosc = @Wartosc Where Parametr_Name = @Parametr_Name", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction)
                         {
                             Parameters = { { "@Parametr_Name", DbType.String }, { "@Wartosc", DbType.String } }
                         };
-                        sQLiteCommand3.Prepare();
-                        sQLiteCommand3.Parameters[0].Value = parname;
-                        sQLiteCommand3.Parameters[1].Value = value;
-                        sQLiteCommand3.ExecuteNonQuery();
+                        updateCommand.Prepare();
+                        updateCommand.Parameters[0].Value = parname;
+                        updateCommand.Parameters[1].Value = value;
+                        updateCommand.ExecuteNonQuery();
                         unitOfWorkSQLite.CommitTransaction();
                     }
                 }
-                catch (Exception tt)
+                catch (Exception ex)
                 {
                     Logs log = new Logs()
                     {
-                        LOG_Description = "Błąd zapisu parametru:" + parname + $"( {tt.Message.ToString()} )"
+                        LOG_Description = "Błąd zapisu parametru:" + parname + $"( {ex.Message} )"
                     };
                     HelperMethodsService.SaveLog(log);
                 }
