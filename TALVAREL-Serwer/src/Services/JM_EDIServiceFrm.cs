@@ -25,14 +25,6 @@ namespace Services
 
         #endregion
 
-        #region declarations
-
-        #endregion
-
-        #region Contructors
-
-        #endregion
-
         #region Methods
 
         /// <summary>
@@ -48,8 +40,6 @@ namespace Services
             System.Data.DataTable dTable_zbiorcza = new DataTable();
 
             DataColumn myDataColumn = new DataColumn();
-
-            myDataColumn = new DataColumn();
             myDataColumn.ColumnName = "Id";
             myDataColumn.DataType = Type.GetType("System.Int32");
             myDataColumn.AutoIncrement = true;
@@ -133,7 +123,7 @@ namespace Services
                 {
                     dTable_zbiorcza.Rows.Add(dr);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
                 }
             }
@@ -155,33 +145,33 @@ namespace Services
         {
             string sqlQuery = "";
             string result = "";
-            string cc = "";
+            string step = "";
 
             try
             {
 
-                cc = Config.MobilePCInsoftEDIPath;
+                step = Config.MobilePCInsoftEDIPath;
                 if (!Directory.Exists(Config.MobilePCInsoftEDIPath))
                 {
                     Directory.CreateDirectory(Config.MobilePCInsoftEDIPath);
                 }
 
-                bool tempIsOdbc = Config.ParPcMarket7_IsOdbc;
-                string tempConnectionStringOdodbcFormat = Config.ParPcMarket7_ConnectionStringOdbcFormat;
-                tempConnectionStringOdodbcFormat = tempConnectionStringOdodbcFormat.Replace("vServer", Config.ParPcMarket7_ServerOdbc);
-                tempConnectionStringOdodbcFormat = tempConnectionStringOdodbcFormat.Replace("vDB", Config.ParPcMarket7_DatabaseOdbc);
-                tempConnectionStringOdodbcFormat = tempConnectionStringOdodbcFormat.Replace("vPort", Config.ParPcMarket7_PortOdbc);
-                tempConnectionStringOdodbcFormat = tempConnectionStringOdodbcFormat.Replace("vUID", Config.ParPcMarket7_UserIdOdbc);
-                tempConnectionStringOdodbcFormat = tempConnectionStringOdodbcFormat.Replace("vPWD", Config.ParPcMarket7_PasswordDBOdbc);
+                bool isOdbc = Config.ParPcMarket7_IsOdbc;
+                string connectionStringOdbc = Config.ParPcMarket7_ConnectionStringOdbcFormat;
+                connectionStringOdbc = connectionStringOdbc.Replace("vServer", Config.ParPcMarket7_ServerOdbc);
+                connectionStringOdbc = connectionStringOdbc.Replace("vDB", Config.ParPcMarket7_DatabaseOdbc);
+                connectionStringOdbc = connectionStringOdbc.Replace("vPort", Config.ParPcMarket7_PortOdbc);
+                connectionStringOdbc = connectionStringOdbc.Replace("vUID", Config.ParPcMarket7_UserIdOdbc);
+                connectionStringOdbc = connectionStringOdbc.Replace("vPWD", Config.ParPcMarket7_PasswordDBOdbc);
 
                 IJM_EDIService objMS_Product;
-                if (!tempIsOdbc)
+                if (!isOdbc)
                 {
                     objMS_Product = new JM_EDIService(result);
                 }
                 else
                 {
-                    objMS_Product = new JM_EDIServiceOdbc(tempConnectionStringOdodbcFormat);
+                    objMS_Product = new JM_EDIServiceOdbc(connectionStringOdbc);
                 }
                 System.Data.DataTable dTable_dostawcy = new System.Data.DataTable();
 
@@ -218,16 +208,16 @@ namespace Services
                 //=============
                 //inicjuj SQLite
                 //=============
-                cc = "Inicjowanie ConnectionString";
+                step = "Inicjowanie ConnectionString";
                 // The connection string is stored in shared configuration before the SQLite
                 // objects are created.
                 Config.ConnectionStringSQLite = string.Format("Data Source ={0};Version=3", Config.MobilePCPath + Config.MobileBaseFileSQLite);
-                cc = "Inicjowanie ConnectionString" + Config.ConnectionStringSQLite;
+                step = "Inicjowanie ConnectionString" + Config.ConnectionStringSQLite;
                 unitOfWorkSQLite = new UnitOfWorkSQLite();
                 jm_ediServiceSQLite = new JM_EDIServiceSQLite();
 
                 // mamy połączenie pobieram dane
-                System.Data.DataTable DT_Zbiorcza = new System.Data.DataTable();
+                System.Data.DataTable docsTable = new System.Data.DataTable();
                 int currentdoc = 0;
                 string current_docName = "";
                 string current_docName_charfixed = "";
@@ -238,33 +228,33 @@ namespace Services
 
                 if (dataResult.MessageM != null && dataResult.MessageM.TypeMessage != TypeMessageEnum.Success)
                 {
-                    lab_info.Text += CylaVanFrmMain.GetTimeNow() + "Błąd: " + dataResult.MessageM.Text.ToString();
+                    lab_info.Text += CylaVanFrmMain.GetTimeNow() + "Błąd: " + dataResult.MessageM.Text;
                     result = dataResult.MessageM.Text;
                 }
                 else
                 {
-                    DT_Zbiorcza = dataResult.Item;
+                    docsTable = dataResult.Item;
                 }
 
 
                 // jak zwrócił jakiekolwiek dane to kontynułuj
-                if (DT_Zbiorcza != null && DT_Zbiorcza.Rows.Count > 0)
+                if (docsTable != null && docsTable.Rows.Count > 0)
                 {
                     // The counter is reset only when flagged documents exist; it decides below
                     // whether the database is sent back to the terminal.
                     CylaVanFrmMain.Par10_pobranych_plikow = 0;
-                    foreach (DataRow rw2 in DT_Zbiorcza.Rows)
+                    foreach (DataRow docRow in docsTable.Rows)
                     {
-                        currentdoc = Convert.ToInt32(rw2[0]);
-                        current_docName = rw2[1].ToString();
+                        currentdoc = Convert.ToInt32(docRow[0]);
+                        current_docName = docRow[1].ToString();
                         current_docName = HelperMethodsService.FileNameRemoveInvalidChars(current_docName);
                         current_docName_charfixed = current_docName;
 
                         lab_info.Text += CylaVanFrmMain.GetTimeNow() + "Dokument: " + current_docName;
 
-                        System.Data.DataTable DT_Zbiorcza_1_ROW = new System.Data.DataTable();
-                        System.Data.DataTable DT_Zbiorcza_2_ROW = new System.Data.DataTable();
-                        System.Data.DataTable DT_Zbiorcza_3_ROW = new System.Data.DataTable();
+                        System.Data.DataTable supplierLines = new System.Data.DataTable();
+                        System.Data.DataTable docLines = new System.Data.DataTable();
+                        System.Data.DataTable suppliers = new System.Data.DataTable();
 
 
                         // Documents with id 0 or a name that is empty after cleaning are skipped,
@@ -277,35 +267,34 @@ namespace Services
 
                             if (dataResult.MessageM == null || dataResult.MessageM.TypeMessage == TypeMessageEnum.Success)
                             {
-                                DT_Zbiorcza_2_ROW = dataResult.Item;
+                                docLines = dataResult.Item;
                                 DataSet ds_DodajKontrahenta;
-                                ds_DodajKontrahenta = DodajKontrahenta(DT_Zbiorcza_2_ROW, dTable_dostawcy);
-                                DT_Zbiorcza_3_ROW = ds_DodajKontrahenta.Tables[0];
-                                DT_Zbiorcza_2_ROW = ds_DodajKontrahenta.Tables[1];
+                                ds_DodajKontrahenta = DodajKontrahenta(docLines, dTable_dostawcy);
+                                suppliers = ds_DodajKontrahenta.Tables[0];
+                                docLines = ds_DodajKontrahenta.Tables[1];
                             }
 
                         }
 
                         // jak doszły albo kody kreskowe albo daty wygeneruj plik (aby uniknąć wysyłania pustego pliku)
-                        if (DT_Zbiorcza_3_ROW != null && DT_Zbiorcza_3_ROW.Rows.Count > 0)
+                        if (suppliers != null && suppliers.Rows.Count > 0)
                         {
 
-                            foreach (DataRow rw3 in DT_Zbiorcza_3_ROW.Rows)
+                            foreach (DataRow supplierRow in suppliers.Rows)
                             {
                                 // The supplier part of the file name is the NIP plus an underscore
                                 // and the cleaned name, or BrakDostawcy when there is no NIP, e.g.
                                 // document Z1 gives Z1_BrakDostawcy. The name is cleaned but the
                                 // NIP is not.
-                                string my_kontrahent_nazwa_3 = rw3["Kontrahent_Nazwa"] == DBNull.Value ? "" : "_" + HelperMethodsService.FileNameRemoveInvalidChars(rw3["Kontrahent_Nazwa"].ToString());
-                                string my_kontrahent_nip_3 = rw3["Kontrahent_NIP"] == DBNull.Value ? "BrakDostawcy" : rw3["Kontrahent_NIP"].ToString() + my_kontrahent_nazwa_3;
+                                string my_kontrahent_nazwa_3 = supplierRow["Kontrahent_Nazwa"] == DBNull.Value ? "" : "_" + HelperMethodsService.FileNameRemoveInvalidChars(supplierRow["Kontrahent_Nazwa"].ToString());
+                                string my_kontrahent_nip_3 = supplierRow["Kontrahent_NIP"] == DBNull.Value ? "BrakDostawcy" : supplierRow["Kontrahent_NIP"].ToString() + my_kontrahent_nazwa_3;
 
                                 string[] mylinestowrite;
 
                                 List<string> file_lines = new List<string>();
 
-                                string my_nagl_dost1 = "";
-                                string my_nagl_dost2 = "";
-                                string my_nagl_dost3 = "";
+                                string headerTag = "";
+                                string headerLine = "";
 
                                 if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
                                 {
@@ -320,48 +309,48 @@ namespace Services
                                     {
                                         // Splitting on both CR and LF with RemoveEmptyEntries
                                         // drops blank lines from the built-in schema.
-                                        mylinestowrite = CylaVan.Properties.Resources.info_EDI_schemat.ToString().Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                                        mylinestowrite = CylaVan.Properties.Resources.info_EDI_schemat.Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                                     }
 
 
                                     foreach (string item in mylinestowrite)
                                     {
-                                        my_nagl_dost3 = item;
+                                        headerLine = item;
 
 
-                                        my_nagl_dost1 = "NIPWystawcy:";
+                                        headerTag = "NIPWystawcy:";
                                         // Lines containing NIPWystawcy: or NazwaWystawcy: are
                                         // replaced by the key plus the supplier value; anything
                                         // else on that line is dropped, and other lines are copied
                                         // unchanged.
-                                        if (item.Contains(my_nagl_dost1))
+                                        if (item.Contains(headerTag))
                                         {
-                                            string rw3_val = rw3["Kontrahent_NIP"] == DBNull.Value ? "" : rw3["Kontrahent_NIP"].ToString();
-                                            my_nagl_dost3 = my_nagl_dost1 + rw3_val;
+                                            string supplierValue = supplierRow["Kontrahent_NIP"] == DBNull.Value ? "" : supplierRow["Kontrahent_NIP"].ToString();
+                                            headerLine = headerTag + supplierValue;
                                         }
 
-                                        my_nagl_dost1 = "NazwaWystawcy:";
-                                        if (item.Contains(my_nagl_dost1))
+                                        headerTag = "NazwaWystawcy:";
+                                        if (item.Contains(headerTag))
                                         {
-                                            string rw3_val = rw3["Kontrahent_Nazwa"] == DBNull.Value ? "" : rw3["Kontrahent_Nazwa"].ToString();
-                                            my_nagl_dost3 = my_nagl_dost1 + rw3_val;
+                                            string supplierValue = supplierRow["Kontrahent_Nazwa"] == DBNull.Value ? "" : supplierRow["Kontrahent_Nazwa"].ToString();
+                                            headerLine = headerTag + supplierValue;
 
 
                                         }
 
-                                        file_lines.Add(my_nagl_dost3);
+                                        file_lines.Add(headerLine);
                                     }
                                 }
 
 
                                 current_docName = current_docName_charfixed + "_" + my_kontrahent_nip_3;
 
-                                var temp_filter = rw3["Kontrahent_Id"] == DBNull.Value ? "Kontrahent_Id is null" : "Kontrahent_Id = " + rw3["Kontrahent_Id"].ToString();
+                                var temp_filter = supplierRow["Kontrahent_Id"] == DBNull.Value ? "Kontrahent_Id is null" : "Kontrahent_Id = " + supplierRow["Kontrahent_Id"].ToString();
                                 // CopyToDataTable throws on an empty row array; it cannot be empty
                                 // here because every summary row was built from at least one line
                                 // row with the same Kontrahent_Id, including the null case handled
                                 // by the "is null" filter.
-                                DT_Zbiorcza_1_ROW = DT_Zbiorcza_2_ROW.Select(temp_filter).CopyToDataTable();
+                                supplierLines = docLines.Select(temp_filter).CopyToDataTable();
 
                                 string varCsvFilename = "";
                                 string varRemoteFileName = "";
@@ -397,7 +386,7 @@ namespace Services
                                     newfilename = "";
                                 }
 
-                                if (DT_Zbiorcza != null)
+                                if (docsTable != null)
                                 {
 
                                     if (!Directory.Exists(Config.MobilePCInsoftEDIPath + "Kopie_plikow"))
@@ -412,7 +401,7 @@ namespace Services
                                     if (File.Exists(varRemoteFileName))
                                         File.Move(varRemoteFileName, newfilename);
 
-                                    cc = "Próba zapisu pliku: " + varRemoteFileName;
+                                    step = "Próba zapisu pliku: " + varRemoteFileName;
                                     //zapisz plik csv
                                     if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
                                     {
@@ -422,18 +411,18 @@ namespace Services
                                         // items, so it must equal the number of rows in the
                                         // supplier's group.
                                         File.WriteAllLines(varRemoteFileName, file_lines, Encoding.GetEncoding(1250));
-                                        File.AppendAllText(varRemoteFileName, "IloscLinii:" + DT_Zbiorcza_1_ROW.Rows.Count + Environment.NewLine, System.Text.Encoding.GetEncoding(1250));
+                                        File.AppendAllText(varRemoteFileName, "IloscLinii:" + supplierLines.Rows.Count + Environment.NewLine, System.Text.Encoding.GetEncoding(1250));
 
                                     }
-                                    if (DT_Zbiorcza_1_ROW.Rows.Count > 0)
+                                    if (supplierLines.Rows.Count > 0)
                                     {
-                                        for (int i = 0; i < DT_Zbiorcza_1_ROW.Rows.Count; i++)
+                                        for (int i = 0; i < supplierLines.Rows.Count; i++)
                                         {
                                             if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
                                             {
                                                 File.AppendAllText(varRemoteFileName, "Linia:" + 
-                                                                                      "Kod{" + DT_Zbiorcza_1_ROW.Rows[i][0].ToString() + "}" + 
-                                                                                      "Ilosc{" + DT_Zbiorcza_1_ROW.Rows[i][1].ToString() + "}" + 
+                                                                                      "Kod{" + supplierLines.Rows[i][0].ToString() + "}" + 
+                                                                                      "Ilosc{" + supplierLines.Rows[i][1].ToString() + "}" + 
                                                                                       Environment.NewLine
                                                                                       , 
                                                                                       Encoding.GetEncoding(1250));
@@ -445,13 +434,13 @@ namespace Services
                                                 // 250. float.Parse and ToString use the current
                                                 // culture, and the decimal separator is then swapped
                                                 // when a replacement character is configured.
-                                                float ilosc_f = float.Parse(DT_Zbiorcza_1_ROW.Rows[i][1].ToString()) * int.Parse(Config.Par_FileFromDeviceCSV4_Mnoznik);
+                                                float ilosc_f = float.Parse(supplierLines.Rows[i][1].ToString()) * int.Parse(Config.Par_FileFromDeviceCSV4_Mnoznik);
                                                 string ilosc_f2 = string.IsNullOrEmpty(Config.Par_FileFromDeviceCSV3_CharComma) ? ilosc_f.ToString() : ilosc_f.ToString().Replace(Config.Par_przecinek_ok_char, Config.Par_FileFromDeviceCSV3_CharComma);
                                                 // The CSV line template has KOD and ILOSC replaced
                                                 // with the barcode and the quantity, e.g.
                                                 // "KOD;ILOSC" becomes "590123;250".
                                                 File.AppendAllText(varRemoteFileName,
-                                                               Config.Par_FileFromDeviceCSV2_LineStructure.Replace("KOD", DT_Zbiorcza_1_ROW.Rows[i][0].ToString()).Replace("ILOSC", ilosc_f2) + Environment.NewLine
+                                                               Config.Par_FileFromDeviceCSV2_LineStructure.Replace("KOD", supplierLines.Rows[i][0].ToString()).Replace("ILOSC", ilosc_f2) + Environment.NewLine
                                                                , Encoding.GetEncoding(1250));
                                             }
                                         }
@@ -512,7 +501,7 @@ namespace Services
             }
             catch (Exception ex)
             {
-                result = "Błąd: " + cc + "\n" + ex.Message.ToString();
+                result = "Błąd: " + step + "\n" + ex.Message;
             }
             return result;
         }
@@ -543,35 +532,35 @@ namespace Services
                 CylaVanFrmMain.my_label.Text += CylaVanFrmMain.GetTimeNow() + "Przesyłanie danych do terminala. Czekaj...";
                 Application.DoEvents();
 
-                String varActualFuncion = "";
+                String currentStep = "";
 
                 string filepath = AppDomain.CurrentDomain.BaseDirectory + "JMobileInwDatabase3.5v4.db";
                 string statusfilepath = AppDomain.CurrentDomain.BaseDirectory + "StatusPC5.txt";
                 if (File.Exists(filepath))
                 {
-                    varActualFuncion = "Usuwanie pliku z terminala - start.";
+                    currentStep = "Usuwanie pliku z terminala - start.";
 
-                    JMTP_Device my_d2 = new JMTP_Device();
+                    JMTP_Device device = new JMTP_Device();
 
                     // Indices 0, 2 and 3 of list_devices are the device, the destination and the
                     // folder id; their labels are stripped by GetOnlyRealText.
-                    PortableDeviceFile my_jmisys_file1 = new PortableDeviceFile(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[3]), "JMobileInwDatabase3.5v4.db", true, "");
+                    PortableDeviceFile baseFile = new PortableDeviceFile(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[3]), "JMobileInwDatabase3.5v4.db", true, "");
 
-                    result = my_d2.MTP_DeleteFile(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]), my_jmisys_file1);
+                    result = device.MTP_DeleteFile(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]), baseFile);
 
 
                     if (result == "")
                     {
-                        varActualFuncion = "Kopiowanie pliku na terminal.";
-                        result = my_d2.MTP_TransferContentToDevice(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]),
+                        currentStep = "Kopiowanie pliku na terminal.";
+                        result = device.MTP_TransferContentToDevice(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]),
                                                                     filepath,
                                                                     GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[2]));
                     }
                     if (result == "")
                     {
                         // The status file holds the name of the last step reached.
-                        File.WriteAllText(statusfilepath, varActualFuncion);
-                        result = result = my_d2.MTP_TransferContentToDevice(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]),
+                        File.WriteAllText(statusfilepath, currentStep);
+                        result = device.MTP_TransferContentToDevice(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]),
                                                                     statusfilepath,
                                                                     GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[2]));
                     }
@@ -596,7 +585,7 @@ namespace Services
             }
             catch (Exception ex)
             {
-                result = "Błąd: " + "GetBaseFormDevice" + " (" + ex.Message.ToString() + ")";
+                result = "Błąd: " + "GetBaseFormDevice" + " (" + ex.Message + ")";
             }
             return result;
         }
@@ -609,7 +598,7 @@ namespace Services
         {
             string result = "";
 
-            JMTP_Device myJM_Device;
+            JMTP_Device device;
 
             try
             {
@@ -630,7 +619,7 @@ namespace Services
                 lab_info.Text += CylaVanFrmMain.GetTimeNow() + "Pobieranie zdjęć (" + my_files.Count().ToString() + ") z terminala. Czekaj...";
                 Application.DoEvents();
 
-                myJM_Device = new JMTP_Device();
+                device = new JMTP_Device();
 
                 // These counters are shared with the database transfer message, so they are reset
                 // here before counting photos.
@@ -639,11 +628,11 @@ namespace Services
                 //pobierz zdjęcia
                 foreach (MTP_MyGoodDeviceAndPhotos.MyPhotos photofile in my_files)
                 {
-                    PortableDeviceFile my_jmisys_file1 = new PortableDeviceFile(photofile.my_photo_file_Id, photofile.my_photo_file_name, true, "");
-                    string downloaded = myJM_Device.MTP_DownloadFile(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]), my_jmisys_file1, Config.MobilePCInsoftEDIPath_Photos);
+                    PortableDeviceFile photoFile = new PortableDeviceFile(photofile.my_photo_file_Id, photofile.my_photo_file_name, true, "");
+                    string downloaded = device.MTP_DownloadFile(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]), photoFile, Config.MobilePCInsoftEDIPath_Photos);
 
-                    my_jmisys_file1 = new PortableDeviceFile(photofile.my_photo_file_Id, photofile.my_photo_file_name, true, "");
-                    if (downloaded == "" && myJM_Device.MTP_DeleteFile(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]), my_jmisys_file1) == "")
+                    photoFile = new PortableDeviceFile(photofile.my_photo_file_Id, photofile.my_photo_file_name, true, "");
+                    if (downloaded == "" && device.MTP_DeleteFile(GetOnlyRealText(CylaVanFrmMain.myGoodDevice.list_devices[0]), photoFile) == "")
                     {
                         Config.MobileUpdateOKQty++;
                     }
@@ -653,7 +642,7 @@ namespace Services
                     }
                 }
 
-                String msg = "Odebrano zdjęcia z terminala. \nPrawidłowe: " + Config.MobileUpdateOKQty.ToString() + ", Błędne: " + Config.MobileUpdateNOQty.ToString(); ;
+                String msg = "Odebrano zdjęcia z terminala. \nPrawidłowe: " + Config.MobileUpdateOKQty.ToString() + ", Błędne: " + Config.MobileUpdateNOQty.ToString();
 
                 if (Config.MobileUpdateNOQty > 0)
                 {
@@ -667,16 +656,12 @@ namespace Services
             }
             catch (Exception ex)
             {
-                result = "Błąd: podczas pobierania zdjęć z terminala Android" + " (" + ex.Message.ToString() + ")";
+                result = "Błąd: podczas pobierania zdjęć z terminala Android" + " (" + ex.Message + ")";
                 CylaVanFrmMain.TerminalInfo("Uwaga: ", "Odbieranie zdjęć: " + result, ToolTipIcon.Error);
             }
 
             return result;
         }
-
-        #region individual methods
-
-        #endregion
 
         #endregion
 
