@@ -138,7 +138,7 @@ namespace Services
         /// <summary>
         /// Writes one order file per supplier for every document flagged for export on the terminal
         /// database, backs up any file it would overwrite and clears the export flag. Returns an
-        /// empty string on success, otherwise an error text; cc holds the last step reached so that
+        /// empty string on success, otherwise an error text; step holds the last step reached so that
         /// text names where it stopped.
         /// </summary>
         public string GetDocIdFromDocTableByDelivery()
