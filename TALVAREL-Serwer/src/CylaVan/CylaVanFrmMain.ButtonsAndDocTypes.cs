@@ -28,7 +28,7 @@ namespace CylaVan
         /// <summary>
         /// In test mode nothing is fetched; the buttons are only disabled and then re-enabled.
         /// </summary>
-        private void GetPhotosFromDevice_AdroidToPcM(bool par_Usuwać = false)
+        private void GetPhotosFromDevice_AndroidToPcM(bool par_Usuwać = false)
         {
             ButtonsEnabledDisabled(false);
             string errormsg = "";
@@ -76,20 +76,20 @@ namespace CylaVan
 
         private void btn_GetDocsFromDevice_Click(object sender, EventArgs e)
         {
-            GetDocsFromDevice_AdroidToPcM();
+            GetDocsFromDevice_AndroidToPcM();
         }
 
         private void btn_GetDocsFromDeviceByDelivery_Click(object sender, EventArgs e)
         {
             if (IsEnableWgDostawcy())
             {
-                GetDocsFromDevice_AdroidToPcM(true);
+                GetDocsFromDevice_AndroidToPcM(true);
             }
         }
 
         private void btn_GetPhotosFromDevice_Click(object sender, EventArgs e)
         {
-            GetPhotosFromDevice_AdroidToPcM();
+            GetPhotosFromDevice_AndroidToPcM();
         }
 
         private void CreateBaseInTestOrCommandMode(string baseFile)
@@ -127,7 +127,7 @@ namespace CylaVan
 
                 if (myGoodDevice.list_devices.Count() == 5)
                 {
-                    errormsg = GetAndroidBaseFormDevice();
+                    errormsg = GetAndroidBaseFromDevice();
 
                     if (errormsg == "")
                     {
@@ -314,7 +314,7 @@ namespace CylaVan
 
                 if (myGoodDevice.list_devices.Count() == 5)
                 {
-                    errormsg = GetAndroidBaseFormDevice();
+                    errormsg = GetAndroidBaseFromDevice();
 
                     if (errormsg == "")
                     {
@@ -405,7 +405,7 @@ namespace CylaVan
             TestConnectionStringRMS();
         }
 
-        #region TestConnetion
+        #region TestConnection
 
         private void TestConnectionStringRMS()
         {
@@ -838,12 +838,12 @@ namespace CylaVan
         private void LoadDocTypeTableFromXML(string par_add_default_xml = "")
         {
             Models.DocType bufor = new Models.DocType();
-            DataSet result = bufor.SetDataTabel();
-            DataSet bufor_doctype = bufor.SetDataTabel();
+            DataSet result = bufor.SetDataTable();
+            DataSet bufor_doctype = bufor.SetDataTable();
             MemoryStream stream;
 
             // With neither the parameter text nor default XML given, the grid is bound to the
-            // empty table that SetDataTabel builds.
+            // empty table that SetDataTable builds.
             if (!string.IsNullOrEmpty(TB_ParDocTypes_XML.Text) || !string.IsNullOrEmpty(par_add_default_xml))
             {
                 try
@@ -913,7 +913,7 @@ namespace CylaVan
         private void LoadDocTypeTableFromXML_ShowTips()
         {
             Models.DocType bufor = new Models.DocType();
-            DataSet result = bufor.SetDataTabel();
+            DataSet result = bufor.SetDataTable();
 
             DataTable savetyp = new DataTable();
             savetyp = result.Tables["dokument"];

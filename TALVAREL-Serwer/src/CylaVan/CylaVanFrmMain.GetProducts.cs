@@ -134,7 +134,7 @@ namespace CylaVan
                 this.ShowThis(false);
                 if (Models.Config.Par_UploadDocAutomatic == true)
                 {
-                    this.GetDocsFromDevice_AdroidToPcM(false);
+                    this.GetDocsFromDevice_AndroidToPcM(false);
                     if (this.WindowState != FormWindowState.Normal)
                     {
                     timer1.Enabled = true;
@@ -385,7 +385,7 @@ namespace CylaVan
             bool isOdbc = Models.Config.ParPcMarket7_IsOdbc;
             string messageErr = "";
             // If no warehouse condition is configured, stock is read from MagId 1 only.
-            string waunekMag = string.IsNullOrEmpty(Models.Config.ParPcMarketSQLWaunekMag) ? "= 1" : Models.Config.ParPcMarketSQLWaunekMag;
+            string warunekMag = string.IsNullOrEmpty(Models.Config.ParPcMarketSQLWarunekMag) ? "= 1" : Models.Config.ParPcMarketSQLWarunekMag;
             // Only one of these two connection strings is used, chosen by isOdbc. The ODBC string
             // is built by replacing the vServer, vDB, vPort, vUID and vPWD tokens in the
             // configured format.
@@ -444,7 +444,7 @@ LEFT JOIN Notatki on Notatki.TowId = TmpTable.TowId And Kolejnosc = 147
 LEFT JOIN JM JM2 on JM2.JMId = Notatki.Tekst
 Group By JM.Nazwa, IstW.TowId, TmpTable.Kod, TmpTable.Nazwa, Indeks1, CenaEw, TmpTable.CenaDet, TmpTable.CenaDetOrg, stawka, TmpTable.IleWCalosci, Aktywny, IleWKodzie, Opak.Kod, JM2.Nazwa) T1
 where Aktywny {1}
-", waunekMag, Models.Config.ParPcMarket7_ProductStatusCondition);
+", warunekMag, Models.Config.ParPcMarket7_ProductStatusCondition);
 
             // Same as zapytanieNew, but the package code may also come from TowOpak when there is
             // no Tandem link. COALESCE gives the Powiazanie code priority. Only use this query
@@ -488,7 +488,7 @@ LEFT JOIN Notatki on Notatki.TowId = TmpTable.TowId And Kolejnosc = 147
 LEFT JOIN JM JM2 on JM2.JMId = Notatki.Tekst
 Group By JM.Nazwa, IstW.TowId, TmpTable.Kod, TmpTable.Nazwa, Indeks1, CenaEw, TmpTable.CenaDet, TmpTable.CenaDetOrg, stawka, TmpTable.IleWCalosci, Aktywny, IleWKodzie, Opak.Kod, Opak2.Kod, JM2.Nazwa) T1
 where Aktywny {1}
-", waunekMag, Models.Config.ParPcMarket7_ProductStatusCondition);
+", warunekMag, Models.Config.ParPcMarket7_ProductStatusCondition);
 
 
             string zapytanieNewForWithCena2 = string.Empty;
@@ -511,7 +511,7 @@ LEFT JOIN Towar ON TmpTable.TowId = Towar.TowId
 LEFT JOIN IsTw ON IstW.TowId = TmpTable.TowId And Istw.MagId {0}
 LEFT JOIN JM ON JM.JMId = Towar.JMId
 Group By JM.Nazwa, IstW.TowId, TmpTable.Kod, Towar.Nazwa, Indeks1, CenaEw, CenaDet, stawka, Towar.IleWCalosci
-", waunekMag);
+", warunekMag);
             }
             else if (Models.Config.ParPcMarket7_UseNewImportMethodWithTandem == true)
             {
@@ -555,7 +555,7 @@ LEFT JOIN IsTw ON IstW.TowId = TmpTable.TowId And Istw.MagId {0}
 LEFT JOIN JM ON JM.JMId = Towar.JMId
 Group By JM.Nazwa, IstW.TowId, TmpTable.Kod, Towar.Nazwa, Indeks1, CenaEw, CenaDet, stawka, Towar.IleWCalosci, Aktywny, IleWKodzie) T1
 where Aktywny {1}
-", waunekMag, Models.Config.ParPcMarket7_ProductStatusCondition);
+", warunekMag, Models.Config.ParPcMarket7_ProductStatusCondition);
             }
 
             Models.IResult<DataTable> result1 = jm_ediService.FT_DGV_GetUniversal("", zapytanieNewForWithCena2);

@@ -474,7 +474,7 @@ namespace CylaVan
         /// This call toggles the connection: the first call creates and opens it, and later calls
         /// close it if open or reopen it if closed. Callers must pair the calls.
         /// </summary>
-        private string MobileMyConnetSDF_Connect()
+        private string MobileMyConnectSDF_Connect()
         {
             string ret = "0";
             try
@@ -514,7 +514,7 @@ namespace CylaVan
         /// transaction: opening starts it and closing commits it. Rows are therefore kept only if
         /// the matching closing call runs.
         /// </summary>
-        private string MobileMyConnetSQLite_Connect()
+        private string MobileMyConnectSQLite_Connect()
         {
             string ret = "0";
             try

@@ -55,7 +55,7 @@ namespace CylaVan
                 {
                     CHBOX_TrybTestowy.Checked = true;
                 }
-                this.Invoke(new Action<bool>(GetDocsFromDevice_AdroidToPcM), false);
+                this.Invoke(new Action<bool>(GetDocsFromDevice_AndroidToPcM), false);
 
                 notifyIcon.Visible = false;
                 HelperMethodsService.SaveLog(new Logs() { LOG_Description = string.Format("End -> tryb CommandMode: ( Command = {0}, Return = Wyeksportowanych dokumentów {1} )", my_args[0], Par10_pobranych_plikow) });
@@ -239,7 +239,7 @@ namespace CylaVan
 
             //krok_4 
             SystemTypesImportProductsLoadToCB();
-            TB_Mag_warunek.Text = Config.ParPcMarketSQLWaunekMag;
+            TB_Mag_warunek.Text = Config.ParPcMarketSQLWarunekMag;
 
             ParCSV1_DefaultFilter.Text = Config.ParCSV1_DefaultFilter;
             ParCSV2_SplitChar.Text = Config.ParCSV2_SplitChar;

@@ -315,7 +315,7 @@ namespace CylaVan
             //Połącz z kopią bazy sqlite na PC
             if (iStepResult == "1")
             {
-                iStepResult = MobileMyConnetSQLite_Connect();
+                iStepResult = MobileMyConnectSQLite_Connect();
             }
 
             //Wykonaj  eksport danych
@@ -366,7 +366,7 @@ namespace CylaVan
                             MobileSQLiteInsertTow.Dispose();
                         }
                         MobileSQLiteInsertTow = null;
-                        iStepResult = MobileMyConnetSQLite_Connect();
+                        iStepResult = MobileMyConnectSQLite_Connect();
 
 
 
@@ -408,7 +408,7 @@ namespace CylaVan
             //Połącz z kopią bazy sqlite na PC
             if (iStepResult == "1")
             {
-                iStepResult = MobileMyConnetSQLite_Connect();
+                iStepResult = MobileMyConnectSQLite_Connect();
             }
 
             //Wykonaj  eksport danych
@@ -532,7 +532,7 @@ namespace CylaVan
                     MobileSQLiteInsertTow.Dispose();
                 }
                 MobileSQLiteInsertTow = null;
-                iStepResult = MobileMyConnetSQLite_Connect();
+                iStepResult = MobileMyConnectSQLite_Connect();
 
 
 
@@ -579,7 +579,7 @@ namespace CylaVan
             //Połącz z kopią bazy sdf na PC
             if (iStepResult == "1")
             {
-                    iStepResult = MobileMyConnetSDF_Connect();
+                    iStepResult = MobileMyConnectSDF_Connect();
             }
 
             //Wykonaj  eksport danych
@@ -603,7 +603,7 @@ namespace CylaVan
                 lab_info.Text += GetTimeNow() + "Zapisano rekordów do SDF: " + iCountOK.ToString();
                 lab_info.Text += GetTimeNow() + "Błędnych rekordów do SDF: " + iCountNO.ToString();
 
-                iStepResult = MobileMyConnetSDF_Connect();
+                iStepResult = MobileMyConnectSDF_Connect();
             }
 
             return iStepResult;
@@ -642,7 +642,7 @@ namespace CylaVan
             //Połącz z kopią bazy sdf na PC
             if (iStepResult == "1")
             {
-                iStepResult = MobileMyConnetSDF_Connect();
+                iStepResult = MobileMyConnectSDF_Connect();
             }
 
             //Wykonaj  eksport danych
@@ -667,7 +667,7 @@ namespace CylaVan
                 lab_info.Text += GetTimeNow() + "Zapisano rekordów do SDF: " + iCountOK.ToString();
                 lab_info.Text += GetTimeNow() + "Błędnych rekordów do SDF: " + iCountNO.ToString();
 
-                iStepResult = MobileMyConnetSDF_Connect();
+                iStepResult = MobileMyConnectSDF_Connect();
             }
 
             return iStepResult;
@@ -787,12 +787,12 @@ namespace CylaVan
             //Sprawdź czy w terminalu jest wymagany program
             if (StepResult=="1")
             {
-                StepResult = MobileSprawdzObeconscAplikacji(Models.Config.MobileProgramFullName, "Brak programu JMobileInw na terminalu !");
+                StepResult = MobileSprawdzObecnoscAplikacji(Models.Config.MobileProgramFullName, "Brak programu JMobileInw na terminalu !");
             }
             //JmobileInw przejscie do głównego menu
             if (StepResult == "1")
             {
-                StepResult = MobileSprawdzObeconscAplikacji(Models.Config.MobileStatusMenu, "Przejdź w programie JMobileInw na terminalu do głównego menu !");
+                StepResult = MobileSprawdzObecnoscAplikacji(Models.Config.MobileStatusMenu, "Przejdź w programie JMobileInw na terminalu do głównego menu !");
             }
 
             //Skopiuj plik bazy z terminala na komputer
@@ -926,12 +926,12 @@ namespace CylaVan
             //Sprawdź czy w terminalu jest wymagany program
             if (StepResult == "1")
             {
-                StepResult = MobileSprawdzObeconscAplikacji(Models.Config.MobileProgramFullName, "Brak programu JMobileInw na terminalu !");
+                StepResult = MobileSprawdzObecnoscAplikacji(Models.Config.MobileProgramFullName, "Brak programu JMobileInw na terminalu !");
             }
             //JmobileInw przejscie do głównego menu
             if (StepResult == "1")
             {
-                StepResult = MobileSprawdzObeconscAplikacji(Models.Config.MobileStatusMenu, "Przejdź w programie JMobileInw na terminalu do głównego menu !");
+                StepResult = MobileSprawdzObecnoscAplikacji(Models.Config.MobileStatusMenu, "Przejdź w programie JMobileInw na terminalu do głównego menu !");
             }
 
             //Skopiuj plik bazy z terminala na komputer

@@ -31,7 +31,7 @@ namespace CylaVan {
             int sel = 0;
             sel = systemTypesExchange.SystemComboBoxGet<SystemImportProductsEnum>(cBox_ImportProductsSystem);
             if( Config.ParametrSystemMagazynowyNo != sel ) result += "Sposób tworzenia danych dla urządzenia; ";
-            if( Config.ParPcMarketSQLWaunekMag != TB_Mag_warunek.Text ) result += "Warunek magazynu dla PcM; ";
+            if( Config.ParPcMarketSQLWarunekMag != TB_Mag_warunek.Text ) result += "Warunek magazynu dla PcM; ";
             // Composite settings are compared through the same SetPar... builders that SaveConfig
             // stores, so any change to one column field shows up as a difference of the whole
             // joined value.
@@ -93,7 +93,7 @@ namespace CylaVan {
                 Config.MobilePCInsoftEDIPath = TB_Path.Text;
 
                 Config.ParametrSystemMagazynowyNo = systemTypesExchange.SystemComboBoxGet<SystemImportProductsEnum>(cBox_ImportProductsSystem);
-                Config.ParPcMarketSQLWaunekMag = TB_Mag_warunek.Text;
+                Config.ParPcMarketSQLWarunekMag = TB_Mag_warunek.Text;
 
                 // The single CSV column fields are stored before ImportCSV_ParAll is rebuilt, so
                 // the composite reflects the same screen values as its parts.
@@ -409,7 +409,7 @@ namespace CylaVan {
         /// "Błąd: " followed by the exception text. Callers must compare with "1" rather than test
         /// for success in another way.
         /// </summary>
-        private string MobileSprawdzObeconscAplikacji(string file, string komunikat) {
+        private string MobileSprawdzObecnoscAplikacji(string file, string komunikat) {
             string result = "0";
             rapi.Connect(false, 1);
             try {
@@ -426,7 +426,7 @@ namespace CylaVan {
         }
 
         /// <summary>
-        /// Same result convention as MobileSprawdzObeconscAplikacji. Success is judged by the local
+        /// Same result convention as MobileSprawdzObecnoscAplikacji. Success is judged by the local
         /// destination file existing after the copy, so the old file is deleted first when
         /// overwriting is requested; otherwise a stale earlier copy would count as success.
         /// </summary>

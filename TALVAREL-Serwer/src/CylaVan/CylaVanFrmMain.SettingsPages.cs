@@ -69,7 +69,7 @@ namespace CylaVan
             // A name typed for a new profile selects nothing: it is only saved under that name.
             if (cBox_Profiles.SelectedIndex < 0) return;
             CurrentProfile = cBox_Profiles.SelectedItem.ToString();
-            configService.LoadConfig(ProfilesService.ProjectDirtUserProfiles + CurrentProfile + ProfilesService.ProjectConfigFileExtension);
+            configService.LoadConfig(ProfilesService.ProjectDirUserProfiles + CurrentProfile + ProfilesService.ProjectConfigFileExtension);
             LoadConfig();
             LoadDocTypeTableFromXML("");
         }
@@ -124,7 +124,7 @@ namespace CylaVan
 
         private void button2_Click(object sender, EventArgs e)
         {
-            GetFilesFromDevice_AdroidToPcM();
+            GetFilesFromDevice_AndroidToPcM();
         }
     }
 }

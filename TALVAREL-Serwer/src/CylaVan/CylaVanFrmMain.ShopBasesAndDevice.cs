@@ -542,7 +542,7 @@ namespace CylaVan
         /// Downloads the terminal database into the program folder over MTP. It returns "" on
         /// success.
         /// </summary>
-        private string GetAndroidBaseFormDevice()
+        private string GetAndroidBaseFromDevice()
         {
             string result = "";
             try
@@ -653,7 +653,7 @@ namespace CylaVan
         /// runs the exporter chosen in the combo box, or the by-delivery export. Buttons stay
         /// disabled for the whole run.
         /// </summary>
-        private void GetDocsFromDevice_AdroidToPcM(bool par_IsWgDostawcy=false)
+        private void GetDocsFromDevice_AndroidToPcM(bool par_IsWgDostawcy=false)
         {
 
             ButtonsEnabledDisabled(false);
@@ -671,7 +671,7 @@ namespace CylaVan
                 // GetInfoFromDevice_list has already shown the reason.
                 if (myGoodDevice.list_devices.Count() == 5)
                 {
-                    result = GetAndroidBaseFormDevice();                    
+                    result = GetAndroidBaseFromDevice();                    
                     if (result == "")
                     {
                         if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "JMobileInwDatabase3.5v4.db"))
@@ -774,7 +774,7 @@ namespace CylaVan
         /// Downloads the files listed on the device over MTP. Test mode does nothing here. The
         /// par_Usuwać argument is not read.
         /// </summary>
-        private void GetFilesFromDevice_AdroidToPcM(bool par_Usuwać = false)
+        private void GetFilesFromDevice_AndroidToPcM(bool par_Usuwać = false)
         {
             ButtonsEnabledDisabled(false);
             string result = "";

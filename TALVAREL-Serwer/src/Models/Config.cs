@@ -292,7 +292,7 @@ namespace Models
         /// <summary>
         /// SQL fragment appended after a column name, so it must keep its leading operator.
         /// </summary>
-        public static string ParPcMarketSQLWaunekMag = "= 1";
+        public static string ParPcMarketSQLWarunekMag = "= 1";
 
         public static int ParametrSystemMagazynowyNo = 0;
         public static int ParametrSystemMagazynowyNoFileFromDevice = 0;
@@ -351,18 +351,18 @@ namespace Models
 
         public static bool IsUpdateSoft = false;
         public static bool IsUpdateDB = false;
-        public static string UpdatetDirectPath = System.AppDomain.CurrentDomain.BaseDirectory + "\\UpdateJM_EDI";
-        public static string UpdatetFileZipPathFull = System.AppDomain.CurrentDomain.BaseDirectory + "\\UpdateJM_EDI.Zip";
+        public static string UpdateDirectPath = System.AppDomain.CurrentDomain.BaseDirectory + "\\UpdateJM_EDI";
+        public static string UpdateFileZipPathFull = System.AppDomain.CurrentDomain.BaseDirectory + "\\UpdateJM_EDI.Zip";
 
         public static bool IsBackupDB = false;
         /// <summary>
-        /// Built from UpdatetDirectPath during static initialization, so it must be declared after
+        /// Built from UpdateDirectPath during static initialization, so it must be declared after
         /// that field.
         /// </summary>
-        public static string DirecWithFilesDBToUpdate = UpdatetDirectPath + "\\UpdateDB";
+        public static string DirectWithFilesDBToUpdate = UpdateDirectPath + "\\UpdateDB";
 
         public static bool IsBackupSoft = false;
-        public static string DirecWithFilesSoftToUpdate = UpdatetDirectPath + "\\UpdateSoft";
+        public static string DirectWithFilesSoftToUpdate = UpdateDirectPath + "\\UpdateSoft";
 
         public static string DownloadUpdateFromWebsite = "https://mail.example/home/user@mail.example/Programy/UpdateSoftUp.zip?disp=a";
         public static bool IsDownloadUpdateFromWebsite = false;

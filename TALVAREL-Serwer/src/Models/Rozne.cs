@@ -21,7 +21,7 @@ namespace Models
         /// <summary>
         /// Pole 3 - Tabelka z informacjami
         /// </summary>
-        public System.Data.DataSet SetDataTabel()
+        public System.Data.DataSet SetDataTable()
         {
             // Builds an empty schema with one table; Nazwa is unique, required and at most 6
             // characters.

@@ -207,11 +207,11 @@ namespace Services
         }
 
         /// <summary>
-        /// Pobiera konfiguracje jeśli isSaveChnageToFileConfig jest fałszywe, w innym przypadku, zapisuje zmiany do pliku konfiguracyjnego 
+        /// Pobiera konfiguracje jeśli isSaveChangeToFileConfig jest fałszywe, w innym przypadku, zapisuje zmiany do pliku konfiguracyjnego 
         /// </summary>
-        /// <param name="isSaveChnageToFileConfig">Brak zapisu konfiguracji jeśli parametr jest fałszywy, w innym wypadku zapisuje</param>
+        /// <param name="isSaveChangeToFileConfig">Brak zapisu konfiguracji jeśli parametr jest fałszywy, w innym wypadku zapisuje</param>
         /// <returns></returns>
-        public IResult<Boolean> GetOrSaveConfiguration(Boolean isSaveChnageToFileConfig)
+        public IResult<Boolean> GetOrSaveConfiguration(Boolean isSaveChangeToFileConfig)
         {
             IResult<Boolean> result = new Result<Boolean>();
 
@@ -230,7 +230,7 @@ namespace Services
                 xmlDoc.Load(configPathFull);
 
                 //Dodanie do xmlDoc nowo dodanych parametrów - aktualizacja pliku konfiguracyjnego
-                if (isSaveChnageToFileConfig)
+                if (isSaveChangeToFileConfig)
                 {
                     // Missing elements are added only when saving. A load leaves absent settings
                     // at their current values in Models.Config.
@@ -248,19 +248,19 @@ namespace Services
                         case "C1":
                             // C1 and C2 are read-only here. A save never overwrites the program
                             // name or version stored in the file.
-                            if (!isSaveChnageToFileConfig)
+                            if (!isSaveChangeToFileConfig)
                             {
                                 Models.Config.ProgramName = parameter.InnerText;
                             }
                             break;
                         case "C2":
-                            if (!isSaveChnageToFileConfig)
+                            if (!isSaveChangeToFileConfig)
                             {
                                 Models.Config.ProgramVersionFile = parameter.InnerText;
                             }
                             break;
                         case "C3":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 // The server, database, user and password (C3..C6) are stored
                                 // encrypted. A file edited by hand needs these values in encrypted
@@ -273,7 +273,7 @@ namespace Services
                             }
                             break;
                         case "C4":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = cryptographyS.EncryptIt(Models.Config.Database);
                             }
@@ -283,7 +283,7 @@ namespace Services
                             }
                             break;
                         case "C5":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = cryptographyS.EncryptIt(Models.Config.UserId);
                             }
@@ -293,7 +293,7 @@ namespace Services
                             }
                             break;
                         case "C6":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = cryptographyS.EncryptIt(Models.Config.PasswordDB);
                             }
@@ -303,7 +303,7 @@ namespace Services
                             }
                             break;
                         case "C6_Path":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 // C6_Path is stored as plain text, unlike C6.
                                 parameter.InnerText = Models.Config.MobilePCInsoftEDIPath;
@@ -314,7 +314,7 @@ namespace Services
                             }
                             break;
                         case "C7":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ParametrSystemMagazynowyNo.ToString();
                             }
@@ -327,18 +327,18 @@ namespace Services
                             }
                             break;
                         case "C8":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
-                                parameter.InnerText = Models.Config.ParPcMarketSQLWaunekMag;
+                                parameter.InnerText = Models.Config.ParPcMarketSQLWarunekMag;
                             }
                             else
                             {
-                                Models.Config.ParPcMarketSQLWaunekMag = parameter.InnerText;
+                                Models.Config.ParPcMarketSQLWarunekMag = parameter.InnerText;
                             }
                             break;
 
                         case "C9":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 // Save writes back the raw packed string, not the individual
                                 // ParCSV fields. Changes to those fields reach the file only if
@@ -393,7 +393,7 @@ namespace Services
 
 
                         case "C10":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 // Booleans are stored as "1"/"0". On load, anything other than
                                 // exactly "1", including an empty node, reads as false.
@@ -405,7 +405,7 @@ namespace Services
                             }
                             break;
                         case "C11":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.Par14_CustomerName;
 
@@ -417,7 +417,7 @@ namespace Services
                             break;
 
                         case "C12":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = cryptographyS.EncryptIt(Models.Config.Par14_DocTypes_XML);
 
@@ -430,7 +430,7 @@ namespace Services
                             }
                             break;
                         case "C13":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 // C13 and C21 follow the same integer rule as C7. A non-numeric
                                 // value ends the load at this element.
@@ -442,7 +442,7 @@ namespace Services
                             }
                             break;
                         case "C14":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.Par_FileFromDeviceCSV_ParAll;
                             }
@@ -476,7 +476,7 @@ namespace Services
                             break;
 
                         case "C15":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.MobilePCInsoftEDIPath_PcToDevice;
                             }
@@ -487,7 +487,7 @@ namespace Services
                             break;
 
                         case "C16":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.MobilePCInsoftEDIPath_Photos;
                             }
@@ -498,7 +498,7 @@ namespace Services
                             break;
 
                         case "C17":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.Par_ForCegidY2_ParAll;
                             }
@@ -526,7 +526,7 @@ namespace Services
 
 
                         case "C18":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.Par_FileFromDeviceWinshop_ParAll;
                             }
@@ -559,7 +559,7 @@ namespace Services
                             break;
 
                         case "C19":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 // On save the packed value is rebuilt from its separate fields,
                                 // unlike the other '@' groups. Only the password part is
@@ -595,7 +595,7 @@ namespace Services
                             break;
 
                         case "C20":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.Par_ZPL_Change_To_CI28 ? "1" : "0";
                             }
@@ -605,7 +605,7 @@ namespace Services
                             }
                             break;
                         case "C21":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ParametrSystemMagazynowyDocCCToDevice.ToString();
                             }
@@ -616,7 +616,7 @@ namespace Services
                             break;
 
                         case "C22":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ImportCC_CSV_ParAll;
                             }
@@ -664,7 +664,7 @@ namespace Services
                             }
                             break;
                         case "C23":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ImportCC_EDI_ParAll;
                             }
@@ -688,7 +688,7 @@ namespace Services
                             }
                             break;
                         case "C24":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ParPcMarket7_IsOdbc == true ? "1" : "0";
                             }
@@ -698,7 +698,7 @@ namespace Services
                             }
                             break;
                         case "C25":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ParPcMarket7_ConnectionStringOdbcFormat;
                             }
@@ -708,7 +708,7 @@ namespace Services
                             }
                             break;
                         case "C26":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ParPcMarket7_ServerOdbc;
                             }
@@ -718,7 +718,7 @@ namespace Services
                             }
                             break;
                         case "C27":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ParPcMarket7_DatabaseOdbc;
                             }
@@ -728,7 +728,7 @@ namespace Services
                             }
                             break;
                         case "C28":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ParPcMarket7_PortOdbc;
                             }
@@ -738,7 +738,7 @@ namespace Services
                             }
                             break;
                         case "C29":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ParPcMarket7_UserIdOdbc;
                             }
@@ -748,7 +748,7 @@ namespace Services
                             }
                             break;
                         case "C30":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = cryptographyS.EncryptIt(Models.Config.ParPcMarket7_PasswordDBOdbc);
                             }
@@ -760,7 +760,7 @@ namespace Services
                             }
                             break;
                         case "C31":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.Par_FileFromDeviceEDI_ParAll;
                             }
@@ -783,7 +783,7 @@ namespace Services
                             }
                             break;
                         case "C32":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ParPcMarket7_IsSpecialForJShopper == true ? "1" : "0";
                             }
@@ -794,7 +794,7 @@ namespace Services
                             break;
 
                         case "C33":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ParPcMarket7_ProductStatusCondition;
                             }
@@ -804,7 +804,7 @@ namespace Services
                             }
                             break;
                         case "C34":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ParPcMarket7_IsSpecialForJShopperWithTandem == true ? "1" : "0";
                             }
@@ -816,7 +816,7 @@ namespace Services
 
 
                         case "C35":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ImportTextLength_ParAll;
                             }
@@ -878,7 +878,7 @@ namespace Services
                             break;
 
                         case "C36":
-                            if (isSaveChnageToFileConfig)
+                            if (isSaveChangeToFileConfig)
                             {
                                 parameter.InnerText = Models.Config.ParPcMarket7_ProductSecondUnit;
                             }
@@ -896,7 +896,7 @@ namespace Services
 
                 // The file is written only in save mode, after every node has been updated in
                 // memory, so a failure partway through leaves the file on disk untouched.
-                if (isSaveChnageToFileConfig)
+                if (isSaveChangeToFileConfig)
                 {
                     xmlDoc.Save(configPathFull);
                 }

@@ -58,7 +58,7 @@ namespace Services
         /// <summary>
         /// Przygotowuje znacznik czasu aktualizacji towarów w bazie SQLite.
         /// </summary>
-        IResult<bool> SQLite_SendProductUpdateTimeStemp();
+        IResult<bool> SQLite_SendProductUpdateTimeStamp();
 
         /// <summary>
         /// Przygotowuje tabele Label w bazie SQLite.

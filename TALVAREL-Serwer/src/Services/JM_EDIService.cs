@@ -40,7 +40,7 @@ namespace Services
         }
         #endregion
 
-        #region "BT2> PC GŁĘWNY - KOMUNIKACJA - INTERFACE IJM_EDIService"
+        #region "BT2> PC GŁÓWNY - KOMUNIKACJA - INTERFACE IJM_EDIService"
 
         /// <summary>
         /// Funkcja uniwersalna BT2>PCG komunikacja z baza dane
@@ -69,7 +69,7 @@ namespace Services
         }
 
         /// <summary>
-        /// BT2> PC GŁĘWNY - Zwraca nagłówek dokumentu 
+        /// BT2> PC GŁÓWNY - Zwraca nagłówek dokumentu 
         /// </summary>
         /// <param name="id">Id dokumentu</param>
         public IResult<DataTable> FT_EDI_DokNag(int id)
@@ -92,7 +92,7 @@ namespace Services
         }
 
         /// <summary>
-        /// BT2> PC GŁĘWNY - Zwraca pozycje dokumentu 
+        /// BT2> PC GŁÓWNY - Zwraca pozycje dokumentu 
         /// </summary>
         /// <param name="id">Id dokumentu</param>
         public IResult<DataTable> FT_EDI_DokPoz(int id)

@@ -110,7 +110,7 @@ namespace Services
                 new SQLiteCommand("CREATE TABLE [TowAlias] (\r\n  [KodAlias] NVARCHAR(25) NOT NULL, \r\n  [Kod] NVARCHAR(25) NOT NULL, \r\n  CONSTRAINT [] PRIMARY KEY ([KodAlias])) WITHOUT ROWID;", unitOfWorkSQLite._sqlConnect, unitOfWorkSQLite.SqlTransaction).ExecuteNonQuery();
                 unitOfWorkSQLite.CommitTransaction();
                 new SQLiteCommand("vacuum", unitOfWorkSQLite._sqlConnect).ExecuteNonQuery();
-                SQLite_SendProductUpdateTimeStemp();
+                SQLite_SendProductUpdateTimeStamp();
                 SQLite_SendDocTypes();
                 SQLite_SendLabel();
                 SQLite_SendLabelWeight();
@@ -316,7 +316,7 @@ namespace Services
                 }
                 if (Par_Finish == true)
                 {
-                    SQLite_SendProductUpdateTimeStemp();
+                    SQLite_SendProductUpdateTimeStamp();
                     SQLite_SendDocTypes();
                     SQLite_SendLabel();
                     SQLite_SendLabelWeight();
@@ -517,7 +517,7 @@ namespace Services
             }
         }
 
-        public IResult<bool> SQLite_SendProductUpdateTimeStemp()
+        public IResult<bool> SQLite_SendProductUpdateTimeStamp()
         {
             IResult<bool> result = new Result<bool>();
             DataTable dataTable = new DataTable();

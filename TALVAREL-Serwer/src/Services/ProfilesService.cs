@@ -19,9 +19,9 @@ namespace Services
         public ComboBox ComboBoxProfiles;
         public static string ProjectDir = AppDomain.CurrentDomain.BaseDirectory;
         public static string ProjectDirUserFiles = ProjectDir + @"UserFiles\";
-        public static string ProjectDirtUserProfiles = ProjectDirUserFiles + @"Profiles\";
+        public static string ProjectDirUserProfiles = ProjectDirUserFiles + @"Profiles\";
         public static string ProjectConfigFileExtension = ".xml";
-        public static string ProjectLastProfile = ProjectDirtUserProfiles + "LastProfile.xml";
+        public static string ProjectLastProfile = ProjectDirUserProfiles + "LastProfile.xml";
         public ComboBox ComboBoxSystems;
         #endregion
 
@@ -46,7 +46,7 @@ namespace Services
 
             if (!string.IsNullOrEmpty(profilename))
             {
-                fullname = ProjectDirtUserProfiles + profilename + ProjectConfigFileExtension;
+                fullname = ProjectDirUserProfiles + profilename + ProjectConfigFileExtension;
             }
 
 
@@ -115,10 +115,10 @@ namespace Services
             ComboBoxSystems = cB_Systems;
         }
 
-        public string SetLastProfileFileName(string profilname)
+        public string SetLastProfileFileName(string profileName)
         {
-            this.SetLastProfile(profilname);
-            return ProjectDirtUserProfiles + profilname + ProjectConfigFileExtension;
+            this.SetLastProfile(profileName);
+            return ProjectDirUserProfiles + profileName + ProjectConfigFileExtension;
         }
 
         /// <summary>
@@ -131,9 +131,9 @@ namespace Services
         {
             List<string> filesname = new List<string>();
 
-            if (Directory.Exists(ProjectDirtUserProfiles))
+            if (Directory.Exists(ProjectDirUserProfiles))
             {
-                DirectoryInfo dirs = new DirectoryInfo(ProjectDirtUserProfiles);
+                DirectoryInfo dirs = new DirectoryInfo(ProjectDirUserProfiles);
 
                 string[] q = "ConfigsFile |*.xml".Split('|');
 
@@ -210,9 +210,9 @@ namespace Services
         {
             string profileName = (currentProfile ?? GetLastProfile());
 
-            if (!Directory.Exists(ProjectDirtUserProfiles))
+            if (!Directory.Exists(ProjectDirUserProfiles))
             {
-                Directory.CreateDirectory(ProjectDirtUserProfiles);
+                Directory.CreateDirectory(ProjectDirUserProfiles);
             }
 
             ComboBoxProfiles.Items.Clear();

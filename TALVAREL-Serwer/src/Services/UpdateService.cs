@@ -122,7 +122,7 @@ namespace Services
                         return result;
                     }
                     using (WebClient myWebClient = new WebClient())
-                        myWebClient.DownloadFile(Config.DownloadUpdateFromWebsite, Config.UpdatetFileZipPathFull);
+                        myWebClient.DownloadFile(Config.DownloadUpdateFromWebsite, Config.UpdateFileZipPathFull);
                     UnzipUpdate();
                     result.Item = true;
                 }
@@ -171,7 +171,7 @@ namespace Services
             {
                 if (Config.IsUpdateDB)
                 {
-                    if (!Directory.Exists(Config.DirecWithFilesDBToUpdate))
+                    if (!Directory.Exists(Config.DirectWithFilesDBToUpdate))
                         return result;
 
                     if (!UnitOfWork.IsConnectDB)
@@ -180,7 +180,7 @@ namespace Services
                     unitOfWork.OpenSqlConnect();
                     unitOfWork.BeginTransaction();
 
-                    string[] filesSQL = Directory.GetFiles(@Config.DirecWithFilesDBToUpdate, "*.sql", SearchOption.TopDirectoryOnly);
+                    string[] filesSQL = Directory.GetFiles(@Config.DirectWithFilesDBToUpdate, "*.sql", SearchOption.TopDirectoryOnly);
                     Dictionary<int, string> filesSort = new Dictionary<int, string>();
 
                     foreach (var tmp in filesSQL)
@@ -215,9 +215,9 @@ namespace Services
                         }
                     }
 
-                    DirectoryInfo directoryInfo = new DirectoryInfo(Config.DirecWithFilesDBToUpdate);
+                    DirectoryInfo directoryInfo = new DirectoryInfo(Config.DirectWithFilesDBToUpdate);
                     string newDir = String.Format("{0}\\{1}_{2}",directoryInfo.Parent.FullName, directoryInfo.Name, DateTime.Now.ToString("yyyyMMddHHmmssfff"));
-                    Directory.Move(Config.DirecWithFilesDBToUpdate, newDir);
+                    Directory.Move(Config.DirectWithFilesDBToUpdate, newDir);
 
                     unitOfWork.CommitTransaction();
                     result.Item = true;
@@ -243,13 +243,13 @@ namespace Services
             {
                 if (Config.IsUpdateSoft)
                 {
-                    if (!Directory.Exists(Config.DirecWithFilesSoftToUpdate))
+                    if (!Directory.Exists(Config.DirectWithFilesSoftToUpdate))
                         return result;
 
-                    CopyFilesAndDirect(Config.DirecWithFilesSoftToUpdate, Config.ProjectDirect, true);
-                    DirectoryInfo directoryInfo = new DirectoryInfo(Config.DirecWithFilesSoftToUpdate);
+                    CopyFilesAndDirect(Config.DirectWithFilesSoftToUpdate, Config.ProjectDirect, true);
+                    DirectoryInfo directoryInfo = new DirectoryInfo(Config.DirectWithFilesSoftToUpdate);
                     string newDir = String.Format("{0}\\{1}_{2}", directoryInfo.Parent.FullName, directoryInfo.Name, DateTime.Now.ToString("yyyyMMddHHmmssfff"));
-                    Directory.Move(Config.DirecWithFilesSoftToUpdate, newDir); 
+                    Directory.Move(Config.DirectWithFilesSoftToUpdate, newDir); 
                     result.Item = true;
                 }
                 return result;
