@@ -12,7 +12,7 @@ namespace Models
         /// </summary>
         public MessageM MessageM { get; set; }
         /// <summary>
-        /// Obiekt wiadoość
+        /// Obiekt wiadomość
         /// </summary>
         public T Item { get; set; }
         /// <summary>
@@ -23,13 +23,13 @@ namespace Models
             // Ids 1, 2, 3 and -1 are the only valid ones; any other id throws.
             switch (id)
             {
-                case 1:
+                case (int)TypeMessageEnum.Success:
                     return TypeMessageEnum.Success;
-                case 3:
+                case (int)TypeMessageEnum.Exception:
                     return TypeMessageEnum.Exception;
-                case 2:
+                case (int)TypeMessageEnum.Message:
                     return TypeMessageEnum.Message;
-                case -1:
+                case (int)TypeMessageEnum.SqlMessage:
                     return TypeMessageEnum.SqlMessage;
                 default:
                     throw new Exception("Brak podanego TypeMessageEnum.");

@@ -27,74 +27,74 @@ namespace Models
             // characters.
             DataSet Dane = new DataSet("dokumenty");
             DataTable DataDane = new DataTable("dokument");
-            DataColumn DataColumn = new DataColumn();
+            DataColumn column = new DataColumn();
 
-            DataColumn.ColumnName = "Nazwa";
-            DataColumn.Caption = "Skrócona nazwa typu dokumentu np.: STD";
-            DataColumn.MaxLength = 6;
-            DataColumn.DataType = Type.GetType("System.String");
-            DataColumn.AllowDBNull = false;
-            DataColumn.Unique = true;
-            DataDane.Columns.Add(DataColumn);
+            column.ColumnName = "Nazwa";
+            column.Caption = "Skrócona nazwa typu dokumentu np.: STD";
+            column.MaxLength = 6;
+            column.DataType = Type.GetType("System.String");
+            column.AllowDBNull = false;
+            column.Unique = true;
+            DataDane.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "Opis";
-            DataColumn.Caption = "";
-            DataColumn.MaxLength = 20;
-            DataColumn.DataType = Type.GetType("System.String");
-            DataColumn.AllowDBNull = false;
-            DataDane.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "Opis";
+            column.Caption = "";
+            column.MaxLength = 20;
+            column.DataType = Type.GetType("System.String");
+            column.AllowDBNull = false;
+            DataDane.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "Domyslny";
-            DataColumn.Caption = "";
-            DataColumn.DataType = Type.GetType("System.Boolean");
-            DataColumn.AllowDBNull = false;
-            DataColumn.DefaultValue = false;
-            DataDane.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "Domyslny";
+            column.Caption = "";
+            column.DataType = Type.GetType("System.Boolean");
+            column.AllowDBNull = false;
+            column.DefaultValue = false;
+            DataDane.Columns.Add(column);
 
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "PokazNaLiscie";
-            DataColumn.Caption = "Czy pokazywać typ dokumentu na liście, podczas tworzenia dokumentu.";
-            DataColumn.DataType = Type.GetType("System.Boolean");
-            DataColumn.AllowDBNull = false;
-            DataColumn.DefaultValue = true;
-            DataDane.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "PokazNaLiscie";
+            column.Caption = "Czy pokazywać typ dokumentu na liście, podczas tworzenia dokumentu.";
+            column.DataType = Type.GetType("System.Boolean");
+            column.AllowDBNull = false;
+            column.DefaultValue = true;
+            DataDane.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "PotwierdzacIlosc";
-            DataColumn.Caption = "Czy potwierdzać ilość po zeskanowaniu ?";
-            DataColumn.DataType = Type.GetType("System.Boolean");
-            DataColumn.AllowDBNull = false;
-            DataColumn.DefaultValue = true;
-            DataDane.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "PotwierdzacIlosc";
+            column.Caption = "Czy potwierdzać ilość po zeskanowaniu ?";
+            column.DataType = Type.GetType("System.Boolean");
+            column.AllowDBNull = false;
+            column.DefaultValue = true;
+            DataDane.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "PozwalacDodawac";
-            DataColumn.Caption = "Czy pozwalać dodawać na dokument nowe pozycje ?";
-            DataColumn.DataType = Type.GetType("System.Int32");
-            DataColumn.AllowDBNull = false;
+            column = new DataColumn();
+            column.ColumnName = "PozwalacDodawac";
+            column.Caption = "Czy pozwalać dodawać na dokument nowe pozycje ?";
+            column.DataType = Type.GetType("System.Int32");
+            column.AllowDBNull = false;
             // These two are ints rather than bools, so they can hold more than two states.
-            DataColumn.DefaultValue = 0;
-            DataDane.Columns.Add(DataColumn);
+            column.DefaultValue = 0;
+            DataDane.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "PozwalacPrzekraczac";
-            DataColumn.Caption = "Czy pozwalać przekraczać zadaną ilość ?";
-            DataColumn.DataType = Type.GetType("System.Int32");
-            DataColumn.AllowDBNull = false;
+            column = new DataColumn();
+            column.ColumnName = "PozwalacPrzekraczac";
+            column.Caption = "Czy pozwalać przekraczać zadaną ilość ?";
+            column.DataType = Type.GetType("System.Int32");
+            column.AllowDBNull = false;
             // Here 0 means exceeding the expected quantity is allowed.
-            DataColumn.DefaultValue = 0; //0 - pozwalac
-            DataDane.Columns.Add(DataColumn);
+            column.DefaultValue = 0; //0 - pozwalac
+            DataDane.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "PokazywacIloscZadana";
-            DataColumn.Caption = "Czy pokazywać zadaną ilość tylko dla kierownika ?";
-            DataColumn.DataType = Type.GetType("System.Boolean");
-            DataColumn.AllowDBNull = false;
-            DataColumn.DefaultValue = true;
-            DataDane.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "PokazywacIloscZadana";
+            column.Caption = "Czy pokazywać zadaną ilość tylko dla kierownika ?";
+            column.DataType = Type.GetType("System.Boolean");
+            column.AllowDBNull = false;
+            column.DefaultValue = true;
+            DataDane.Columns.Add(column);
 
 
             Dane.Tables.Add(DataDane);
@@ -172,58 +172,58 @@ namespace Models
 
             // Only KodKreskowy is required, and the column names match the JRetailProduct fields.
             DataTable Table_jRetailProducts = new DataTable("table_products");
-            DataColumn DataColumn = new DataColumn();
+            DataColumn column = new DataColumn();
 
-            DataColumn.ColumnName = "KodKreskowy";
+            column.ColumnName = "KodKreskowy";
 
-            DataColumn.DataType = Type.GetType("System.String");
-            DataColumn.AllowDBNull = false;
-            Table_jRetailProducts.Columns.Add(DataColumn);
+            column.DataType = Type.GetType("System.String");
+            column.AllowDBNull = false;
+            Table_jRetailProducts.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "Nazwa";
-            DataColumn.DataType = Type.GetType("System.String");
-            Table_jRetailProducts.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "Nazwa";
+            column.DataType = Type.GetType("System.String");
+            Table_jRetailProducts.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "CenaPC";
-            DataColumn.DataType = Type.GetType("System.Single");
-            Table_jRetailProducts.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "CenaPC";
+            column.DataType = Type.GetType("System.Single");
+            Table_jRetailProducts.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "CenaPC2";
-            DataColumn.DataType = Type.GetType("System.Single");
-            Table_jRetailProducts.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "CenaPC2";
+            column.DataType = Type.GetType("System.Single");
+            Table_jRetailProducts.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "IloscPC";
-            DataColumn.DataType = Type.GetType("System.Single");
-            Table_jRetailProducts.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "IloscPC";
+            column.DataType = Type.GetType("System.Single");
+            Table_jRetailProducts.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "Indeks";
-            DataColumn.DataType = Type.GetType("System.String");
-            Table_jRetailProducts.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "Indeks";
+            column.DataType = Type.GetType("System.String");
+            Table_jRetailProducts.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "Jednostka";
-            DataColumn.DataType = Type.GetType("System.String");
-            Table_jRetailProducts.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "Jednostka";
+            column.DataType = Type.GetType("System.String");
+            Table_jRetailProducts.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "CenaZaJednostke";
-            DataColumn.DataType = Type.GetType("System.String");
-            Table_jRetailProducts.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "CenaZaJednostke";
+            column.DataType = Type.GetType("System.String");
+            Table_jRetailProducts.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "Gramatura";
-            DataColumn.DataType = Type.GetType("System.String");
-            Table_jRetailProducts.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "Gramatura";
+            column.DataType = Type.GetType("System.String");
+            Table_jRetailProducts.Columns.Add(column);
 
-            DataColumn = new DataColumn();
-            DataColumn.ColumnName = "Dzielnik";
-            DataColumn.DataType = Type.GetType("System.Single");
-            Table_jRetailProducts.Columns.Add(DataColumn);
+            column = new DataColumn();
+            column.ColumnName = "Dzielnik";
+            column.DataType = Type.GetType("System.Single");
+            Table_jRetailProducts.Columns.Add(column);
 
             return Table_jRetailProducts;
         }

@@ -10,11 +10,11 @@ namespace Models
         /// </summary>
         SqlMessage = -1,
         /// <summary>
-        /// Typ informacji sukcess.
+        /// Typ informacji sukces.
         /// </summary>
         Success = 1,
         /// <summary>
-        /// Typ o zwyłej informacji.
+        /// Typ o zwykłej informacji.
         /// </summary>
         Message = 2,
         /// <summary>

@@ -39,10 +39,10 @@ namespace Services
             if (!String.IsNullOrEmpty(password.Trim()))
             {
                 SHA256Managed sha = new SHA256Managed();
-                byte[] UTF32Bytes = ASCIIEncoding.ASCII.GetBytes(password);
-                UTF32Bytes = sha.ComputeHash(UTF32Bytes);
+                byte[] bytes = ASCIIEncoding.ASCII.GetBytes(password);
+                bytes = sha.ComputeHash(bytes);
 
-                encryptedPassword = ASCIIEncoding.ASCII.GetString(UTF32Bytes, 0, UTF32Bytes.Length);
+                encryptedPassword = ASCIIEncoding.ASCII.GetString(bytes, 0, bytes.Length);
 
                 // A 32-byte hash never gives more than 32 characters, so this cut to 50 has no
                 // effect.
@@ -999,38 +999,38 @@ namespace Services
                         // The value is all the text after the first '=', '=' signs included.
                         if (arg.Split('=').Length >= 2)
                         {
-                            string[] argr = arg.Split(new[] { '=' }, 2);
+                            string[] keyValue = arg.Split(new[] { '=' }, 2);
 
-                            switch (argr[0].ToUpper())
+                            switch (keyValue[0].ToUpper())
                             {
                                 case "SERVERDB":
                                     {
-                                        Models.Config.Server = argr[1];
+                                        Models.Config.Server = keyValue[1];
                                         break;
                                     }
                                 case "DATABASEDB":
                                     {
-                                        Models.Config.Database = argr[1];
+                                        Models.Config.Database = keyValue[1];
                                         break;
                                     }
                                 case "USERDB":
                                     {
-                                        Models.Config.UserId = argr[1];
+                                        Models.Config.UserId = keyValue[1];
                                         break;
                                     }
                                 case "PASSWORDDB":
                                     {
-                                        Models.Config.PasswordDB = argr[1];
+                                        Models.Config.PasswordDB = keyValue[1];
                                         break;
                                     }
                                 case "EDIPATH":
                                     {
-                                        Models.Config.EDIPath = argr[1];
+                                        Models.Config.EDIPath = keyValue[1];
                                         break;
                                     }
                                 case "BACKUPDBDIRECTPPATH":
                                     {
-                                        Models.Config.BackupDBDirectPath = argr[1];
+                                        Models.Config.BackupDBDirectPath = keyValue[1];
                                         break;
                                     }
                                 case "ISBACKUPDB":
@@ -1038,57 +1038,57 @@ namespace Services
                                         // A flag is true only for a value that parses as the
                                         // integer 1. Empty, non-numeric or other numbers give
                                         // false.
-                                        Models.Config.IsBackupDB = (!String.IsNullOrEmpty(argr[1]) && HelperMethodsService.TryParseInt(argr[1]) && HelperMethodsService.ParseInt(argr[1]) == 1 ? true : false);
+                                        Models.Config.IsBackupDB = (!String.IsNullOrEmpty(keyValue[1]) && HelperMethodsService.TryParseInt(keyValue[1]) && HelperMethodsService.ParseInt(keyValue[1]) == 1 ? true : false);
                                         break;
                                     }
                                 case "ISUPDATEDB":
                                     {
-                                        Models.Config.IsUpdateDB = (!String.IsNullOrEmpty(argr[1]) && HelperMethodsService.TryParseInt(argr[1]) && HelperMethodsService.ParseInt(argr[1]) == 1 ? true : false);
+                                        Models.Config.IsUpdateDB = (!String.IsNullOrEmpty(keyValue[1]) && HelperMethodsService.TryParseInt(keyValue[1]) && HelperMethodsService.ParseInt(keyValue[1]) == 1 ? true : false);
                                         break;
                                     }
                                 case "ISUPDATESOFT":
                                     {
-                                        Models.Config.IsUpdateSoft = (!String.IsNullOrEmpty(argr[1]) && HelperMethodsService.TryParseInt(argr[1]) && HelperMethodsService.ParseInt(argr[1]) == 1 ? true : false);
+                                        Models.Config.IsUpdateSoft = (!String.IsNullOrEmpty(keyValue[1]) && HelperMethodsService.TryParseInt(keyValue[1]) && HelperMethodsService.ParseInt(keyValue[1]) == 1 ? true : false);
                                         break;
                                     }
                                 case "BACKUPSOFTDIRECTPATH":
                                     {
-                                        Models.Config.BackupSoftDirectPath = argr[1];
+                                        Models.Config.BackupSoftDirectPath = keyValue[1];
                                         break;
                                     }
                                 case "ISBACKUPSOFT":
                                     {
-                                        Models.Config.IsBackupSoft = (!String.IsNullOrEmpty(argr[1]) && HelperMethodsService.TryParseInt(argr[1]) && HelperMethodsService.ParseInt(argr[1]) == 1 ? true : false);
+                                        Models.Config.IsBackupSoft = (!String.IsNullOrEmpty(keyValue[1]) && HelperMethodsService.TryParseInt(keyValue[1]) && HelperMethodsService.ParseInt(keyValue[1]) == 1 ? true : false);
                                         break;
                                     }
                                 case "DOWNLOADUPDATEFROMWEBSITE":
                                     {
-                                        Models.Config.DownloadUpdateFromWebsite = argr[1];
+                                        Models.Config.DownloadUpdateFromWebsite = keyValue[1];
                                         break;
                                     }
                                 case "ISDOWNLOADUPDATEFROMWEBSITE":
                                     {
-                                        Models.Config.IsDownloadUpdateFromWebsite = (!String.IsNullOrEmpty(argr[1]) && HelperMethodsService.TryParseInt(argr[1]) && HelperMethodsService.ParseInt(argr[1]) == 1 ? true : false);
+                                        Models.Config.IsDownloadUpdateFromWebsite = (!String.IsNullOrEmpty(keyValue[1]) && HelperMethodsService.TryParseInt(keyValue[1]) && HelperMethodsService.ParseInt(keyValue[1]) == 1 ? true : false);
                                         break;
                                     }
                                 case "DOWNLOADUPDATEFROMFTP":
                                     {
-                                        Models.Config.DownloadUpdateFromFTP = argr[1];
+                                        Models.Config.DownloadUpdateFromFTP = keyValue[1];
                                         break;
                                     }
                                 case "ISDOWNLOADUPDATEFROMFTP":
                                     {
-                                        Models.Config.IsDownloadUpdateFromFTP = (!String.IsNullOrEmpty(argr[1]) && HelperMethodsService.TryParseInt(argr[1]) && HelperMethodsService.ParseInt(argr[1]) == 1 ? true : false);
+                                        Models.Config.IsDownloadUpdateFromFTP = (!String.IsNullOrEmpty(keyValue[1]) && HelperMethodsService.TryParseInt(keyValue[1]) && HelperMethodsService.ParseInt(keyValue[1]) == 1 ? true : false);
                                         break;
                                     }
                                 case "DOWNLOADUPDATEFROMDISC":
                                     {
-                                        Models.Config.DownloadUpdateFromDisc = argr[1];
+                                        Models.Config.DownloadUpdateFromDisc = keyValue[1];
                                         break;
                                     }
                                 case "ISDOWNLOADUPDATEFROMDISC":
                                     {
-                                        Models.Config.IsDownloadUpdateFromDisc = (!String.IsNullOrEmpty(argr[1]) && HelperMethodsService.TryParseInt(argr[1]) && HelperMethodsService.ParseInt(argr[1]) == 1 ? true : false);
+                                        Models.Config.IsDownloadUpdateFromDisc = (!String.IsNullOrEmpty(keyValue[1]) && HelperMethodsService.TryParseInt(keyValue[1]) && HelperMethodsService.ParseInt(keyValue[1]) == 1 ? true : false);
                                         break;
                                     }
                             }

@@ -11,15 +11,15 @@ namespace Services
         /// <summary>
         /// Metoda oferuje pobranie DataTable dla wskazanego zapytania SQL dla bazy *.SDF.
         /// </summary>
-        /// <param name="sqlat">string, zapytanie sql</param>
+        /// <param name="sql">string, zapytanie sql</param>
         /// <param name="par1">string, parametr dodatkowy</param>
-        IResult<DataTable> SDF_SQL_Table(string sqlat, string par1);
+        IResult<DataTable> SDF_SQL_Table(string sql, string par1);
 
         /// <summary>
         /// Metoda oferuje wykonanie wskazanego zapytania SQL dla bazy *.SDF.
         /// </summary>
-        /// <param name="sqlat">string, zapytanie sql</param>
+        /// <param name="sql">string, zapytanie sql</param>
         /// <param name="par1">string, parametr dodatkowy</param>
-        IResult<int> SDF_SQL_Execute(string sqlat, string par1);
+        IResult<int> SDF_SQL_Execute(string sql, string par1);
     }
 }

@@ -86,7 +86,7 @@ namespace Services
         /// <summary>
         /// Testuje połączenie z bazą danych na przyjętej stringu
         /// </summary>
-        /// <param name="tmp">Wyszukiwane dane konkretnego pola ze connection string, w tym zapytaniu Password</param>
-        string TestConnectionString(string tmp);
+        /// <param name="connectionString">Wyszukiwane dane konkretnego pola ze connection string, w tym zapytaniu Password</param>
+        string TestConnectionString(string connectionString);
     }
 }

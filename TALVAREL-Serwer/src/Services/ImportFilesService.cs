@@ -16,10 +16,10 @@ namespace Services
                 if (System.IO.Directory.Exists(path))
                 {
                     DirectoryInfo di = new DirectoryInfo(path);
-                    string[] result = filters.Split(new string[] { "|" }, StringSplitOptions.None);
-                    if (result != null && result != null && result.Length > 1)
+                    string[] filterParts = filters.Split(new string[] { "|" }, StringSplitOptions.None);
+                    if (filterParts != null && filterParts.Length > 1)
                     {
-                        FileInfo[] fis = di.GetFiles(result[1]);
+                        FileInfo[] fis = di.GetFiles(filterParts[1]);
 
                         if (fis != null || fis.Length > 0)
                         {
@@ -66,11 +66,11 @@ namespace Services
                 if (System.IO.Directory.Exists(path))
                 {
                     DirectoryInfo di = new DirectoryInfo(path);
-                    string[] result = filters.Split(new string[] { "|" }, StringSplitOptions.None);
-                    if (result != null && result != null && result.Length > 1)
+                    string[] filterParts = filters.Split(new string[] { "|" }, StringSplitOptions.None);
+                    if (filterParts != null && filterParts.Length > 1)
                     {
                         // A filter may list several patterns separated by ';', as in a file dialog.
-                        FileInfo[] fis = result[1].Split(';').SelectMany(pattern => di.GetFiles(pattern)).ToArray();
+                        FileInfo[] fis = filterParts[1].Split(';').SelectMany(pattern => di.GetFiles(pattern)).ToArray();
 
                         if (fis != null || fis.Length > 0)
                         {

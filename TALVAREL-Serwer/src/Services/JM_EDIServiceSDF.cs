@@ -36,16 +36,16 @@ namespace Services
         /// <summary>
         ///SDF - Zapytanie SQL zwróce TABELE
         /// </summary>
-        /// <param name="sqlat">Zapytanie do wykonania</param>
+        /// <param name="sql">Zapytanie do wykonania</param>
         /// <param name="par1">Parametr do zapytania</param>
-        public IResult<DataTable> SDF_SQL_Table(string sqlat, string par1)
+        public IResult<DataTable> SDF_SQL_Table(string sql, string par1)
         {
             IResult<DataTable> result = new Result<DataTable>();
             try
             {
                 // par1 goes in as the parameter @par1 where the query has {0} or '{0}'.
-                var comSelect = new SqlCeCommand(string.Format(sqlat.Replace("'{0}'", "{0}"), "@par1"), this.unitOfWorkSDF._sqlConnect);
-                if (sqlat.Contains("{0}")) comSelect.Parameters.AddWithValue("@par1", par1 ?? "");
+                var comSelect = new SqlCeCommand(string.Format(sql.Replace("'{0}'", "{0}"), "@par1"), this.unitOfWorkSDF._sqlConnect);
+                if (sql.Contains("{0}")) comSelect.Parameters.AddWithValue("@par1", par1 ?? "");
                 result.Item = this.unitOfWorkSDF.GetTableSelectItems(comSelect);
                 return result;
             }
@@ -58,15 +58,15 @@ namespace Services
         /// <summary>
         /// SDF - Zapytanie SQL zwróce ilość wykonanych rekordów EXECUTE NON QUERY
         /// </summary>
-        /// <param name="sqlat">Zapytanie do wykonania</param>
+        /// <param name="sql">Zapytanie do wykonania</param>
         /// <param name="par1">Parametr do zapytania</param>
-        public IResult<int> SDF_SQL_Execute(string sqlat, string par1)
+        public IResult<int> SDF_SQL_Execute(string sql, string par1)
         {
             IResult<int> result = new Result<int>();
             try
             {
-                var comSelect = new SqlCeCommand(string.Format(sqlat.Replace("'{0}'", "{0}"), "@par1"), this.unitOfWorkSDF._sqlConnect);
-                if (sqlat.Contains("{0}")) comSelect.Parameters.AddWithValue("@par1", par1 ?? "");
+                var comSelect = new SqlCeCommand(string.Format(sql.Replace("'{0}'", "{0}"), "@par1"), this.unitOfWorkSDF._sqlConnect);
+                if (sql.Contains("{0}")) comSelect.Parameters.AddWithValue("@par1", par1 ?? "");
                 result.Item = this.unitOfWorkSDF.GetExecuteNonQuery(comSelect);
                 return result;
             }

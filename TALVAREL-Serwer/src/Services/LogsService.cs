@@ -63,7 +63,7 @@ namespace Services
 
                 if (log != null && log.LOG_LogType <= Config.LogLevel)
                 {
-                    string lognew = $@"{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")} -> {log.LOG_Description} #".ToString() + Environment.NewLine;
+                    string lognew = $@"{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")} -> {log.LOG_Description} #" + Environment.NewLine;
 
                     File.AppendAllText(Config.LogFilePathFull, lognew);
                 }

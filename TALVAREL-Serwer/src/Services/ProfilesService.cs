@@ -135,11 +135,11 @@ namespace Services
             {
                 DirectoryInfo dirs = new DirectoryInfo(ProjectDirUserProfiles);
 
-                string[] q = "ConfigsFile |*.xml".Split('|');
+                string[] filterParts = "ConfigsFile |*.xml".Split('|');
 
-                if ((q != null && q != null && q.Length > 1))
+                if ((filterParts != null && filterParts.Length > 1))
                 {
-                    FileInfo[] files = dirs.GetFiles(q[1]);
+                    FileInfo[] files = dirs.GetFiles(filterParts[1]);
 
                     if ((files != null || files.Length != 0))
                     {

@@ -101,11 +101,11 @@ namespace Services
 
         private string GetEnumDescriptionOrName<TEnum>(TEnum source)
         {
-            DescriptionAttribute[] fi = source.GetType().GetField(source.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false) as DescriptionAttribute[];
+            DescriptionAttribute[] attributes = source.GetType().GetField(source.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false) as DescriptionAttribute[];
 
-            if (fi != null && fi.Length > 0)
+            if (attributes != null && attributes.Length > 0)
             {
-                return fi[0].Description;
+                return attributes[0].Description;
             }
             else
             {

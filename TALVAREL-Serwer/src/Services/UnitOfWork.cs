@@ -179,12 +179,12 @@ namespace Services
             }            
             return result;
         } 
-        public string TestConnectionString(string tmp)
+        public string TestConnectionString(string connectionString)
         {
-           string tmp2 = "";
+           string result = "";
            try
            {
-               using (SqlConnection conn = new SqlConnection(tmp))
+               using (SqlConnection conn = new SqlConnection(connectionString))
                {
                    conn.Open();
                    conn.Close();
@@ -192,9 +192,9 @@ namespace Services
            }
            catch (Exception ex)
            {
-               tmp2 = ex.Message.ToString();
+               result = ex.Message;
            }    
-           return tmp2;          
+           return result;          
         }
 
         public bool TestConnectionString()

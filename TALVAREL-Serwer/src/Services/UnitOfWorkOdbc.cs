@@ -240,22 +240,22 @@ namespace Services
         /// <summary>
         /// Sprawdza czy moża nawiązać połączenie z bazą danych
         /// </summary>
-        /// <param name="tmp">Ścieżka połączenia</param>
+        /// <param name="connectionString">Ścieżka połączenia</param>
         /// <returns>Zwraca komunikat błędu lub pusty tekst</returns>
-        public string TestConnectionString(string tmp)
+        public string TestConnectionString(string connectionString)
         {
             string result = "";
             try
             {
-                using (var sqlConnection = new OdbcConnection(tmp))
+                using (var connection = new OdbcConnection(connectionString))
                 {
-                    sqlConnection.Open();
-                    sqlConnection.Close();
+                    connection.Open();
+                    connection.Close();
                 }
             }
             catch (System.Exception ex)
             {
-                result = ex.Message.ToString();
+                result = ex.Message;
             }
             return result;
         }
@@ -269,10 +269,10 @@ namespace Services
         {
             try
             {
-                using (var sqlConnection = new OdbcConnection(Config.ConnectionString))
+                using (var connection = new OdbcConnection(Config.ConnectionString))
                 {
-                    sqlConnection.Open();
-                    sqlConnection.Close();
+                    connection.Open();
+                    connection.Close();
                     UnitOfWorkOdbc.IsConnectDB = true;
                     return UnitOfWorkOdbc.IsConnectDB;
                 }

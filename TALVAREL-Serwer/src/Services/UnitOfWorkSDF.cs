@@ -254,10 +254,10 @@ namespace Services
         {
             try
             {
-                using (var sqlConnection = new SqlCeConnection(Config.ConnectionStringSDF))
+                using (var connection = new SqlCeConnection(Config.ConnectionStringSDF))
                 {
-                    sqlConnection.Open();
-                    sqlConnection.Close();
+                    connection.Open();
+                    connection.Close();
                     UnitOfWorkSDF.IsConnectDB = true;
                     return UnitOfWorkSDF.IsConnectDB;
                 }

@@ -9,7 +9,7 @@ namespace Services
     public class UnitOfWorkSQLite: IUnitOfWorkSQLite
     {
         private SQLiteConnection sqlConnect;
-        private SQLiteTransaction SqlTran;
+        private SQLiteTransaction sqlTransaction;
         private string _InfoMessage;
 
         public UnitOfWorkSQLite()
@@ -51,22 +51,22 @@ namespace Services
 
         public SQLiteTransaction SqlTransaction
         {
-            get { return SqlTran; }
+            get { return sqlTransaction; }
         }
 
         public void BeginTransaction()
 		{
-			this.SqlTran = this.sqlConnect.BeginTransaction();
+			this.sqlTransaction = this.sqlConnect.BeginTransaction();
 		}
         public void CommitTransaction()
         {
-            if (this.SqlTran != null)
-                this.SqlTran.Commit();
+            if (this.sqlTransaction != null)
+                this.sqlTransaction.Commit();
         }
         public void RollbackTransaction()
         {
-            if (this.SqlTran != null)
-                this.SqlTran.Rollback();
+            if (this.sqlTransaction != null)
+                this.sqlTransaction.Rollback();
         }
 
 		#endregion

@@ -85,12 +85,12 @@ namespace Services
             if (!Directory.Exists(destDirect))
                 Directory.CreateDirectory(destDirect);
 
-            foreach (string newPath in Directory.GetFiles(sourceDirect))
+            foreach (string sourcePath in Directory.GetFiles(sourceDirect))
             {
-                string newPath2 = Path.Combine(destDirect, Path.GetFileName(newPath));
-                if (overwrite && newPath.Contains(".exe"))
+                string destPath = Path.Combine(destDirect, Path.GetFileName(sourcePath));
+                if (overwrite && sourcePath.Contains(".exe"))
                 {
-                    string nameProgram = Path.GetFileName(newPath);
+                    string nameProgram = Path.GetFileName(sourcePath);
                     string destFilePath = string.Format("{0}\\{1}_OLD", destDirect, nameProgram);
                     if(File.Exists(destFilePath))
                         File.Delete(destFilePath);
@@ -98,13 +98,13 @@ namespace Services
                         File.Move(string.Format("{0}\\{1}", destDirect, nameProgram), destFilePath);
 
                 }
-                File.Copy(newPath, newPath2, overwrite);
+                File.Copy(sourcePath, destPath, overwrite);
             }
             
-            foreach (string newPath in Directory.GetDirectories(sourceDirect))
+            foreach (string sourcePath in Directory.GetDirectories(sourceDirect))
             {
-                string newPath2 = Path.Combine(destDirect, Path.GetFileName(newPath));
-                CopyFilesAndDirect(newPath, newPath2, overwrite);
+                string destPath = Path.Combine(destDirect, Path.GetFileName(sourcePath));
+                CopyFilesAndDirect(sourcePath, destPath, overwrite);
             }
             
         }
@@ -180,27 +180,27 @@ namespace Services
                     unitOfWork.OpenSqlConnect();
                     unitOfWork.BeginTransaction();
 
-                    string[] filesSQL = Directory.GetFiles(@Config.DirectWithFilesDBToUpdate, "*.sql", SearchOption.TopDirectoryOnly);
+                    string[] filesSQL = Directory.GetFiles(Config.DirectWithFilesDBToUpdate, "*.sql", SearchOption.TopDirectoryOnly);
                     Dictionary<int, string> filesSort = new Dictionary<int, string>();
 
-                    foreach (var tmp in filesSQL)
+                    foreach (var sqlFile in filesSQL)
                     {
-                        string[] tmpTab = Path.GetFileName(tmp).Split('#');
+                        string[] nameParts = Path.GetFileName(sqlFile).Split('#');
 
-                        if (tmpTab.Length < 2 || HelperMethodsService.TryParseInt(tmpTab[0]) == false)
+                        if (nameParts.Length < 2 || HelperMethodsService.TryParseInt(nameParts[0]) == false)
                         {
-                            result.MessageM = new MessageM(String.Format("Zła nazwa pliku \"{0}\" dla aktualizacji bazy danych.\r\nWymagana nazwa pliku NUMER_PLIKU#NAZWA_PLIKU np. 1#NazwaPliku.sql", tmp), TypeMessageEnum.Message);
+                            result.MessageM = new MessageM(String.Format("Zła nazwa pliku \"{0}\" dla aktualizacji bazy danych.\r\nWymagana nazwa pliku NUMER_PLIKU#NAZWA_PLIKU np. 1#NazwaPliku.sql", sqlFile), TypeMessageEnum.Message);
                             return result;
                         }
-                        var key = HelperMethodsService.ParseInt(tmpTab[0]);
+                        var key = HelperMethodsService.ParseInt(nameParts[0]);
                         string nazwaPliku = filesSort.SingleOrDefault(n => n.Key == key).Value;                                           
 
                         if (!String.IsNullOrEmpty(nazwaPliku))
                         {
-                            result.MessageM = new MessageM(String.Format("Numer \"{0}\" z nazwy pliku \"{1}\" został już użyty w pliku \"{2}\"", key, tmp, nazwaPliku), TypeMessageEnum.Message);
+                            result.MessageM = new MessageM(String.Format("Numer \"{0}\" z nazwy pliku \"{1}\" został już użyty w pliku \"{2}\"", key, sqlFile, nazwaPliku), TypeMessageEnum.Message);
                             return result;
                         }
-                        filesSort.Add(HelperMethodsService.ParseInt(tmpTab[0]), tmp);
+                        filesSort.Add(HelperMethodsService.ParseInt(nameParts[0]), sqlFile);
                     }
 
                     foreach (var file in filesSort.OrderBy(n => n.Key).Select(n => n.Value))
