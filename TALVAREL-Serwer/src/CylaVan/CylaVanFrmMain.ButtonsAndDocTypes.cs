@@ -564,7 +564,7 @@ namespace CylaVan
             bool ok = false;
 
             // Zero means no Click & Collect preparation method is configured.
-            if (Models.Config.ParametrSystemMagazynowyDocCCToDevice != 0)
+            if (Models.Config.ParametrSystemMagazynowyDocCCToDevice != (int)SystemImportDocumentsCCEnum.None)
             {
                 ok = true;
             }
@@ -584,8 +584,8 @@ namespace CylaVan
             bool ok = false;
 
             // Sending by supplier is allowed only when both configured system numbers are zero.
-            if (Models.Config.ParametrSystemMagazynowyNo == 0 &&
-                Models.Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
+            if (Models.Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.PcM7SQL &&
+                Models.Config.ParametrSystemMagazynowyNoFileFromDevice == (int)SystemExportDocumentsEnum.EDI_ORDER)
             {
                 ok = true;
             }

@@ -73,7 +73,7 @@ namespace CylaVan
                 // A value of 0 means no preparation method for Click & Collect documents is set.
                 // In that case nothing is sent, and only a note is added to the info label, which
                 // the save call below writes out.
-                if (Config.ParametrSystemMagazynowyDocCCToDevice != 0)
+                if (Config.ParametrSystemMagazynowyDocCCToDevice != (int)SystemImportDocumentsCCEnum.None)
                 {
                     this.Invoke(new Action(SendDocumentsCCToDevice));
                 }

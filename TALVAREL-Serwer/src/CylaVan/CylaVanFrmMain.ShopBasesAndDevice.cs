@@ -295,7 +295,7 @@ namespace CylaVan
                             // are summed under that index. Lines with no index stay under their
                             // barcode. Example: two scans of barcodes that share index "A1" with 3
                             // and 2 pieces give one row "A1, 5".
-                            if ((Config.ParametrSystemMagazynowyNoFileFromDevice == 1) && (Config.Par_FileFromDeviceCSV5_GroupByIndex == true))
+                            if ((Config.ParametrSystemMagazynowyNoFileFromDevice == (int)SystemExportDocumentsEnum.CSV) && (Config.Par_FileFromDeviceCSV5_GroupByIndex == true))
                             {
                                 SQL_docn2 = @"select KodKreskowy1, SUM(Ilosc) from
                                     ( select case 
@@ -352,8 +352,8 @@ namespace CylaVan
                             // The "IloscLinii:" header belongs only to the default format, and
                             // CEGID Y2 (5) never gets it. It counts table1 rows, so it is written
                             // as 0 when the document has no lines.
-                            if ((Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
-                                && (Config.ParametrSystemMagazynowyNo != 5))
+                            if ((Config.ParametrSystemMagazynowyNoFileFromDevice == (int)SystemExportDocumentsEnum.EDI_ORDER)
+                                && (Config.ParametrSystemMagazynowyNo != (int)SystemImportProductsEnum.EWID_Cegid))
                             {
                                 // All output files use code page 1250, so the receiving system
                                 // must read them as Windows-1250.
@@ -370,7 +370,7 @@ namespace CylaVan
                                 string Par_ParametrSystemMagazynowyNoFileFromDevice_tmp = Config.Par_FileFromDeviceCSV4_Mnoznik;
                                 string par_FileFromDeviceWinshop5 = Config.Par_FileFromDeviceWinshop5_CharFill;
                                 string par_FileFromDeviceWinshop6 = Config.Par_FileFromDeviceWinshop6_CharFillLength;
-                                if (Config.ParametrSystemMagazynowyNo == 5) // CEGID Y2
+                                if (Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.EWID_Cegid)
                                 {
                                     magazynTmp = Config.ParCegidY2FromDevice_NameMagazyn;
                                     if (!(IsCommandMode()))
@@ -382,7 +382,7 @@ namespace CylaVan
                                     }
                                     Par_FileFromDeviceCSV2_LineStructure_tmp = Config.ParCegidY2FromDevice_LineStructure;
                                 }
-                                if (Config.ParametrSystemMagazynowyNo == 6) // Winshop
+                                if (Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.Winshop_MSSQL12)
                                 {
                                     Par_FileFromDeviceCSV2_LineStructure_tmp = Config.Par_FileFromDeviceWinshop2_LineStructure;
                                     Par_CharComma_tmp = Config.Par_FileFromDeviceWinshop3_CharComma;
@@ -394,7 +394,7 @@ namespace CylaVan
                                 int rowCount = table1.Rows.Count;
                                 for (int r = 0; r < rowCount; r++)
                                 {
-                                    if (Config.ParametrSystemMagazynowyNo == 5) // CEGID Y2
+                                    if (Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.EWID_Cegid)
                                     {
                                         iloscFloat = float.Parse(table1.Rows[r][1].ToString());
                                         // The quantity is printed in the current culture and its
@@ -410,7 +410,7 @@ namespace CylaVan
                                             File.AppendAllText(pathAndFile, System.Environment.NewLine, System.Text.Encoding.GetEncoding(1250));
                                         }
                                     }
-                                    else if (Config.ParametrSystemMagazynowyNo == 6) // Winshop
+                                    else if (Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.Winshop_MSSQL12)
                                     {
                                         iloscFloat = float.Parse(table1.Rows[r][1].ToString());
                                         strILOSC = string.IsNullOrEmpty(Par_CharComma_tmp) == true ? iloscFloat.ToString() : iloscFloat.ToString().Replace(Config.Par_przecinek_ok_char, Config.Par_FileFromDeviceWinshop3_CharComma);
@@ -434,7 +434,7 @@ namespace CylaVan
                                         // ParametrSystemMagazynowyNoFileFromDevice is 0. Any value
                                         // above 0 switches to the configurable line template
                                         // below.
-                                        if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
+                                        if (Config.ParametrSystemMagazynowyNoFileFromDevice == (int)SystemExportDocumentsEnum.EDI_ORDER)
                                         {
                                             File.AppendAllText(pathAndFile, "Linia:" + "Kod{" + table1.Rows[r][0].ToString() + "}" + "Ilosc{" + table1.Rows[r][1].ToString() + "}" + System.Environment.NewLine, System.Text.Encoding.GetEncoding(1250));
                                         }

@@ -161,8 +161,8 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
 
                             //Opcja - c.a)”Zapisz do jednego pliku excel mapują się tak jak wygląda lista we wbazie+
                             //// opcja  co do plików Excela,  to owszem, na danych pochodzących wyłącznie z bazy z PDA
-                            if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0
-                                && Config.ParametrSystemMagazynowyNo != 5)
+                            if (Config.ParametrSystemMagazynowyNoFileFromDevice == (int)SystemExportDocumentsEnum.EDI_ORDER
+                                && Config.ParametrSystemMagazynowyNo != (int)SystemImportProductsEnum.EWID_Cegid)
                             {
                                 File.AppendAllText(v_FullFileName, "IloscLinii:" + DocPos.Rows.Count.ToString() + Environment.NewLine, Encoding.GetEncoding(1250));
                             }
@@ -178,9 +178,9 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                 string v_Par_FileFromDeviceWinshop5_CharFill = Config.Par_FileFromDeviceWinshop5_CharFill;
                                 string v_Par_FileFromDeviceWinshop6_CharFillLength = Config.Par_FileFromDeviceWinshop6_CharFillLength;
 
-                                //ParametrSystemMagazynowyNo == 5 - CEGID Retail 319010 REF - kopia danych z bazy na terminalu
-                                // ParametrSystemMagazynowyNo == 6 - WinSHop - export skanera magazyn
-                                if (Config.ParametrSystemMagazynowyNo == 5)
+                                //ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.EWID_Cegid - CEGID Retail 319010 REF - kopia danych z bazy na terminalu
+                                // ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.Winshop_MSSQL12 - WinSHop - export skanera magazyn
+                                if (Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.EWID_Cegid)
                                 {
                                     //nazwa magazynu z parametrow
                                     v_NameMagazyn = Config.ParCegidY2FromDevice_NameMagazyn;
@@ -197,7 +197,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                     v_Par_FileFromDeviceCSV2_LineStructure = Config.ParCegidY2FromDevice_LineStructure;
                                 }
                                 else
-                                if (Config.ParametrSystemMagazynowyNo == 6)
+                                if (Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.Winshop_MSSQL12)
                                 {
                                     v_Par_FileFromDeviceCSV2_LineStructure = Config.Par_FileFromDeviceWinshop2_LineStructure;
                                     v_Par_FileFromDeviceCSV3_CharComma = Config.Par_FileFromDeviceWinshop3_CharComma;
@@ -211,7 +211,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                 int v_Count = DocPos.Rows.Count;
                                 for (int i = 0; i < v_Count; i++)
                                 {
-                                    if (Config.ParametrSystemMagazynowyNo == 5)
+                                    if (Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.EWID_Cegid)
                                     {
                                         v_WarIloscFloat = float.Parse(DocPos.Rows[i][1].ToString());
                                         // The quantity is rendered with the current culture, so
@@ -232,7 +232,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                         }
                                     }
                                     else
-                                    if (Config.ParametrSystemMagazynowyNo == 6)
+                                    if (Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.Winshop_MSSQL12)
                                     {
                                         v_WarIloscFloat = float.Parse(DocPos.Rows[i][1].ToString());
                                         v_WarWyslij = string.IsNullOrEmpty(v_Par_FileFromDeviceCSV3_CharComma) ? v_WarIloscFloat.ToString() : v_WarIloscFloat.ToString().Replace(Config.Par_przecinek_ok_char, Config.Par_FileFromDeviceWinshop3_CharComma);
@@ -257,7 +257,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                     else
                                     {
                                         //.edi
-                                        if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
+                                        if (Config.ParametrSystemMagazynowyNoFileFromDevice == (int)SystemExportDocumentsEnum.EDI_ORDER)
                                         {
                                             File.AppendAllText(v_FullFileName, "Linia:Kod{" + DocPos.Rows[i][0].ToString() + "}Ilosc{" + DocPos.Rows[i][1].ToString() + "}"
                                                 + Environment.NewLine, Encoding.GetEncoding(1250));

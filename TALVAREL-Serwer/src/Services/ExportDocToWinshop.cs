@@ -62,36 +62,34 @@ namespace Services
             {
                 if (!cylaVan.IsCommandMode())
                 {
-                    FileInfo fiTest = new FileInfo(fileName);
-                    TimeSpan s = DateTime.Now - fiTest.LastWriteTime;
+                    FileInfo fileInfo = new FileInfo(fileName);
+                    TimeSpan age = DateTime.Now - fileInfo.LastWriteTime;
 
                     string czas = "";
 
-                    if (s.Days > 0)
+                    if (age.Days > 0)
                     {
-                        czas = string.Format("\ndni {0}", s.Days);
+                        czas = string.Format("\ndni {0}", age.Days);
                     }
 
-                    if (s.Hours > 0)
+                    if (age.Hours > 0)
                     {
-                        czas = string.Format("\ngodzin {0}", s.Hours);
+                        czas = string.Format("\ngodzin {0}", age.Hours);
                     }
 
-                    if (s.Minutes > 0)
+                    if (age.Minutes > 0)
                     {
-                        czas = string.Format("\nminut {0}", s.Minutes);
+                        czas = string.Format("\nminut {0}", age.Minutes);
                     }
 
-                    if (s.Seconds > 0)
+                    if (age.Seconds > 0)
                     {
-                        czas = string.Format("\nsekund {0}", s.Seconds);
+                        czas = string.Format("\nsekund {0}", age.Seconds);
                     }
 
-                    var czas2 = "\nz dnia: " + fiTest.LastWriteTime.ToString("dd.MM.yyyy HH:mm:ss");
+                    var czas2 = "\nz dnia: " + fileInfo.LastWriteTime.ToString("dd.MM.yyyy HH:mm:ss");
 
-                    var result = new MessageBoxFrm(new MessageM { Text = "Istnieje wcześniejszy dokument" + czas2 + "\n\nWybierz opcję ?", TypeMessage = TypeMessageEnum.YesNoCancel }, new MessageBoxFrmButtons { BtnYes = "Dołącz dane", BtnNo = "Utwórz nowy", BtnCancel = "Anuluj" }).ShowDialog();
-
-                    res = result;
+                    res = new MessageBoxFrm(new MessageM { Text = "Istnieje wcześniejszy dokument" + czas2 + "\n\nWybierz opcję ?", TypeMessage = TypeMessageEnum.YesNoCancel }, new MessageBoxFrmButtons { BtnYes = "Dołącz dane", BtnNo = "Utwórz nowy", BtnCancel = "Anuluj" }).ShowDialog();
 
                     return res;
                 }
@@ -107,7 +105,7 @@ namespace Services
         {
             string res = "";
 
-            var Step = "";
+            var step = "";
 
             try
             {
@@ -117,7 +115,7 @@ namespace Services
 
                     if (resFromGetProducts.MessageM != null && resFromGetProducts.MessageM.TypeMessage != TypeMessageEnum.Success)
                     {
-                        var resError = "Błąd pobierania produktów " + resFromGetProducts.MessageM.Text.ToString();
+                        var resError = "Błąd pobierania produktów " + resFromGetProducts.MessageM.Text;
                         lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + resError;
 
                         return resError;
@@ -126,18 +124,18 @@ namespace Services
                     productsDataTable = resFromGetProducts.Item;
                 }
 
-                Step = Config.MobilePCInsoftEDIPath;
+                step = Config.MobilePCInsoftEDIPath;
                 //jeśli nie ma folderu to go utwórz
                 if (!Directory.Exists(Config.MobilePCInsoftEDIPath))
                 {
                     Directory.CreateDirectory(Config.MobilePCInsoftEDIPath);
                 }
 
-                Step = "Inicjowanie ConnectionString";
+                step = "Inicjowanie ConnectionString";
 
                 Config.ConnectionStringSQLite = string.Format("Data Source ={0};Version=3", Config.MobilePCPath + Config.MobileBaseFileSQLite);
 
-                Step = "Inicjowanie ConnectionString" + Config.ConnectionStringSQLite;
+                step = "Inicjowanie ConnectionString" + Config.ConnectionStringSQLite;
 
                 unitOfWorkSQLite = new UnitOfWorkSQLite();
                 jm_ediServiceSQLite = new JM_EDIServiceSQLite();
@@ -147,7 +145,7 @@ namespace Services
                 int doc_id = 0;
                 string doc_opis = "";
 
-                #region Zapytanie o dnaa z bazy
+                #region Zapytanie o dane z bazy
 
                 lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Pobieranie dokumentów zaznaczonych do eksportu";
 
@@ -162,7 +160,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
 
                 if (readResult.MessageM != null && readResult.MessageM.TypeMessage != TypeMessageEnum.Success)
                 {
-                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Błąd: " + readResult.MessageM.Text.ToString();
+                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Błąd: " + readResult.MessageM.Text;
                 }
                 else
                 {
@@ -263,9 +261,9 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                             }
                             #endregion
 
-                            Step = "Próba zapisu pliku: " + path_file;
+                            step = "Próba zapisu pliku: " + path_file;
 
-                            if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0 && Config.ParametrSystemMagazynowyNo != 5)
+                            if (Config.ParametrSystemMagazynowyNoFileFromDevice == (int)SystemExportDocumentsEnum.EDI_ORDER && Config.ParametrSystemMagazynowyNo != (int)SystemImportProductsEnum.EWID_Cegid)
                                 File.AppendAllText(path_file, "IloscLinii:" + dtPozycje.Rows.Count.ToString() + Environment.NewLine, Encoding.GetEncoding(1250));
 
                             if (dtPozycje.Rows.Count > 0)
@@ -277,7 +275,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                 string CharFill = Config.Par_FileFromDeviceWinshop5_CharFill;
                                 string CharFillLength = Config.Par_FileFromDeviceWinshop6_CharFillLength;
 
-                                if (Config.ParametrSystemMagazynowyNo == 5)
+                                if (Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.EWID_Cegid)
                                 {
                                     nazwa_magazynu1 = Config.ParCegidY2FromDevice_NameMagazyn;
                                     if (!cylaVan.IsCommandMode())
@@ -288,7 +286,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                     LineStructure = Config.ParCegidY2FromDevice_LineStructure;
                                 }
 
-                                if (Config.ParametrSystemMagazynowyNo == 6)
+                                if (Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.Winshop_MSSQL12)
                                 {
                                     LineStructure = Config.Par_FileFromDeviceWinshop2_LineStructure;
 
@@ -296,62 +294,61 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                     Mnoznik = Config.Par_FileFromDeviceWinshop4_Mnoznik;
                                 }
 
-                                string Ilosc1 = "";
-                                float Ilosc2 = 0;
+                                string iloscText = "";
+                                float ilosc = 0;
 
                                 for (int i = 0, iMax = dtPozycje.Rows.Count; i < iMax; i++)
                                 {
-                                    if (Config.ParametrSystemMagazynowyNo == 5)
+                                    if (Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.EWID_Cegid)
                                     {
-                                        Ilosc2 = float.Parse(dtPozycje.Rows[i][1].ToString());
-                                        Ilosc1 = string.IsNullOrEmpty(CharComma) ? Ilosc2.ToString() : Ilosc2.ToString().Replace(Config.Par_przecinek_ok_char, Config.Par_FileFromDeviceCSV3_CharComma);
+                                        ilosc = float.Parse(dtPozycje.Rows[i][1].ToString());
+                                        iloscText = string.IsNullOrEmpty(CharComma) ? ilosc.ToString() : ilosc.ToString().Replace(Config.Par_przecinek_ok_char, Config.Par_FileFromDeviceCSV3_CharComma);
                                         File.AppendAllText(path_file, LineStructure
                                     .Replace("KOD", dtPozycje.Rows[i][0].ToString())
-                                    .Replace("ILOSC", Ilosc1)
+                                    .Replace("ILOSC", iloscText)
                                     .Replace("MAGAZYN", nazwa_magazynu1) + Environment.NewLine, Encoding.GetEncoding(1250));
 
                                         if (i == iMax - 1) //ostatni wiersz linia pusta
                                             File.AppendAllText(path_file, System.Environment.NewLine, Encoding.GetEncoding(1250));
                                     }
-                                    else if (Config.ParametrSystemMagazynowyNo == 6)
+                                    else if (Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.Winshop_MSSQL12)
                                     {
-                                        Ilosc2 = float.Parse(dtPozycje.Rows[i][1].ToString());
-                                        Ilosc1 = string.IsNullOrEmpty(CharComma) ? Ilosc2.ToString() : Ilosc2.ToString().Replace(Config.Par_przecinek_ok_char, Config.Par_FileFromDeviceWinshop3_CharComma);
+                                        ilosc = float.Parse(dtPozycje.Rows[i][1].ToString());
+                                        iloscText = string.IsNullOrEmpty(CharComma) ? ilosc.ToString() : ilosc.ToString().Replace(Config.Par_przecinek_ok_char, Config.Par_FileFromDeviceWinshop3_CharComma);
 
-                                        var CharFillQLength = string.IsNullOrEmpty(CharFillLength) ? 25 : int.Parse(CharFillLength);
-                                        var QSpace = (CharFillQLength) - Ilosc1.Length - dtPozycje.Rows[i][0].ToString().Length;
-                                        string ZnakilPol = "";
-                                        ZnakilPol = ZnakilPol.PadLeft(Math.Max(QSpace, 0), CharFill[0]);
+                                        var fillLength = string.IsNullOrEmpty(CharFillLength) ? 25 : int.Parse(CharFillLength);
+                                        var fillCount = fillLength - iloscText.Length - dtPozycje.Rows[i][0].ToString().Length;
+                                        string fill = "".PadLeft(Math.Max(fillCount, 0), CharFill[0]);
 
                                         if (IsControlProductExists && !IsCodeInBase(dtPozycje.Rows[i][0].ToString()).Item)
                                         {
                                             File.AppendAllText(path_file_error, LineStructure
                                         .Replace("KOD", dtPozycje.Rows[i][0].ToString())
-                                        .Replace("ILOSC", Ilosc1)
-                                        .Replace("ZNAK", ZnakilPol) + Environment.NewLine, Encoding.GetEncoding(1250));
+                                        .Replace("ILOSC", iloscText)
+                                        .Replace("ZNAK", fill) + Environment.NewLine, Encoding.GetEncoding(1250));
                                             Config.Winshop_DocPosImpNOOK++;
                                         }
                                         else
                                         {
                                             File.AppendAllText(path_file, LineStructure
                                         .Replace("KOD", dtPozycje.Rows[i][0].ToString())
-                                        .Replace("ILOSC", Ilosc1)
-                                        .Replace("ZNAK", ZnakilPol)+ Environment.NewLine, Encoding.GetEncoding(1250));
+                                        .Replace("ILOSC", iloscText)
+                                        .Replace("ZNAK", fill)+ Environment.NewLine, Encoding.GetEncoding(1250));
                                             Config.Winshop_DocPosImpOK++;
                                         }
                                     }
                                     else
                                     {
-                                        if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
+                                        if (Config.ParametrSystemMagazynowyNoFileFromDevice == (int)SystemExportDocumentsEnum.EDI_ORDER)
                                             File.AppendAllText(path_file, "Linia:Kod{" + dtPozycje.Rows[i][0].ToString() + "}Ilosc{" + dtPozycje.Rows[i][1].ToString() + "}" + Environment.NewLine, Encoding.GetEncoding(1250));
 
                                         if (Config.ParametrSystemMagazynowyNoFileFromDevice > 0)
                                         {
-                                            Ilosc2 = float.Parse(dtPozycje.Rows[i][1].ToString()) * int.Parse(Mnoznik);
-                                            Ilosc1 = string.IsNullOrEmpty(CharComma) ? Ilosc2.ToString() : Ilosc2.ToString().Replace(Config.Par_przecinek_ok_char, Config.Par_FileFromDeviceCSV3_CharComma);
+                                            ilosc = float.Parse(dtPozycje.Rows[i][1].ToString()) * int.Parse(Mnoznik);
+                                            iloscText = string.IsNullOrEmpty(CharComma) ? ilosc.ToString() : ilosc.ToString().Replace(Config.Par_przecinek_ok_char, Config.Par_FileFromDeviceCSV3_CharComma);
                                             File.AppendAllText(path_file, LineStructure
                                     .Replace("KOD", dtPozycje.Rows[i][0].ToString())
-                                    .Replace("ILOSC", Ilosc1) + Environment.NewLine, Encoding.GetEncoding(1250));
+                                    .Replace("ILOSC", iloscText) + Environment.NewLine, Encoding.GetEncoding(1250));
                                         }
                                     }
                                 }
@@ -363,9 +360,9 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                         string pathCopyFiles = Config.MobilePCInsoftEDIPath + "Kopie_plikow\\";
 
                                         string fileName = Path.GetFileNameWithoutExtension(defaultFileName);
-                                        string fileExetension = Path.GetExtension(defaultFileName);
-                                        string path_file_copy = pathCopyFiles + fileName + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmssfff") + fileExetension;
-                                        System.IO.File.Copy(path_file, path_file_copy);
+                                        string fileExtension = Path.GetExtension(defaultFileName);
+                                        string path_file_copy = pathCopyFiles + fileName + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmssfff") + fileExtension;
+                                        File.Copy(path_file, path_file_copy);
                                     }
                                     catch (Exception)
                                     {
@@ -379,9 +376,9 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                         string pathCopyFiles = Config.MobilePCInsoftEDIPath + "Kopie_plikow\\";
 
                                         string fileName = Path.GetFileNameWithoutExtension(errorFileName);
-                                        string fileExetension = Path.GetExtension(errorFileName);
-                                        string path_file_copy = pathCopyFiles + fileName + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmssfff") + fileExetension;
-                                        System.IO.File.Copy(path_file_error, path_file_copy);
+                                        string fileExtension = Path.GetExtension(errorFileName);
+                                        string path_file_copy = pathCopyFiles + fileName + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmssfff") + fileExtension;
+                                        File.Copy(path_file_error, path_file_copy);
                                     }
                                     catch (Exception)
                                     {
@@ -389,7 +386,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                 }
                             }
 
-                            #region UdpateDB SQLite - Ustawienie Export na False
+                            #region UpdateDB SQLite - Ustawienie Export na False
 
                             var updateResult = jm_ediServiceSQLite.SQLite_SQL_Execute("UPDATE DocTable1 SET DocDoEksportu = 0 where DocId = {0}", doc_id.ToString());
 
@@ -401,13 +398,13 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                             {
                                 CylaVanFrmMain.Par10_pobranych_plikow++;
                             }
-                            #endregion UdpateDB
+                            #endregion UpdateDB
                         }
                     }
 
                     if (CylaVanFrmMain.Par10_pobranych_plikow > 0)
                     {
-                        lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + $"Pobrano plików: {CylaVanFrmMain.Par10_pobranych_plikow.ToString()} Zgodnych kodów: {Config.Winshop_DocPosImpOK} Nierozpoznanych kodów: {Config.Winshop_DocPosImpNOOK}";
+                        lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + $"Pobrano plików: {CylaVanFrmMain.Par10_pobranych_plikow} Zgodnych kodów: {Config.Winshop_DocPosImpOK} Nierozpoznanych kodów: {Config.Winshop_DocPosImpNOOK}";
 
                         //czyszczenie pamięci
                         GC.Collect();
@@ -426,7 +423,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
             }
             catch (Exception ex)
             {
-                res = "Błąd: " + Step + "\n" + ex.Message.ToString();
+                res = "Błąd: " + step + "\n" + ex.Message;
             }
 
             return res;

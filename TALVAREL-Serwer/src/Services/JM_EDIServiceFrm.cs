@@ -296,7 +296,7 @@ namespace Services
                                 string headerTag = "";
                                 string headerLine = "";
 
-                                if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
+                                if (Config.ParametrSystemMagazynowyNoFileFromDevice == (int)SystemExportDocumentsEnum.EDI_ORDER)
                                 {
                                     // The external schema file is used only when the line has a
                                     // supplier; lines without a supplier always get the built-in
@@ -356,7 +356,7 @@ namespace Services
                                 string varRemoteFileName = "";
 
 
-                                if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
+                                if (Config.ParametrSystemMagazynowyNoFileFromDevice == (int)SystemExportDocumentsEnum.EDI_ORDER)
                                 {
                                     // DOK_NAZWA in the configured name pattern is replaced by
                                     // document name plus supplier; without a pattern the name is
@@ -371,7 +371,7 @@ namespace Services
                                 varRemoteFileName = Config.MobilePCInsoftEDIPath + varCsvFilename;
 
                                 string newfilename;
-                                if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
+                                if (Config.ParametrSystemMagazynowyNoFileFromDevice == (int)SystemExportDocumentsEnum.EDI_ORDER)
                                 {
                                     newfilename = Config.MobilePCInsoftEDIPath + "Kopie_plikow\\" + 
                                         Path.GetFileNameWithoutExtension(varCsvFilename) + "_" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + Path.GetExtension(varCsvFilename);
@@ -403,7 +403,7 @@ namespace Services
 
                                     step = "Próba zapisu pliku: " + varRemoteFileName;
                                     //zapisz plik csv
-                                    if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
+                                    if (Config.ParametrSystemMagazynowyNoFileFromDevice == (int)SystemExportDocumentsEnum.EDI_ORDER)
                                     {
                                         // Text mode writes the header from the schema, then an
                                         // IloscLinii count line, then one Linia line per item, all
@@ -418,7 +418,7 @@ namespace Services
                                     {
                                         for (int i = 0; i < supplierLines.Rows.Count; i++)
                                         {
-                                            if (Config.ParametrSystemMagazynowyNoFileFromDevice == 0)
+                                            if (Config.ParametrSystemMagazynowyNoFileFromDevice == (int)SystemExportDocumentsEnum.EDI_ORDER)
                                             {
                                                 File.AppendAllText(varRemoteFileName, "Linia:" + 
                                                                                       "Kod{" + supplierLines.Rows[i][0].ToString() + "}" + 
