@@ -47,7 +47,7 @@ namespace Services
 
                 // The connection string is rebuilt on every run from the current path settings, so
                 // changes to MobilePCPath or MobileBaseFileSQLite apply without a restart.
-                Config.ConnectionStringSQLite = @String.Format("Data Source ={0};Version=3", Config.MobilePCPath + Config.MobileBaseFileSQLite);
+                Config.ConnectionStringSQLite = String.Format("Data Source ={0};Version=3", Config.MobilePCPath + Config.MobileBaseFileSQLite);
 
                 err_proc = "Inicjowanie ConnectionString" + Config.ConnectionStringSQLite;
 
@@ -76,7 +76,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                 if (tempResult.MessageM != null
                     && tempResult.MessageM.TypeMessage != TypeMessageEnum.Success)
                 {
-                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() +"Błąd: " + tempResult.MessageM.Text.ToString();
+                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() +"Błąd: " + tempResult.MessageM.Text;
                 }
                 else
                 {
@@ -284,9 +284,9 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                                     try
                                     {
                                         // A failed copy is silently ignored, and the export goes on.
-                                        string fn = Config.MobilePCInsoftEDIPath + "Kopie_plikow\\" + Path.GetFileNameWithoutExtension(v_FileNameDoc) + "_" + System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + Path.GetExtension(v_FileNameDoc);
+                                        string copyFileName = Config.MobilePCInsoftEDIPath + "Kopie_plikow\\" + Path.GetFileNameWithoutExtension(v_FileNameDoc) + "_" + System.DateTime.Now.ToString("yyyyMMddHHmmssfff") + Path.GetExtension(v_FileNameDoc);
 
-                                        File.Copy(v_FullFileName, fn);
+                                        File.Copy(v_FullFileName, copyFileName);
                                     }
                                     catch { }
                                 }
@@ -326,7 +326,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
             }
             catch (System.Exception ex)
             {
-                v_text1_result = "Błąd: " + err_proc + "\n" + ex.Message.ToString();
+                v_text1_result = "Błąd: " + err_proc + "\n" + ex.Message;
             }
             return v_text1_result;
         }

@@ -15,15 +15,15 @@ namespace Services
     public class ExportDocToEwidSTMSSQL
     {
         private UnitOfWorkSQLite unitOfWorkSQLite;
-        private SqlTransaction unitOfWork2Transaction;
+        private SqlTransaction sqlTransaction;
         private IJM_EDIServiceSQLite jm_ediServiceSQLite;
         SystemTypesExchange systemTypesExchange = new SystemTypesExchange();
 
-        private SqlConnection unitOfWork2;
+        private SqlConnection sqlConnection;
 
         /// <summary>
         /// Inserts the document header and all its positions in one SQL Server transaction on
-        /// unitOfWork2, then commits. It returns the new document id, or a MessageM if anything
+        /// sqlConnection, then commits. It returns the new document id, or a MessageM if anything
         /// fails, in which case nothing is committed.
         /// </summary>
         private IResult<int> JR_Dodaj_Dokument(DataRow rowDocHead, DataTable tableDocPoz)
@@ -41,14 +41,14 @@ namespace Services
                 // Atr1.
                 string[] v_head = v_D_OPIS.Split('#');//Nazwa: Magazyn: Termin: Rodzaj inwentaryzacji:
 
-                unitOfWork2Transaction = null;
+                sqlTransaction = null;
                 // The connection is opened here and closed in finally, so every document uses its
                 // own open/close cycle on the shared SqlConnection.
-                unitOfWork2.Open();
-                unitOfWork2Transaction = unitOfWork2.BeginTransaction();
+                sqlConnection.Open();
+                sqlTransaction = sqlConnection.BeginTransaction();
 
                 string v_query1 = @"[dbo].[JR_DODAJ_DOKUMENT]";
-                SqlCommand cmd = new SqlCommand(v_query1, unitOfWork2, unitOfWork2Transaction);
+                SqlCommand cmd = new SqlCommand(v_query1, sqlConnection, sqlTransaction);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
                 cmd.Parameters.AddWithValue("@v_D_TYP", 1);
@@ -86,32 +86,32 @@ namespace Services
                 IResult<int> docPoz = JR_Dodaj_Pozycje(tableDocPoz, result.Item, rowDocHead);
                 if (docPoz.MessageM != null)
                 {
-                    unitOfWork2Transaction.Rollback();
+                    sqlTransaction.Rollback();
                     result.MessageM = docPoz.MessageM;
                     return result;
                 }
 
-                unitOfWork2Transaction.Commit();
+                sqlTransaction.Commit();
                 return result; //dok id
             }
             catch (Exception ex)
             {
-                if (unitOfWork2Transaction != null)
+                if (sqlTransaction != null)
                 {
-                    unitOfWork2Transaction.Rollback();
+                    sqlTransaction.Rollback();
                 }
                 result.MessageM = new MessageM(ex.Message, TypeMessageEnum.Exception);
                 return result;
             }
             finally
             {
-                unitOfWork2.Close();
+                sqlConnection.Close();
             }
         }
 
         /// <summary>
         /// Sends each position through JR_DODAJ_POZYCJA, reusing one command and its parameters. It
-        /// relies on unitOfWork2Transaction having been set by the caller. Item counts the
+        /// relies on sqlTransaction having been set by the caller. Item counts the
         /// positions sent, and the first failure stops the loop without rolling back, which is left
         /// to the caller.
         /// </summary>
@@ -122,7 +122,7 @@ namespace Services
             try
             {
                 v_sqlqueryProcedure = "[dbo].[JR_DODAJ_POZYCJA]";
-                SqlCommand cmd = new SqlCommand(v_sqlqueryProcedure, unitOfWork2, unitOfWork2Transaction);
+                SqlCommand cmd = new SqlCommand(v_sqlqueryProcedure, sqlConnection, sqlTransaction);
 
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
                 SqlParameter v_id_dok = cmd.Parameters.Add("@id_dok", SqlDbType.BigInt);
@@ -151,8 +151,6 @@ namespace Services
 
                     string[] v_head = v_D_OPIS.Split('#');//Nazwa: Magazyn: Termin: Rodzaj inwentaryzacji:
                     string v_Au_Loc = v_head[0];
-                    string v_TDoc_OperacjaStorno = v_head[1];
-                    string v_TDzDoc_TowarOpis = v_head[2];
 
                     v_id_dok.Value = docId;
                     v_KODKRESKOWY.Value = rowDocPoz["KodKreskowy1"].ToString();
@@ -216,7 +214,7 @@ namespace Services
 
                 err_proc = "Inicjowanie ConnectionString";
 
-                Config.ConnectionStringSQLite = @String.Format("Data Source ={0};Version=3", Config.MobilePCPath + Config.MobileBaseFileSQLite);
+                Config.ConnectionStringSQLite = String.Format("Data Source ={0};Version=3", Config.MobilePCPath + Config.MobileBaseFileSQLite);
 
                 err_proc = "Inicjowanie ConnectionString" + Config.ConnectionStringSQLite;
 
@@ -243,7 +241,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                 if (tempResult.MessageM != null
                     && tempResult.MessageM.TypeMessage != TypeMessageEnum.Success)
                 {
-                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() +"Błąd: " + tempResult.MessageM.Text.ToString();
+                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() +"Błąd: " + tempResult.MessageM.Text;
                 }
                 else
                 {
@@ -273,7 +271,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                     string connectionString = string.Format("Server={0};Database={1};User Id={2};Password={3};",
                         Config.Server, Config.Database, Config.UserId, Config.PasswordDB);
 
-                    unitOfWork2 = new SqlConnection(connectionString);
+                    sqlConnection = new SqlConnection(connectionString);
 
                     foreach (DataRow rowDocHead in v_table.Rows)
                     {
@@ -304,14 +302,14 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                         }
 
                         //Wyslanie do bazy dokumentu
-                        IResult<int> tempResult2 = JR_Dodaj_Dokument(rowDocHead, DocPos);
-                        if (tempResult2.MessageM != null)
+                        IResult<int> addResult = JR_Dodaj_Dokument(rowDocHead, DocPos);
+                        if (addResult.MessageM != null)
                         {
-                            lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() +"Błąd JR_Dodaj_Dokument: " + tempResult2.MessageM.Text;
+                            lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() +"Błąd JR_Dodaj_Dokument: " + addResult.MessageM.Text;
                         }
 
                         if (v_table != null
-                            && tempResult2.MessageM == null)
+                            && addResult.MessageM == null)
                         {
                             var updateResult = jm_ediServiceSQLite.SQLite_SQL_Execute("UPDATE DocTable1 SET DocDoEksportu = 0 where DocId = {0}", v_DocId1.ToString());
                             if (updateResult.MessageM != null
@@ -343,7 +341,7 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
             }
             catch (System.Exception ex)
             {
-                v_text1_result = "Błąd: " + err_proc + "\n" + ex.Message.ToString();
+                v_text1_result = "Błąd: " + err_proc + "\n" + ex.Message;
             }
             return v_text1_result;
         }
