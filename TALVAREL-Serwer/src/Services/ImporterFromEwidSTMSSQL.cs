@@ -14,9 +14,9 @@ namespace Services
     /// </summary>
     public class ImporterFromEwidSTMSSQL : IImporterFromEwidSTMSSQL
     {
-        private string zapytanie_SQL = string.Format($@"
+        private string zapytanie_SQL = @"
 select * from [dbo].[FT_JR_KARTOTEKA]()
-");
+";
         protected virtual EwidSTMSSQLRecordModel MapFromEwidSTDataTableRowToEwidSTModel(DataRow dataRowEwidST)
         {
             EwidSTMSSQLRecordModel ewidSTMSSQL = new EwidSTMSSQLRecordModel()
@@ -41,7 +41,6 @@ select * from [dbo].[FT_JR_KARTOTEKA]()
         /// </summary>
         protected virtual JRetailProduct MapFromEwidSTDataTableRowToJRetailProductModel(DataRow dataRowEwidST)
         {
-            EwidSTMSSQLRecordModel ewidSTMSSQL = new EwidSTMSSQLRecordModel();
 
             JRetailProduct jRetailProduct = new JRetailProduct()
             {
@@ -83,14 +82,14 @@ select * from [dbo].[FT_JR_KARTOTEKA]()
         /// </summary>
         protected virtual DataTable TryConvertEwidSTMSSQLDataToJRetailProductDataTable(DataTable dTableEwidSTModel)
         {
-            var jRetailProductbl = new JRetailProductDataTable().jRetailProducts;
+            var jRetailProductTable = new JRetailProductDataTable().jRetailProducts;
 
             foreach (DataRow item in dTableEwidSTModel.Rows)
             {
                 try
                 {
                     var jRetailProduct = MapFromEwidSTDataTableRowToJRetailProductModel(item);
-                    jRetailProductbl.Rows.Add
+                    jRetailProductTable.Rows.Add
                         (
                             jRetailProduct.KodKreskowy,
                             jRetailProduct.Nazwa,
@@ -109,7 +108,7 @@ select * from [dbo].[FT_JR_KARTOTEKA]()
                     HelperMethodsService.SaveLog(new Models.Logs() { LOG_Description = "Błąd czytania rekordu -> " + ex.Message });
                 }
             }
-            return jRetailProductbl;
+            return jRetailProductTable;
         }
         /// <summary>
         /// An empty return means success. Otherwise it holds the text of the error from reading the
@@ -122,23 +121,23 @@ select * from [dbo].[FT_JR_KARTOTEKA]()
                 showOnInfoGUI = true;
 
             string result = "";
-            var jMC_EDIService = new JM_EDIService(string.Format(@"Server={0};Database={1};User Id={2};Password={3};", Config.Server, Config.Database, Config.UserId, Config.PasswordDB));
+            var ediService = new JM_EDIService(string.Format(@"Server={0};Database={1};User Id={2};Password={3};", Config.Server, Config.Database, Config.UserId, Config.PasswordDB));
 
             if (showOnInfoGUI == true)
                 lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Pobieranie towarów z EwidST";
 
-            var ret1 = jMC_EDIService.FT_DGV_GetUniversal("", zapytanie_SQL);
+            var readResult = ediService.FT_DGV_GetUniversal("", zapytanie_SQL);
             DataTable dataTableEwidSTModel;
-            if (ret1.MessageM != null && ret1.MessageM.TypeMessage != TypeMessageEnum.Success)
+            if (readResult.MessageM != null && readResult.MessageM.TypeMessage != TypeMessageEnum.Success)
             {
                 dataTableEwidSTModel = null;
                 if (showOnInfoGUI == true)
-                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Błąd pobrania towarów z MS SQL: " + ret1.MessageM.Text;
-                result = ret1.MessageM.Text;
+                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Błąd pobrania towarów z MS SQL: " + readResult.MessageM.Text;
+                result = readResult.MessageM.Text;
             }
             else
             {
-                dataTableEwidSTModel = TryConvertEwidSTMSSQLDataToJRetailProductDataTable(ret1.Item);
+                dataTableEwidSTModel = TryConvertEwidSTMSSQLDataToJRetailProductDataTable(readResult.Item);
                 if (showOnInfoGUI == true)
                     lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Znaleziono towarów: " + dataTableEwidSTModel.Rows.Count.ToString();
             }
@@ -155,12 +154,12 @@ select * from [dbo].[FT_JR_KARTOTEKA]()
                 var ediServiceSQLite = new JM_EDIServiceSQLite();
                 DataTable dtInput = null;
 
-                var ret = ediServiceSQLite.SQLite_SaveTowary(dataTableEwidSTModel, dtInput, 0, 0, "", Tryb_Polaczenia, true);
-                if (ret.MessageM != null && ret.MessageM.TypeMessage != TypeMessageEnum.Success)
+                var saveResult = ediServiceSQLite.SQLite_SaveTowary(dataTableEwidSTModel, dtInput, 0, 0, "", Tryb_Polaczenia, true);
+                if (saveResult.MessageM != null && saveResult.MessageM.TypeMessage != TypeMessageEnum.Success)
                 {
-                    result = ret.MessageM.Text;
+                    result = saveResult.MessageM.Text;
                     if (showOnInfoGUI == true)
-                        lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + ret.MessageM.Text;
+                        lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + saveResult.MessageM.Text;
                 }
                 // These counts come from Config, so they reflect whatever SQLite_SaveTowary last
                 // stored there.
@@ -172,7 +171,7 @@ select * from [dbo].[FT_JR_KARTOTEKA]()
             }
 
             // The device copy is skipped in test mode, without a GUI, or after an earlier error.
-            if (result == "" && !tryb_testowy & showOnInfoGUI == true)
+            if (result == "" && !tryb_testowy && showOnInfoGUI == true)
             {
                 result = cylaVan.CopySQLBaseToAndroidBaseFormDevice();
             }

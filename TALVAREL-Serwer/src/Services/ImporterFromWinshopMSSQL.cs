@@ -60,7 +60,6 @@ WHERE (codebarre.CB_CODEBARRE IS NOT NULL)
         /// </summary>
         protected virtual Models.JRetailProduct MapFromWinshopDataTableRowToJRetailProductModel(DataRow dataRowWinshop)
         {
-            WinshopMSSQLRecordModel winshopModel = new WinshopMSSQLRecordModel();
             Models.JRetailProduct jretailProduct = new Models.JRetailProduct();
             jretailProduct.KodKreskowy = (string)dataRowWinshop["KodKreskowy"];
             jretailProduct.Nazwa = (string)dataRowWinshop["Nazwa"];
@@ -143,15 +142,15 @@ WHERE (codebarre.CB_CODEBARRE IS NOT NULL)
         /// </summary>
         public string GetProductsFromWinshopMSSQLFull(bool tryb_testowy, System.Windows.Forms.Label lab_info = null, CylaVanFrmMain cylaVan = null)
         {
-            bool allConnected = false;
+            bool showOnInfoGUI = false;
             if (lab_info != null && cylaVan != null)
             {
-                allConnected = true;
+                showOnInfoGUI = true;
             }
 
             string error = "";
             JM_EDIService jM_EDIService = new JM_EDIService($"Server={Models.Config.Server};" + $"Database={Models.Config.Database};" + $"User Id={Models.Config.UserId};" + $"Password={Models.Config.PasswordDB};");
-            if (allConnected)
+            if (showOnInfoGUI)
             {
                 lab_info.Text += $"{cylaVan.GetTimeNowNoStatic()}Pobieranie towarów z Winshop";
             }
@@ -162,49 +161,49 @@ WHERE (codebarre.CB_CODEBARRE IS NOT NULL)
             if (importResult_mssql.MessageM != null && importResult_mssql.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
             {
                 jRetailProductsDataTable = null;
-                if (allConnected) { lab_info.Text += $"{cylaVan.GetTimeNowNoStatic()}Błąd pobrania towarów z MS SQL: {importResult_mssql.MessageM.Text}"; }
+                if (showOnInfoGUI) { lab_info.Text += $"{cylaVan.GetTimeNowNoStatic()}Błąd pobrania towarów z MS SQL: {importResult_mssql.MessageM.Text}"; }
                 error = importResult_mssql.MessageM.Text;
             }
             else
             {
                 jRetailProductsDataTable = TryConvertWinshopMSSQLDataToJRetailProductDataTable(importResult_mssql.Item);
-                if (allConnected) { lab_info.Text +=  $"{cylaVan.GetTimeNowNoStatic()}Znaleziono towarów: {jRetailProductsDataTable.Rows.Count}"; }
+                if (showOnInfoGUI) { lab_info.Text +=  $"{cylaVan.GetTimeNowNoStatic()}Znaleziono towarów: {jRetailProductsDataTable.Rows.Count}"; }
             }
 
             // Null here means the MS SQL read failed, so nothing is written to SQLite.
             if (jRetailProductsDataTable != null)
             {
-                int motif_birthdate = 1;
+                int kod_operacji = 1;
                 // Rewrites the shared connection string before the SQLite services are created, so
                 // they target the mobile database file.
                 Models.Config.ConnectionStringSQLite = $"Data Source ={Models.Config.MobilePCPath + Models.Config.MobileBaseFileSQLite};Version=3";
                 UnitOfWorkSQLite unitOfWorkSQLite = new UnitOfWorkSQLite();
                 JM_EDIServiceSQLite jM_EDIServiceSQLite = new JM_EDIServiceSQLite();
                 DataTable tab_dbf = null;
-                bool isCalledFromIntegratedImporter = true;
+                bool isWinshopFormat = true;
 
-                Models.IResult<int> importResult_sqlite = jM_EDIServiceSQLite.SQLite_SaveTowary(jRetailProductsDataTable, tab_dbf, 0, 0, "", motif_birthdate, isCalledFromIntegratedImporter);
+                Models.IResult<int> importResult_sqlite = jM_EDIServiceSQLite.SQLite_SaveTowary(jRetailProductsDataTable, tab_dbf, 0, 0, "", kod_operacji, isWinshopFormat);
                 if (importResult_sqlite.MessageM != null && importResult_sqlite.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
                 {
                     error = importResult_sqlite.MessageM.Text;
-                    if (allConnected) { lab_info.Text += $"{cylaVan.GetTimeNowNoStatic()}{importResult_sqlite.MessageM.Text}"; }
+                    if (showOnInfoGUI) { lab_info.Text += $"{cylaVan.GetTimeNowNoStatic()}{importResult_sqlite.MessageM.Text}"; }
                 }
 
                 // Counts come from shared config values, set during the save.
-                if (allConnected) { lab_info.Text += $"{cylaVan.GetTimeNowNoStatic()}Zapisano rekordów do SQLite: {Models.Config.MobileUpdateOKQty}"; }
-                if (allConnected) { lab_info.Text += $"{cylaVan.GetTimeNowNoStatic()}Błędnych rekordów do SQLite: {Models.Config.MobileUpdateNOQty}"; }
+                if (showOnInfoGUI) { lab_info.Text += $"{cylaVan.GetTimeNowNoStatic()}Zapisano rekordów do SQLite: {Models.Config.MobileUpdateOKQty}"; }
+                if (showOnInfoGUI) { lab_info.Text += $"{cylaVan.GetTimeNowNoStatic()}Błędnych rekordów do SQLite: {Models.Config.MobileUpdateNOQty}"; }
                 GC.Collect();
             }
 
             // The database is copied to the device only after a fully successful import and
             // outside test mode.
-            if (error == "" && ! tryb_testowy && allConnected)
+            if (error == "" && ! tryb_testowy && showOnInfoGUI)
             {
                 error = cylaVan.CopySQLBaseToAndroidBaseFormDevice();
             }
             if (error != "") 
             {
-                if (allConnected) cylaVan.TerminalInfoNoStatic("Uwaga: ", $"Błąd podczas ładowania towarów z Winshop ! \n" + error + "\nSzczegóły w pliku " + Models.Config.LogFileName + ".", System.Windows.Forms.ToolTipIcon.Error);
+                if (showOnInfoGUI) cylaVan.TerminalInfoNoStatic("Uwaga: ", "Błąd podczas ładowania towarów z Winshop ! \n" + error + "\nSzczegóły w pliku " + Models.Config.LogFileName + ".", System.Windows.Forms.ToolTipIcon.Error);
                 HelperMethodsService.SaveLog(new Models.Logs { LOG_Description = $"Błąd podczas ładowania towarów z Winshop -> {error}" });
             }
             return error;
