@@ -54,14 +54,13 @@ namespace Services
 
             if (cylaVan == null || cylaVan.IsCommandMode() == true)
             {
-                ImportFilesService ifs = new ImportFilesService();
-                var images = ifs.GetFiles(openFileDialog1.InitialDirectory, openFileDialog1.Filter);
-                ret = images;
+                ImportFilesService importFilesService = new ImportFilesService();
+                ret = importFilesService.GetFiles(openFileDialog1.InitialDirectory, openFileDialog1.Filter);
                 return ret;
             }
             else
             {
-                var dialogResult = openFileDialog1.ShowDialog();
+                openFileDialog1.ShowDialog();
             }
 
             if (openFileDialog1.FileNames.Length != 0)
@@ -80,22 +79,22 @@ namespace Services
         /// so the insert in Save can name DocIsCC. It opens and closes the connection itself, which
         /// is why Save opens it again afterwards.
         /// </summary>
-        private void UpdateBaseSQLite(SQLiteConnection sQLiteConnection)
+        private void UpdateBaseSQLite(SQLiteConnection connection)
         {
-            sQLiteConnection.Open();
-            var command = sQLiteConnection.CreateCommand();
+            connection.Open();
+            var command = connection.CreateCommand();
             command.CommandText = "pragma table_info('DocTable1')";
             DataTable table = new DataTable();
-            using (var da = new SQLiteDataAdapter(command))
+            using (var adapter = new SQLiteDataAdapter(command))
             {
-                da.Fill(table);
+                adapter.Fill(table);
             }
             if (table != null)
             {
                 var rows = table.Select("name = 'CreatedAt'");
                 if (rows?.Length == 0)
                 {
-                    var command2 = sQLiteConnection.CreateCommand();
+                    var command2 = connection.CreateCommand();
 
                     // ALTER TABLE cannot add a column with the default CURRENT_TIMESTAMP, nor a NOT
                     // NULL column without a constant default, so the added column takes nulls.
@@ -106,13 +105,13 @@ namespace Services
                 var rows2 = table.Select("name = 'DocIsCC'");
                 if (rows2?.Length == 0)
                 {
-                    var command3 = sQLiteConnection.CreateCommand();
+                    var command3 = connection.CreateCommand();
 
                     command3.CommandText = "ALTER TABLE DocTable1 ADD COLUMN DocIsCC INTEGER DEFAULT 0";
                     command3.ExecuteNonQuery();
                 }
             }
-            sQLiteConnection.Close();
+            connection.Close();
         }
         /// <summary>
         /// Writes the header and all positions in one transaction, so a SQLite error rolls back the
@@ -121,18 +120,17 @@ namespace Services
         /// </summary>
         private InventoryDocument_CCCSV Save(InventoryDocument_CCCSV document)
         {
-            var exception = string.Empty;
-            using (var sQLiteConnection = new SQLiteConnection(Config.ConnectionStringSQLite))
+            using (var connection = new SQLiteConnection(Config.ConnectionStringSQLite))
             {
-                SQLiteTransaction tran = null;
+                SQLiteTransaction transaction = null;
                 int productsBefore = ProductUpdateOrInsert;
                 try
                 {
-                    UpdateBaseSQLite(sQLiteConnection);
-                    sQLiteConnection.Open();
-                    tran = sQLiteConnection.BeginTransaction();
+                    UpdateBaseSQLite(connection);
+                    connection.Open();
+                    transaction = connection.BeginTransaction();
 
-                    var command = sQLiteConnection.CreateCommand();
+                    var command = connection.CreateCommand();
 
                     command.Parameters.AddWithValue("DocOpis", document.DocOpis);
                     command.Parameters.AddWithValue("DocTyp", document.DocType);
@@ -175,11 +173,11 @@ namespace Services
                             // A null stored quantity counts as 0. A null quantity in the file
                             // stores null and replaces the earlier sum. For example, 2 already
                             // stored plus 3 in the file gives 5.
-                            var qtyPresetDb = qtyPreset == DBNull.Value ? 0 : (float)Convert.ChangeType(qtyPreset, typeof(float));
-                            var qtyPresetS = (item.QtyPreset is null) ? (float?)null : item.QtyPreset + qtyPresetDb;
+                            var qtyPresetDb = qtyPreset == DBNull.Value ? 0 : Convert.ToSingle(qtyPreset);
+                            var qtyPresetSum = (item.QtyPreset is null) ? (float?)null : item.QtyPreset + qtyPresetDb;
                             command.Parameters.Clear();
                             command.Parameters.AddWithValue("@KodKreskowy1", item.Barcode);
-                            command.Parameters.AddWithValue("@IloscZad", qtyPresetS);
+                            command.Parameters.AddWithValue("@IloscZad", qtyPresetSum);
                             command.Parameters.AddWithValue("@DocId1", newDocId);
                             command.CommandText = "UPDATE Table2 Set IloscZad = @IloscZad where (KodKreskowy1 = @KodKreskowy1 and DocId1 = @DocId1)";
                             command.ExecuteNonQuery();
@@ -207,19 +205,19 @@ namespace Services
                     }
                     // Commit sits after the loop, so either the header and every position are
                     // saved together or nothing is saved.
-                    if (tran != null)
-                        tran.Commit();
+                    if (transaction != null)
+                        transaction.Commit();
                 }
                 catch (SQLiteException e)
                 {
                     document.Exception = e.Message;
                     ProductUpdateOrInsert = productsBefore;
-                    if (tran != null)
-                        tran.Rollback();
+                    if (transaction != null)
+                        transaction.Rollback();
                 }
                 finally
                 {
-                    tran?.Dispose();
+                    transaction?.Dispose();
                 }
             }
             return document;
@@ -231,14 +229,14 @@ namespace Services
         private int GetDocsCount()
         {
             var ret = 0;
-            using (var sQLiteConnection = new SQLiteConnection(Config.ConnectionStringSQLite))
+            using (var connection = new SQLiteConnection(Config.ConnectionStringSQLite))
             {
                 try
                 {
-                    sQLiteConnection.Open();
-                    var command = sQLiteConnection.CreateCommand();
+                    connection.Open();
+                    var command = connection.CreateCommand();
                     command.CommandText = "SELECT Count(*) from DocTable1";
-                    ret = (int)Convert.ChangeType(command.ExecuteScalar(), typeof(int));
+                    ret = Convert.ToInt32(command.ExecuteScalar());
                 }
                 catch (SQLiteException)
                 {
@@ -262,20 +260,19 @@ namespace Services
         /// </summary>
         private string GetDocFromFileAndInsertToBase(string fileName)
         {
-            var exception = string.Empty;
 
             string fieldSeparator = Config.ParCC_CSV2_SplitChar;
 
-            var JCsvParse = new ListFromFile<Doc_CCCSV>(FieldsInFileDefine_CCCsv(), fileName, fieldSeparator);
+            var csvParse = new ListFromFile<Doc_CCCSV>(FieldsInFileDefine_CCCsv(), fileName, fieldSeparator);
             // The header row is skipped only when the setting is exactly "1".
-            JCsvParse.IsHeaderLine = !string.IsNullOrEmpty(Config.ParCC_CSV4_HeadRow) && Config.ParCC_CSV4_HeadRow == "1";
-            JCsvParse.CharTrim = Config.ParCC_CSV3_CharTrim;
+            csvParse.IsHeaderLine = !string.IsNullOrEmpty(Config.ParCC_CSV4_HeadRow) && Config.ParCC_CSV4_HeadRow == "1";
+            csvParse.CharTrim = Config.ParCC_CSV3_CharTrim;
             CombinationOfSameItems = Config.ParCC_CSV6_CombinationOfSameItems;
-            var docs = JCsvParse.GetList();
+            var docs = csvParse.GetList();
             var doc = SetDocHead(fileName);
             doc.Positions = docs;
             doc.DocIsCC = 1;
-            if (JCsvParse != null && JCsvParse.Errors.Count == 0 && docs?.Count > 0)
+            if (csvParse != null && csvParse.Errors.Count == 0 && docs?.Count > 0)
             {
                 doc = Save(doc);
                 if (string.IsNullOrEmpty(doc.Exception))
@@ -292,14 +289,14 @@ namespace Services
                     return "Dokument: " + doc.DocOpis + ", Błąd: " + doc.Exception;
                 }
             }
-            else if (JCsvParse != null && JCsvParse.Errors.Count > 0)
+            else if (csvParse != null && csvParse.Errors.Count > 0)
             {
                 DocNOOK++;
-                foreach (var item in JCsvParse?.Errors)
+                foreach (var item in csvParse?.Errors)
                 {
                     HelperMethodsService.SaveLog(new Models.Logs() { LOG_Description = "Błąd przetwarzania pliku CSV C&C " + doc.DocOpis + " -> " + item });
                 }
-                return string.Format("Dokument: {0}, Błędów w przetwarzaniu pliku: {1}, szczegóły w logu.", doc.DocOpis, JCsvParse?.Errors.Count);
+                return string.Format("Dokument: {0}, Błędów w przetwarzaniu pliku: {1}, szczegóły w logu.", doc.DocOpis, csvParse?.Errors.Count);
             }
             else if (docs?.Count == 0)
             {
@@ -344,7 +341,7 @@ namespace Services
 
             if (DocOK > 0)
             {
-                int Tryb_Polaczenia = 1;
+                int kod_operacji = 1;
 
                 // This points the shared SQLite connection string at the mobile database file for
                 // the rest of the program, not just for this call.
@@ -353,7 +350,7 @@ namespace Services
                 var unitOfWork = new UnitOfWorkSQLite();
                 var ediServiceSQLite = new JM_EDIServiceSQLite();
                 DataTable dtInput = null, dtTowKrt = null;
-                var ret = ediServiceSQLite.SQLite_SaveTowaryOnlyStartOrFinish(false, false, true, dtTowKrt, dtInput, 0, 0, "", Tryb_Polaczenia);
+                var ret = ediServiceSQLite.SQLite_SaveTowaryOnlyStartOrFinish(false, false, true, dtTowKrt, dtInput, 0, 0, "", kod_operacji);
                 if (ret.MessageM != null && ret.MessageM.TypeMessage != TypeMessageEnum.Success)
                 {
                     result = ret.MessageM.Text;
@@ -370,7 +367,7 @@ namespace Services
 
             // The copy to the device runs only when saving succeeded, test mode is off and a GUI
             // is present. A non-empty string returned by the copy is treated as an error.
-            if (result == "" && !tryb_testowy & showInfoOnGUI == true)
+            if (result == "" && !tryb_testowy && showInfoOnGUI == true)
             {
                 result = cylaVan.CopySQLBaseToAndroidBaseFormDevice();
             }

@@ -49,8 +49,8 @@ namespace Services
             ofd.Filter = fileFilter;
             if (cylaVan == null || cylaVan.IsCommandMode())
             {
-                ImportFilesService ifs = new ImportFilesService();
-                files = ifs.GetFiles(ofd.InitialDirectory, ofd.Filter);
+                ImportFilesService importFilesService = new ImportFilesService();
+                files = importFilesService.GetFiles(ofd.InitialDirectory, ofd.Filter);
 
                 return files;
             }
@@ -70,33 +70,33 @@ namespace Services
         }
 
         // dla base
-        private void UpdateBaseSQLite(SQLiteConnection sQLiteConnection)
+        private void UpdateBaseSQLite(SQLiteConnection connection)
         {
-            sQLiteConnection.Open();
-            SQLiteCommand cmd = sQLiteConnection.CreateCommand();
+            connection.Open();
+            SQLiteCommand cmd = connection.CreateCommand();
             cmd.CommandText = "pragma table_info('DocTable1')";
-            DataTable mData = new DataTable();
-            using (SQLiteDataAdapter myDataAdapter = new SQLiteDataAdapter(cmd))
+            DataTable table = new DataTable();
+            using (SQLiteDataAdapter adapter = new SQLiteDataAdapter(cmd))
             {
-                myDataAdapter.Fill(mData);
+                adapter.Fill(table);
             }
-            if (mData != null)
+            if (table != null)
             {
-                if (mData.Select("name = 'CreatedAt'")?.Length == 0)
+                if (table.Select("name = 'CreatedAt'")?.Length == 0)
                 {
-                    cmd = sQLiteConnection.CreateCommand();
+                    cmd = connection.CreateCommand();
                     // ALTER TABLE cannot add a column with the default CURRENT_TIMESTAMP.
                     cmd.CommandText = "alter table DocTable1 add column CreatedAt TIMESTAMP";
                     cmd.ExecuteNonQuery();
                 }
-                if (mData.Select("name = 'DocIsCC'")?.Length == 0)
+                if (table.Select("name = 'DocIsCC'")?.Length == 0)
                 {
-                    cmd = sQLiteConnection.CreateCommand();
+                    cmd = connection.CreateCommand();
                     cmd.CommandText = "ALTER TABLE DocTable1 ADD COLUMN DocIsCC INTEGER default 0";
                     cmd.ExecuteNonQuery();
                 }
             }
-            sQLiteConnection.Close();
+            connection.Close();
         }
 
         /// <summary>
@@ -105,21 +105,20 @@ namespace Services
         /// </summary>
         private InventoryDocument_CCEDI Save(InventoryDocument_CCEDI document)
         {
-            string exceptionText = string.Empty;
-            using (SQLiteConnection sQLiteConnection = new SQLiteConnection(Config.ConnectionStringSQLite))
+            using (SQLiteConnection connection = new SQLiteConnection(Config.ConnectionStringSQLite))
             {
-                SQLiteTransaction sQLiteTransaction = null;
+                SQLiteTransaction transaction = null;
                 int productsBefore = ProductUpdateOrInsert;
                 try
                 {
                     // The schema check opens and closes the connection itself, so it must run
                     // before the Open below, and its column changes are not part of the document
                     // transaction.
-                    UpdateBaseSQLite(sQLiteConnection);
+                    UpdateBaseSQLite(connection);
 
-                    sQLiteConnection.Open();
-                    sQLiteTransaction = sQLiteConnection.BeginTransaction();
-                    SQLiteCommand cmd = sQLiteConnection.CreateCommand();
+                    connection.Open();
+                    transaction = connection.BeginTransaction();
+                    SQLiteCommand cmd = connection.CreateCommand();
 
                     cmd.Parameters.AddWithValue("DocOpis", document.DocOpis);
                     cmd.Parameters.AddWithValue("DocTyp", document.DocType);
@@ -131,7 +130,7 @@ namespace Services
                     // so it refers to the DocTable1 row just written and links all positions to
                     // it.
                     cmd.CommandText = "SELECT last_insert_rowid()";
-                    object lastinsertrowid = cmd.ExecuteScalar();
+                    object newDocId = cmd.ExecuteScalar();
 
                     // Each position checks Table2 for the barcode within this document and Table1
                     // for the barcode in the product base, and both lookups see rows inserted
@@ -139,15 +138,15 @@ namespace Services
                     foreach (Doc_CCEDI position in document.Positions)
                     {
                         cmd.Parameters.Clear();
-                        cmd.Parameters.AddWithValue("@DocId1", lastinsertrowid);
+                        cmd.Parameters.AddWithValue("@DocId1", newDocId);
                         cmd.Parameters.AddWithValue("@KodKreskowy1", position.Barcode);
                         cmd.CommandText = "SELECT IloscZad from Table2 where DocId1 = @DocId1 and KodKreskowy1 = @KodKreskowy1";
-                        object findDuplicationProduct_inner = cmd.ExecuteScalar();
+                        object qtyPreset = cmd.ExecuteScalar();
 
                         cmd.Parameters.Clear();
                         cmd.Parameters.AddWithValue("@KodKreskowy", position.Barcode);
                         cmd.CommandText = "SELECT Nazwa from Table1 where KodKreskowy = @KodKreskowy";
-                        object findDuplicationProduct_main = cmd.ExecuteScalar();
+                        object productName = cmd.ExecuteScalar();
 
                         // Table2
                         float? qtyPresetTmp = 0;
@@ -155,13 +154,13 @@ namespace Services
                         // document, every file line becomes its own Table2 row; with merging on,
                         // later lines for the same barcode add to the first row, so 3 then 2 gives
                         // one row with IloscZad 5.
-                        if (findDuplicationProduct_inner == null || !CombinationOfSameItems)
+                        if (qtyPreset == null || !CombinationOfSameItems)
                         {
                             cmd.Parameters.Clear();
                             cmd.Parameters.AddWithValue("@KodKreskowy1", position.Barcode);
                             cmd.Parameters.AddWithValue("@IloscZad", position.QtyPreset);
                             cmd.Parameters.AddWithValue("@Ilosc", 0);
-                            cmd.Parameters.AddWithValue("@DocId1", lastinsertrowid);
+                            cmd.Parameters.AddWithValue("@DocId1", newDocId);
 
                             cmd.CommandText = "INSERT INTO Table2 (KodKreskowy1, IloscZad, DocId1, Ilosc) VALUES (@KodKreskowy1, @IloscZad, @DocId1, @Ilosc)";
                             cmd.ExecuteNonQuery();
@@ -170,27 +169,27 @@ namespace Services
                             // 3 merged.
                             document.InsertedPosition++;
                         }
-                        else if (findDuplicationProduct_inner != null && CombinationOfSameItems)
+                        else if (qtyPreset != null && CombinationOfSameItems)
                         {
-                            float? receiveQuantityXml = position.QtyPreset;
-                            float wQuantityCSV = findDuplicationProduct_inner == DBNull.Value ? 0 : (float)Convert.ChangeType(findDuplicationProduct_inner, typeof(float));
+                            float? qtyPresetFile = position.QtyPreset;
+                            float qtyPresetDb = qtyPreset == DBNull.Value ? 0 : Convert.ToSingle(qtyPreset);
                             // Adding a null preset quantity yields null, so a line without a
                             // quantity turns the merged IloscZad into null rather than keeping the
                             // stored value.
-                            float? valueTotal = (receiveQuantityXml + wQuantityCSV);
-                            qtyPresetTmp = (valueTotal == null ? (float?)null : valueTotal);
+                            float? qtyPresetSum = (qtyPresetFile + qtyPresetDb);
+                            qtyPresetTmp = (qtyPresetSum == null ? (float?)null : qtyPresetSum);
 
                             cmd.Parameters.Clear();
                             cmd.Parameters.AddWithValue("@KodKreskowy1", position.Barcode);
                             cmd.Parameters.AddWithValue("@IloscZad", qtyPresetTmp);
-                            cmd.Parameters.AddWithValue("@DocId1", lastinsertrowid);
+                            cmd.Parameters.AddWithValue("@DocId1", newDocId);
 
                             cmd.CommandText = "UPDATE Table2 Set IloscZad = @IloscZad where (KodKreskowy1 = @KodKreskowy1 and DocId1 = @DocId1)";
                             cmd.ExecuteNonQuery();
                         }
 
                         // Table1
-                        if (findDuplicationProduct_main == null && position.Name != null)
+                        if (productName == null && position.Name != null)
                         {
                             cmd.Parameters.Clear();
                             cmd.Parameters.AddWithValue("@KodKreskowy", position.Barcode);
@@ -209,17 +208,17 @@ namespace Services
                         }
                     }
 
-                    sQLiteTransaction?.Commit();
+                    transaction?.Commit();
                 }
                 catch (SQLiteException ex)
                 {
                     document.Exception = ex.Message;
                     ProductUpdateOrInsert = productsBefore;
-                    sQLiteTransaction?.Rollback();
+                    transaction?.Rollback();
                 }
                 finally
                 {
-                    sQLiteTransaction?.Dispose();
+                    transaction?.Dispose();
                 }
             }
             return document;
@@ -227,21 +226,21 @@ namespace Services
 
         private int GetDocsCount()
         {
-            int lastInsertedDocId = 0;
-            using (SQLiteConnection sQLiteConnection = new SQLiteConnection(Config.ConnectionStringSQLite))
+            int count = 0;
+            using (SQLiteConnection connection = new SQLiteConnection(Config.ConnectionStringSQLite))
             {
                 try
                 {
-                    sQLiteConnection.Open();
-                    SQLiteCommand cmd = sQLiteConnection.CreateCommand();
+                    connection.Open();
+                    SQLiteCommand cmd = connection.CreateCommand();
                     cmd.CommandText = "SELECT Count(*) from DocTable1";
-                    lastInsertedDocId = (int)Convert.ChangeType(cmd.ExecuteScalar(), typeof(int));
+                    count = Convert.ToInt32(cmd.ExecuteScalar());
                 }
                 catch (SQLiteException)
                 {
                 }
             }
-            return lastInsertedDocId;
+            return count;
         }
 
         /// <summary>
@@ -252,8 +251,8 @@ namespace Services
         {
             InventoryDocument_CCEDI document = new InventoryDocument_CCEDI();
 
-            string fileForOP = Path.GetFileNameWithoutExtension(fileName);
-            document.DocOpis = fileForOP;
+            string docName = Path.GetFileNameWithoutExtension(fileName);
+            document.DocOpis = docName;
             document.DocType = !String.IsNullOrEmpty(Config.ParCC_EDI5_DefaultDocType) ? Config.ParCC_EDI5_DefaultDocType : "STD";
             return document;
         }
@@ -265,9 +264,8 @@ namespace Services
         /// </summary>
         private string GetDocFromFileAndInsertToBase(string fileName)
         {
-            string error = string.Empty;
-            string setIndexNameForErrors = string.Empty;
-            ListFromFile<Doc_CCEDI> fromFile = new ListFromFile<Doc_CCEDI>(FieldsInFileDefine_CCEDI(), fileName, setIndexNameForErrors);
+            string fieldSeparator = string.Empty;
+            ListFromFile<Doc_CCEDI> fromFile = new ListFromFile<Doc_CCEDI>(FieldsInFileDefine_CCEDI(), fileName, fieldSeparator);
 
             // The merge setting is read again for every file, so a change in configuration applies
             // from the next file on.
@@ -331,34 +329,34 @@ namespace Services
         /// </summary>
         public string GetDocsFromFilesAndInsertToBase(bool tryb_testowy, Label lab_info = null, CylaVanFrmMain cylaVan = null)
         {
-            string error = string.Empty;
-            bool labInfo_cylaVanFrmMain_Loaded = false;
+            string result = string.Empty;
+            bool showInfoOnGUI = false;
 
             if (lab_info != null && cylaVan != null)
             {
-                labInfo_cylaVanFrmMain_Loaded = true;
+                showInfoOnGUI = true;
             }
 
             List<string> filesForImport = GetFiles();
             if (filesForImport?.Count < 1)
             {
-                error = "Brak plików do importu";
+                result = "Brak plików do importu";
                 // Label and form messages are shown only when both were passed in; otherwise
                 // results reach only the return value and the log.
-                if (labInfo_cylaVanFrmMain_Loaded) lab_info.Text += cylaVan.GetTimeNowNoStatic() + error;
-                return error;
+                if (showInfoOnGUI) lab_info.Text += cylaVan.GetTimeNowNoStatic() + result;
+                return result;
             }
 
             foreach (string item in filesForImport)
             {
                 string docInfo = GetDocFromFileAndInsertToBase(item);
-                if (labInfo_cylaVanFrmMain_Loaded) lab_info.Text += cylaVan.GetTimeNowNoStatic() + docInfo;
+                if (showInfoOnGUI) lab_info.Text += cylaVan.GetTimeNowNoStatic() + docInfo;
             }
 
             if (DocOK > 0)
             {
                 // kopiowanie towarów do android baz
-                int percentProgress = 1;
+                int kod_operacji = 1;
                 // The shared connection string is switched to the mobile database file here, so
                 // every later SQLite access that uses Config.ConnectionStringSQLite goes to that
                 // file.
@@ -367,63 +365,63 @@ namespace Services
                 JM_EDIServiceSQLite jM_EDIServiceSQLite = new JM_EDIServiceSQLite();
 
                 // dla ili na dokumencie jest bezpieczniej załadować wszystkie towary jednym wywolaniem bez doładowywania
-                DataTable fakeDocHeaders = null;
-                DataTable fakeDocPositions = null;
-                IResult<int> resultAndSetHeadDoc = jM_EDIServiceSQLite
-                    .SQLite_SaveTowaryOnlyStartOrFinish(false, false, true, fakeDocPositions, fakeDocHeaders, 0, 0, "", percentProgress);
+                DataTable kody = null;
+                DataTable towary = null;
+                IResult<int> finishResult = jM_EDIServiceSQLite
+                    .SQLite_SaveTowaryOnlyStartOrFinish(false, false, true, towary, kody, 0, 0, "", kod_operacji);
 
-                if (resultAndSetHeadDoc.MessageM != null && (resultAndSetHeadDoc.MessageM.TypeMessage != TypeMessageEnum.Success))
+                if (finishResult.MessageM != null && (finishResult.MessageM.TypeMessage != TypeMessageEnum.Success))
                 {
-                    error = resultAndSetHeadDoc.MessageM.Text;
-                    if (labInfo_cylaVanFrmMain_Loaded) lab_info.Text += cylaVan.GetTimeNowNoStatic() + resultAndSetHeadDoc.MessageM.Text;
+                    result = finishResult.MessageM.Text;
+                    if (showInfoOnGUI) lab_info.Text += cylaVan.GetTimeNowNoStatic() + finishResult.MessageM.Text;
                 }
                 else
                 {
-                    error = "";
+                    result = "";
                 }
 
                 GC.Collect();
             }
 
             // kopiowanie bazy na android base
-            if (error == "" && !tryb_testowy & labInfo_cylaVanFrmMain_Loaded) error = cylaVan.CopySQLBaseToAndroidBaseFormDevice();
+            if (result == "" && !tryb_testowy && showInfoOnGUI) result = cylaVan.CopySQLBaseToAndroidBaseFormDevice();
 
-            if (error != "")
+            if (result != "")
             {
-                if (labInfo_cylaVanFrmMain_Loaded) cylaVan.TerminalInfoNoStatic("Uwaga: ", "Błąd podczas ładowania dokumentów ! \n" + error + "\nSzczegóły w pliku " + Config.LogFileName + ".", ToolTipIcon.Error);
+                if (showInfoOnGUI) cylaVan.TerminalInfoNoStatic("Uwaga: ", "Błąd podczas ładowania dokumentów ! \n" + result + "\nSzczegóły w pliku " + Config.LogFileName + ".", ToolTipIcon.Error);
                 HelperMethodsService.SaveLog(new Logs
                 {
-                    LOG_Description = "Błąd podczas ładowania towarów z dokumentów -> " + error
+                    LOG_Description = "Błąd podczas ładowania towarów z dokumentów -> " + result
                 });
             }
 
-            if (error == "")
+            if (result == "")
             {
-                error = string.Format("Zapisano dokumentów: {0}, Błędnych dokumentów: {1}, Zaktualizowanych produktów: {2}", DocOK, DocNOOK, ProductUpdateOrInsert);
+                result = string.Format("Zapisano dokumentów: {0}, Błędnych dokumentów: {1}, Zaktualizowanych produktów: {2}", DocOK, DocNOOK, ProductUpdateOrInsert);
 
                 // The notification icon follows the outcome: warning for mixed results, error when
                 // no document was saved, info when all succeeded.
                 if (DocNOOK > 0 && DocOK > 0)
                 {
-                    if (labInfo_cylaVanFrmMain_Loaded) cylaVan.TerminalInfoNoStatic("Uwaga: ", error, ToolTipIcon.Warning);
+                    if (showInfoOnGUI) cylaVan.TerminalInfoNoStatic("Uwaga: ", result, ToolTipIcon.Warning);
                 }
                 if (DocNOOK > 0 && DocOK == 0)
                 {
-                    if (labInfo_cylaVanFrmMain_Loaded) cylaVan.TerminalInfoNoStatic("Uwaga: ", error, ToolTipIcon.Error);
+                    if (showInfoOnGUI) cylaVan.TerminalInfoNoStatic("Uwaga: ", result, ToolTipIcon.Error);
                 }
                 if (DocNOOK == 0 && DocOK > 0)
                 {
-                    if (labInfo_cylaVanFrmMain_Loaded) cylaVan.TerminalInfoNoStatic("Uwaga: ", error, ToolTipIcon.Info);
+                    if (showInfoOnGUI) cylaVan.TerminalInfoNoStatic("Uwaga: ", result, ToolTipIcon.Info);
                 }
 
-                if (labInfo_cylaVanFrmMain_Loaded) lab_info.Text += cylaVan.GetTimeNowNoStatic() + error;
+                if (showInfoOnGUI) lab_info.Text += cylaVan.GetTimeNowNoStatic() + result;
                 HelperMethodsService.SaveLog(new Logs
                 {
-                    LOG_Description = "Podsumowanie ładowania dokumentów -> " + error
+                    LOG_Description = "Podsumowanie ładowania dokumentów -> " + result
                 });
             }
 
-            return error;
+            return result;
         }
 
         /// <summary>

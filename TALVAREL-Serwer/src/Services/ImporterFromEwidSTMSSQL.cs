@@ -144,7 +144,7 @@ select * from [dbo].[FT_JR_KARTOTEKA]()
 
             if (dataTableEwidSTModel != null)
             {
-                int Tryb_Polaczenia = 1;
+                int kod_operacji = 1;
 
                 // This rewrites the global SQLite connection string, so later users of Config also
                 // see the mobile database.
@@ -154,7 +154,7 @@ select * from [dbo].[FT_JR_KARTOTEKA]()
                 var ediServiceSQLite = new JM_EDIServiceSQLite();
                 DataTable dtInput = null;
 
-                var saveResult = ediServiceSQLite.SQLite_SaveTowary(dataTableEwidSTModel, dtInput, 0, 0, "", Tryb_Polaczenia, true);
+                var saveResult = ediServiceSQLite.SQLite_SaveTowary(dataTableEwidSTModel, dtInput, 0, 0, "", kod_operacji, true);
                 if (saveResult.MessageM != null && saveResult.MessageM.TypeMessage != TypeMessageEnum.Success)
                 {
                     result = saveResult.MessageM.Text;
