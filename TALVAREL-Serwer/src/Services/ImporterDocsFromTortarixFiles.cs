@@ -78,96 +78,95 @@ namespace Services
         /// </summary>
         private InventoryDocument Save(InventoryDocument document)
         {
-            string result = string.Empty;
             
-            SQLiteConnection conn = new SQLiteConnection(Models.Config.ConnectionStringSQLite);
-            SQLiteTransaction myTransaction = null;
+            SQLiteConnection connection = new SQLiteConnection(Models.Config.ConnectionStringSQLite);
+            SQLiteTransaction transaction = null;
             int productsBefore = ProductUpdateOrInsert;
 
-            using (conn)
+            using (connection)
             {
                 try
                 {
-                    conn.Open();
+                    connection.Open();
 
 
 
-                    myTransaction = conn.BeginTransaction();
+                    transaction = connection.BeginTransaction();
 
-                    SQLiteCommand myCommand = conn.CreateCommand();
+                    SQLiteCommand command = connection.CreateCommand();
 
-                    myCommand.Parameters.AddWithValue("DocOpis", document.DocOpis);
-                    myCommand.Parameters.AddWithValue("DocTyp", document.DocType);
-                    myCommand.CommandText = string.Format(@"INSERT INTO DocTable1 (DocOpis, DocTyp) VALUES (@DocOpis, @DocTyp)");
-                    myCommand.ExecuteNonQuery();
+                    command.Parameters.AddWithValue("DocOpis", document.DocOpis);
+                    command.Parameters.AddWithValue("DocTyp", document.DocType);
+                    command.CommandText = @"INSERT INTO DocTable1 (DocOpis, DocTyp) VALUES (@DocOpis, @DocTyp)";
+                    command.ExecuteNonQuery();
 
                     // The new header id must be read on this connection, right after the insert,
                     // before anything else inserts a row.
-                    myCommand.CommandText = "SELECT last_insert_rowid()";
-                    var docId = myCommand.ExecuteScalar();
+                    command.CommandText = "SELECT last_insert_rowid()";
+                    var docId = command.ExecuteScalar();
 
                     foreach (Doc position in document.Positions)
                     {
-                        myCommand.Parameters.Clear();
-                        myCommand.Parameters.AddWithValue("@DocId1", docId);
-                        myCommand.Parameters.AddWithValue("@KodKreskowy1", position.FullCode);
-                        myCommand.CommandText = "SELECT IloscZad from Table2 where DocId1 = @DocId1 and KodKreskowy1 = @KodKreskowy1";
-                        var qty = myCommand.ExecuteScalar();
+                        command.Parameters.Clear();
+                        command.Parameters.AddWithValue("@DocId1", docId);
+                        command.Parameters.AddWithValue("@KodKreskowy1", position.FullCode);
+                        command.CommandText = "SELECT IloscZad from Table2 where DocId1 = @DocId1 and KodKreskowy1 = @KodKreskowy1";
+                        var storedQty = command.ExecuteScalar();
 
-                        myCommand.Parameters.Clear();
-                        myCommand.Parameters.AddWithValue("@KodKreskowy", position.FullCode);
-                        myCommand.CommandText = "SELECT Nazwa from Table1 where KodKreskowy = @KodKreskowy";
-                        var prod = myCommand.ExecuteScalar();
+                        command.Parameters.Clear();
+                        command.Parameters.AddWithValue("@KodKreskowy", position.FullCode);
+                        command.CommandText = "SELECT Nazwa from Table1 where KodKreskowy = @KodKreskowy";
+                        var productName = command.ExecuteScalar();
                         
                         // A code repeated within one file is merged into one Table2 row by adding
                         // up quantities. Example: lines with 3 and 2 of the same code give
                         // IloscZad 5 and count one inserted position.
-                        if (qty == null)
+                        if (storedQty == null)
                         {
-                            myCommand.Parameters.Clear();
-                            myCommand.Parameters.AddWithValue("@KodKreskowy1", position.FullCode);
-                            myCommand.Parameters.AddWithValue("@IloscZad", position.QtyPreset);
+                            command.Parameters.Clear();
+                            command.Parameters.AddWithValue("@KodKreskowy1", position.FullCode);
+                            command.Parameters.AddWithValue("@IloscZad", position.QtyPreset);
                             // Ilosc starts at 0 for each new position.
-                            myCommand.Parameters.AddWithValue("@Ilosc", 0);
-                            myCommand.Parameters.AddWithValue("@DocId1", docId);                            
-                            myCommand.CommandText = @"INSERT INTO Table2 (KodKreskowy1, IloscZad, DocId1, Ilosc) VALUES (@KodKreskowy1, @IloscZad, @DocId1, @Ilosc)";
-                            myCommand.ExecuteNonQuery();           
+                            command.Parameters.AddWithValue("@Ilosc", 0);
+                            command.Parameters.AddWithValue("@DocId1", docId);                            
+                            command.CommandText = @"INSERT INTO Table2 (KodKreskowy1, IloscZad, DocId1, Ilosc) VALUES (@KodKreskowy1, @IloscZad, @DocId1, @Ilosc)";
+                            command.ExecuteNonQuery();           
 
                            
-                            document.IsertedPosition++;
+                            document.InsertedPosition++;
                         }
                         else
                         {
-                            float? qtyPreset = position.QtyPreset + (qty == DBNull.Value ? 0 : (float)Convert.ChangeType(qty, typeof(System.Single))); ;
+                            float? qtyPreset = position.QtyPreset + (storedQty == DBNull.Value ? 0 : Convert.ToSingle(storedQty));
 
-                            myCommand.Parameters.Clear();                            
-                            myCommand.Parameters.AddWithValue("@KodKreskowy1", position.FullCode);
-                            myCommand.Parameters.AddWithValue("@IloscZad", qtyPreset);                           
-                            myCommand.Parameters.AddWithValue("@DocId1", docId);
-                            myCommand.CommandText = @"UPDATE Table2 Set IloscZad = @IloscZad where (KodKreskowy1 = @KodKreskowy1 and DocId1 = @DocId1)";
-                            myCommand.ExecuteNonQuery();
+                            command.Parameters.Clear();                            
+                            command.Parameters.AddWithValue("@KodKreskowy1", position.FullCode);
+                            command.Parameters.AddWithValue("@IloscZad", qtyPreset);                           
+                            command.Parameters.AddWithValue("@DocId1", docId);
+                            command.CommandText = @"UPDATE Table2 Set IloscZad = @IloscZad where (KodKreskowy1 = @KodKreskowy1 and DocId1 = @DocId1)";
+                            command.ExecuteNonQuery();
                         }
 
                         // Codes unknown in Table1 are added with name and size name only, and only
                         // when the file gives a name.
-                        if (prod == null)
+                        if (productName == null)
                         {
                             if (position.Name != null)
                             {
-                                myCommand.Parameters.Clear();
-                                myCommand.Parameters.AddWithValue("@KodKreskowy", position.FullCode);
-                                myCommand.Parameters.AddWithValue("@Nazwa", position.Name);
-                                myCommand.Parameters.AddWithValue("@Indeks", position.SizeName);
-                                myCommand.CommandText = "INSERT INTO Table1 (KodKreskowy, Nazwa, Indeks) VALUES (@KodKreskowy, @Nazwa, @Indeks)";
-                                myCommand.ExecuteNonQuery();
+                                command.Parameters.Clear();
+                                command.Parameters.AddWithValue("@KodKreskowy", position.FullCode);
+                                command.Parameters.AddWithValue("@Nazwa", position.Name);
+                                command.Parameters.AddWithValue("@Indeks", position.SizeName);
+                                command.CommandText = "INSERT INTO Table1 (KodKreskowy, Nazwa, Indeks) VALUES (@KodKreskowy, @Nazwa, @Indeks)";
+                                command.ExecuteNonQuery();
                                 ProductUpdateOrInsert++;
                             }
                         }
                     }
 
-                    if (myTransaction != null)
+                    if (transaction != null)
                     {
-                        myTransaction.Commit();
+                        transaction.Commit();
                     }
                 }
                 catch (SQLiteException e)
@@ -175,16 +174,16 @@ namespace Services
                     document.Exception = e.Message;
                     ProductUpdateOrInsert = productsBefore;
 
-                    if (myTransaction != null)
+                    if (transaction != null)
                     {
-                        myTransaction.Rollback();
+                        transaction.Rollback();
                     }
                 }
                 finally
                 {
-                    if (myTransaction != null)
+                    if (transaction != null)
                     {
-                        myTransaction.Dispose();
+                        transaction.Dispose();
                     }
                 }
             }
@@ -199,17 +198,17 @@ namespace Services
         {
             int count = 0;
             
-            SQLiteConnection conn = new SQLiteConnection(Models.Config.ConnectionStringSQLite);
-            using (conn)
+            SQLiteConnection connection = new SQLiteConnection(Models.Config.ConnectionStringSQLite);
+            using (connection)
             {
                 try
                 {
-                    conn.Open();
+                    connection.Open();
 
-                    SQLiteCommand myCommand = conn.CreateCommand();
-                    myCommand.CommandText = "SELECT Count(*) from DocTable1";
+                    SQLiteCommand command = connection.CreateCommand();
+                    command.CommandText = "SELECT Count(*) from DocTable1";
                     
-                    count = (int)Convert.ChangeType(myCommand.ExecuteScalar(), typeof(System.Int32));
+                    count = Convert.ToInt32(command.ExecuteScalar());
                 }
                 catch (SQLiteException)
                 {
@@ -264,7 +263,6 @@ namespace Services
 
         private string GetDocFromFileAndInsertToBase(string fileName)
         {
-            string result = string.Empty;
 
             string separator = "\t";
            
@@ -285,7 +283,7 @@ namespace Services
                 
                 // Złączonych is the number of file lines merged into an existing position.
                 // Example: 10 lines with 8 inserted gives 2.
-                return string.Format("Dokument: {0}, W pliku: {1}, Na dokumencie: {2}, Złączonych: {3}", document.DocOpis, document.Positions.Count, document.IsertedPosition, document.Positions.Count - document.IsertedPosition);
+                return string.Format("Dokument: {0}, W pliku: {1}, Na dokumencie: {2}, Złączonych: {3}", document.DocOpis, document.Positions.Count, document.InsertedPosition, document.Positions.Count - document.InsertedPosition);
             }
             else
             {
@@ -299,28 +297,28 @@ namespace Services
         {
             string result = string.Empty;
 
-            bool Agent = false;
+            bool showInfoOnGUI = false;
             if(lab_info != null && cylaVan != null)
             {
-                Agent = true;
+                showInfoOnGUI = true;
             }
 
-            List<string> Files = this.GetFiles();
+            List<string> files = this.GetFiles();
 
-            if (Files?.Count < 1)
+            if (files?.Count < 1)
             {
                 result = "Brak plików do importu";
-                if (Agent)
+                if (showInfoOnGUI)
                 {
                     lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + result;
                 }
                 return result;
             }
 
-            foreach (string Doc in Files)
+            foreach (string file in files)
             {
-                string docInfo = GetDocFromFileAndInsertToBase(Doc);
-                if (Agent)
+                string docInfo = GetDocFromFileAndInsertToBase(file);
+                if (showInfoOnGUI)
                 {
                     lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + docInfo;
                 }                
@@ -329,24 +327,24 @@ namespace Services
             // The finishing call runs only if at least one document was saved.
             if (DocOK > 0)
             {
-                int aso_num4 = 1;
+                int kod_operacji = 1;
                 Models.Config.ConnectionStringSQLite = string.Format("Data Source ={0};Version=3", Models.Config.MobilePCPath + Models.Config.MobileBaseFileSQLite);
 
 
-                UnitOfWorkSQLite sqlTransactionSQLite = new UnitOfWorkSQLite();
+                UnitOfWorkSQLite unitOfWorkSQLite = new UnitOfWorkSQLite();
 
 
-                Services.JM_EDIServiceSQLite SQLiteService = new Services.JM_EDIServiceSQLite();
+                Services.JM_EDIServiceSQLite ediServiceSQLite = new Services.JM_EDIServiceSQLite();
 
-                DataTable DataTableComparison = null;
-                DataTable tableCheckerTowaryDostawyDetails = null;
-                Models.IResult<int> result_operation = SQLiteService.SQLite_SaveTowaryOnlyStartOrFinish(false, false, true, tableCheckerTowaryDostawyDetails, DataTableComparison, 0, 0, "", aso_num4);
-                if (result_operation.MessageM != null && result_operation.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
+                DataTable kody = null;
+                DataTable towary = null;
+                Models.IResult<int> finishResult = ediServiceSQLite.SQLite_SaveTowaryOnlyStartOrFinish(false, false, true, towary, kody, 0, 0, "", kod_operacji);
+                if (finishResult.MessageM != null && finishResult.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
                 {
-                    result = result_operation.MessageM.Text;
-                    if (Agent)
+                    result = finishResult.MessageM.Text;
+                    if (showInfoOnGUI)
                     {
-                        lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + result_operation.MessageM.Text;
+                        lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + finishResult.MessageM.Text;
                     }
                 }
                 else
@@ -358,14 +356,14 @@ namespace Services
             }
 
             // Same condition as the product import: no error, test mode off and UI objects given.
-            if(result == "" && !tryb_testowy & Agent)
+            if(result == "" && !tryb_testowy && showInfoOnGUI)
             {
                 result = cylaVan.CopySQLBaseToAndroidBaseFormDevice();
             }
 
             if (result != "")
             {
-                if (Agent)
+                if (showInfoOnGUI)
                 {
                     cylaVan.TerminalInfoNoStatic("Uwaga: ", "Błąd podczas ładowania dokumentów ! \n" + result+"\nSzczegóły w pliku "+Models.Config.LogFileName +".", ToolTipIcon.Error);
                 }
@@ -382,7 +380,7 @@ namespace Services
                 // failed, info when all succeeded. Nothing is shown if there were no documents.
                 if(DocNOOK > 0 && DocOK > 0)
                 {
-                    if (Agent)
+                    if (showInfoOnGUI)
                     {
                         cylaVan.TerminalInfoNoStatic("Uwaga: ", result, ToolTipIcon.Warning);
                     }
@@ -390,7 +388,7 @@ namespace Services
 
                 if(DocNOOK > 0 && DocOK == 0)
                 {
-                    if (Agent)
+                    if (showInfoOnGUI)
                     {
                         cylaVan.TerminalInfoNoStatic("Uwaga: ", result, ToolTipIcon.Error);
                     }
@@ -398,13 +396,13 @@ namespace Services
 
                 if (DocNOOK == 0 && DocOK > 0)
                 {
-                    if (Agent)
+                    if (showInfoOnGUI)
                     {
                         cylaVan.TerminalInfoNoStatic("Uwaga: ", result, ToolTipIcon.Info);
                     }
                 }
 
-                if (Agent)
+                if (showInfoOnGUI)
                 {
                     lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + result;
                 }
@@ -464,7 +462,7 @@ namespace Services
     }
 
     /// <summary>
-    /// One imported file. IsertedPosition counts the distinct new Table2 rows, and Exception stays
+    /// One imported file. InsertedPosition counts the distinct new Table2 rows, and Exception stays
     /// null on success.
     /// </summary>
     public class InventoryDocument
@@ -477,6 +475,6 @@ namespace Services
 
         public string Exception;
 
-        public int IsertedPosition;
+        public int InsertedPosition;
     }
 }
