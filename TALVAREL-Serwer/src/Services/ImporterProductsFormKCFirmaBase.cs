@@ -63,11 +63,11 @@ namespace Services
                         {
 
                             Dzielnik = productInfoKCFirma.CenaPC2;
-                            float? num = productInfoKCFirma.Dzielnik;
-                            float? nullable2 = (Dzielnik.HasValue && num.HasValue) ? ((float?)(Dzielnik.GetValueOrDefault() / num.GetValueOrDefault())) : null;
+                            float? divisor = productInfoKCFirma.Dzielnik;
+                            float? unitPrice = (Dzielnik.HasValue && divisor.HasValue) ? ((float?)(Dzielnik.GetValueOrDefault() / divisor.GetValueOrDefault())) : null;
                             // The division runs in float and is then cast to decimal, so the
                             // printed price is rounded to two places only at formatting.
-                            CenaZaJednostke = "cena za " + productInfoKCFirma?.JedNorm + ": " + ((decimal)nullable2.Value).ToString("0.00") + " zł";
+                            CenaZaJednostke = "cena za " + productInfoKCFirma?.JedNorm + ": " + ((decimal)unitPrice.Value).ToString("0.00") + " zł";
                             Dzielnik = productInfoKCFirma.Dzielnik;
                             Gramatura = Dzielnik.ToString() + " / " + productInfoKCFirma?.JedNorm;
                         }
@@ -91,15 +91,15 @@ namespace Services
         {
             string result = string.Empty;
 
-            SQLiteConnection conn = new SQLiteConnection(Models.Config.ConnectionStringSQLite);
-            SQLiteTransaction myTransaction = null;
+            SQLiteConnection connection = new SQLiteConnection(Models.Config.ConnectionStringSQLite);
+            SQLiteTransaction transaction = null;
 
-            using (conn)
+            using (connection)
             {
-                conn.Open();
+                connection.Open();
                 
 
-                SQLiteCommand command = new SQLiteCommand("INSERT INTO Table1 (KodKreskowy, Nazwa, CenaPC, CenaPC2, IloscPC, Indeks, Jednostka, CenaZaJednostke, Gramatura, Dzielnik) VALUES (@KodKreskowy, @Nazwa, @CenaPC, @CenaPC2, @IloscPC, @Indeks, @Jednostka, @CenaZaJednostke, @Gramatura, @Dzielnik)", conn, myTransaction);
+                SQLiteCommand command = new SQLiteCommand("INSERT INTO Table1 (KodKreskowy, Nazwa, CenaPC, CenaPC2, IloscPC, Indeks, Jednostka, CenaZaJednostke, Gramatura, Dzielnik) VALUES (@KodKreskowy, @Nazwa, @CenaPC, @CenaPC2, @IloscPC, @Indeks, @Jednostka, @CenaZaJednostke, @Gramatura, @Dzielnik)", connection, transaction);
                 command.Parameters.Add("@KodKreskowy", DbType.String);
                 command.Parameters.Add("@Nazwa", DbType.String);
                 command.Parameters.Add("@CenaPC", DbType.Decimal);
@@ -115,7 +115,7 @@ namespace Services
                 try
                 {
 
-                    myTransaction = conn.BeginTransaction();
+                    transaction = connection.BeginTransaction();
 
 
                     foreach (ProductInfoKCFirma product in products)
@@ -144,9 +144,9 @@ namespace Services
                             resp = command.ExecuteNonQuery();
                             
                         }
-                        catch (Exception exx)
+                        catch (Exception ex)
                         {
-                            HelperMethodsService.SaveLog(new Models.Logs { LOG_Description = "Błąd zapisu towaru: ( " + exx.Message.ToString() + " ) KodKreskowy: " + product.KodKreskowy });
+                            HelperMethodsService.SaveLog(new Models.Logs { LOG_Description = "Błąd zapisu towaru: ( " + ex.Message + " ) KodKreskowy: " + product.KodKreskowy });
                             try { command.Reset(); } catch { }
                         }
 
@@ -162,19 +162,19 @@ namespace Services
                         }
                     }
 
-                    if (myTransaction != null)
+                    if (transaction != null)
                     {
-                        myTransaction.Commit();
+                        transaction.Commit();
                     }
 
                 }
                 catch (SQLiteException e)
                 {
-                    HelperMethodsService.SaveLog(new Models.Logs { LOG_Description = "Błąd zapisywania towarów: " + e.Message.ToString() });
+                    HelperMethodsService.SaveLog(new Models.Logs { LOG_Description = "Błąd zapisywania towarów: " + e.Message });
 
-                    if (myTransaction != null)
+                    if (transaction != null)
                     {
-                        myTransaction.Rollback();
+                        transaction.Rollback();
                     }
                 }
                 command.Dispose();
@@ -187,17 +187,17 @@ namespace Services
         {
             int count = 0;
 
-            SQLiteConnection conn = new SQLiteConnection(Models.Config.ConnectionStringSQLite);
-            using (conn)
+            SQLiteConnection connection = new SQLiteConnection(Models.Config.ConnectionStringSQLite);
+            using (connection)
             {
                 try
                 {
-                    conn.Open();
+                    connection.Open();
 
-                    SQLiteCommand myCommand = conn.CreateCommand();
-                    myCommand.CommandText = "SELECT Count(*) from DocTable1";
+                    SQLiteCommand command = connection.CreateCommand();
+                    command.CommandText = "SELECT Count(*) from DocTable1";
 
-                    count = (int)Convert.ChangeType(myCommand.ExecuteScalar(), typeof(System.Int32));
+                    count = Convert.ToInt32(command.ExecuteScalar());
                 }
                 catch (SQLiteException)
                 {
@@ -208,30 +208,30 @@ namespace Services
         }
 
         /// <summary>
-        /// Returns the path of the first warehouse flagged Ostatni. If reading fails, mag_lista
+        /// Returns the path of the first warehouse flagged Ostatni. If reading fails, magazyny
         /// stays null and the "no last warehouse" message replaces the read error.
         /// </summary>
         private Models.IResult<string> GetMagazynFileName()
         {
             Models.IResult<string> result = new Models.Result<string>();
-            List<MagazynInfoKCFirma> mag_lista = null;
+            List<MagazynInfoKCFirma> magazyny = null;
 
-            string ConnectionStringOleDB = Models.Config.ConnectionStringOleDb_KCFirmaToDevice;
+            string connectionStringOleDB = Models.Config.ConnectionStringOleDb_KCFirmaToDevice;
             string query = "select Id, Nazwa, Sciezka, Domyslny, Ostatni from Dane";
 
-            var mag_list = new ListFromDBFile<MagazynInfoKCFirma>(ConnectionStringOleDB, query);            
+            var magazynReader = new ListFromDBFile<MagazynInfoKCFirma>(connectionStringOleDB, query);            
             try
             {
-                mag_lista = mag_list.GetListFromDB();
+                magazyny = magazynReader.GetListFromDB();
             }
             catch (Exception e)
             {
                 result.MessageM = new Models.MessageM("Błąd pobrania magazynu z bazy Kc-Firma: " + e.Message, Models.TypeMessageEnum.Message);
             }
-            var Mag = mag_lista?.FirstOrDefault(x => x.Ostatni == true);
-            if (Mag != null)
+            var magazyn = magazyny?.FirstOrDefault(x => x.Ostatni == true);
+            if (magazyn != null)
             {
-                result.Item = Mag.Sciezka;
+                result.Item = magazyn.Sciezka;
             }
             else
             {
@@ -251,16 +251,16 @@ namespace Services
             string result = string.Empty;
 
 
-            var magniter = GetMagazynFileName();
-            if (magniter.MessageM != null)
+            var magazynFile = GetMagazynFileName();
+            if (magazynFile.MessageM != null)
             {
-                result = magniter.MessageM.Text;
+                result = magazynFile.MessageM.Text;
                 return result;
             }
 
             // The warehouse file path is put into the shared connection string by replacing the
             // configured base-file marker.
-            string ConnectionStringProducts = Models.Config.ConnectionStringOleDb_KCFirmaToDevice.Replace(Models.Config.ParKCFirmaToDevice_BaseFile, magniter.Item);
+            string connectionStringProducts = Models.Config.ConnectionStringOleDb_KCFirmaToDevice.Replace(Models.Config.ParKCFirmaToDevice_BaseFile, magazynFile.Item);
 
             // The UNION ALL gives one row per barcode: the main KodPaskowy plus each extra code
             // from TowaryKodyKreskowe. A product with two extra codes therefore appears three
@@ -282,14 +282,14 @@ Left Join Jednostki ON T1.IdJednostki = Jednostki.Id ) As T2 ) As T3
 Left Join Jednostki ON T3.IdJedNorm = Jednostki.Id
 ";
 
-            var path_list = new ListFromDBFile<ProductInfoKCFirma>(ConnectionStringProducts, query);
+            var productsReader = new ListFromDBFile<ProductInfoKCFirma>(connectionStringProducts, query);
 
             try
             {
-                listFromDBFile = path_list.GetListFromDB();
+                listFromDBFile = productsReader.GetListFromDB();
                 // ProductInBase is the number of source rows, one per barcode, not the number of
                 // distinct products.
-                ProductInBase = path_list.DataTableFromDB?.Rows?.Count ?? 0;
+                ProductInBase = productsReader.DataTableFromDB?.Rows?.Count ?? 0;
             }
             catch (Exception e)
             {
@@ -309,7 +309,7 @@ Left Join Jednostki ON T3.IdJedNorm = Jednostki.Id
         {
             string result = string.Empty;
 
-            int aso_num4 = 1;
+            int kod_operacji = 1;
 
             // This assignment changes Config for every later SQLite user, including SaveList,
             // which reads it when it opens its connection.
@@ -317,17 +317,17 @@ Left Join Jednostki ON T3.IdJedNorm = Jednostki.Id
 
             
             
-            UnitOfWorkSQLite sqlTransactionSQLite = new UnitOfWorkSQLite();
+            UnitOfWorkSQLite unitOfWorkSQLite = new UnitOfWorkSQLite();
                        
 
-            Services.JM_EDIServiceSQLite SQLiteService = new Services.JM_EDIServiceSQLite();
+            Services.JM_EDIServiceSQLite ediServiceSQLite = new Services.JM_EDIServiceSQLite();
 
-            DataTable DataTableComparison = null;
-            DataTable tableCheckerTowaryDostawyDetails = null;
-            Models.IResult<int> result_operation = SQLiteService.SQLite_SaveTowaryOnlyStartOrFinish(true, false, true, tableCheckerTowaryDostawyDetails, DataTableComparison, 0, 0, "", aso_num4);
-            if (result_operation.MessageM != null && result_operation.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
+            DataTable kody = null;
+            DataTable towary = null;
+            Models.IResult<int> finishResult = ediServiceSQLite.SQLite_SaveTowaryOnlyStartOrFinish(true, false, true, towary, kody, 0, 0, "", kod_operacji);
+            if (finishResult.MessageM != null && finishResult.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
             {
-                result = result_operation.MessageM.Text;
+                result = finishResult.MessageM.Text;
 
             }
             else
@@ -347,16 +347,16 @@ Left Join Jednostki ON T3.IdJedNorm = Jednostki.Id
         {
             string result = string.Empty;
 
-            bool Agent = false;
+            bool showInfoOnGUI = false;
             if (lab_info != null && cylaVan != null)
             {
-                Agent = true;
+                showInfoOnGUI = true;
             }
 
             result = GetProductsFromDB();
             if (!string.IsNullOrEmpty(result))
             {
-                if (Agent)
+                if (showInfoOnGUI)
                 {
                     lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + result;
                 }
@@ -366,7 +366,7 @@ Left Join Jednostki ON T3.IdJedNorm = Jednostki.Id
             result = ClearBase();
             if (!string.IsNullOrEmpty(result))
             {
-                if (Agent)
+                if (showInfoOnGUI)
                 {
                     lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + result;
                 }
@@ -380,25 +380,25 @@ Left Join Jednostki ON T3.IdJedNorm = Jednostki.Id
             // product was saved.
             if (ProductsOK > 0)
             {
-                int aso_num4 = 1;
+                int kod_operacji = 1;
                 Models.Config.ConnectionStringSQLite = string.Format("Data Source ={0};Version=3", Models.Config.MobilePCPath + Models.Config.MobileBaseFileSQLite);
 
                 
                             
-                UnitOfWorkSQLite sqlTransactionSQLite = new UnitOfWorkSQLite();
+                UnitOfWorkSQLite unitOfWorkSQLite = new UnitOfWorkSQLite();
                 
 
-                Services.JM_EDIServiceSQLite SQLiteService = new Services.JM_EDIServiceSQLite();
+                Services.JM_EDIServiceSQLite ediServiceSQLite = new Services.JM_EDIServiceSQLite();
 
-                DataTable DataTableComparison = null;
-                DataTable tableCheckerTowaryDostawyDetails = null;
-                Models.IResult<int> result_operation = SQLiteService.SQLite_SaveTowaryOnlyStartOrFinish(false, false, true, tableCheckerTowaryDostawyDetails, DataTableComparison, 0, 0, "", aso_num4);
-                if (result_operation.MessageM != null && result_operation.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
+                DataTable kody = null;
+                DataTable towary = null;
+                Models.IResult<int> finishResult = ediServiceSQLite.SQLite_SaveTowaryOnlyStartOrFinish(false, false, true, towary, kody, 0, 0, "", kod_operacji);
+                if (finishResult.MessageM != null && finishResult.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
                 {
-                    result = result_operation.MessageM.Text;
-                    if (Agent)
+                    result = finishResult.MessageM.Text;
+                    if (showInfoOnGUI)
                     {
-                        lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + result_operation.MessageM.Text;
+                        lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + finishResult.MessageM.Text;
                     }
                 }
                 else
@@ -414,7 +414,7 @@ Left Join Jednostki ON T3.IdJedNorm = Jednostki.Id
 
             // The database is copied to the device only when no step reported an error, test mode
             // is off and UI objects were passed in.
-            if(result == "" && !tryb_testowy & Agent)
+            if(result == "" && !tryb_testowy && showInfoOnGUI)
             {
                 result = cylaVan.CopySQLBaseToAndroidBaseFormDevice();
             }
@@ -422,7 +422,7 @@ Left Join Jednostki ON T3.IdJedNorm = Jednostki.Id
 
             if (result != "")
             {
-                if (Agent)
+                if (showInfoOnGUI)
                 {
                     cylaVan.TerminalInfoNoStatic("Uwaga: ", "Błąd podczas ładowania dokumentów ! \n" + result + "\nSzczegóły w pliku " + Models.Config.LogFileName + ".", ToolTipIcon.Error);
                 }
@@ -444,7 +444,7 @@ Left Join Jednostki ON T3.IdJedNorm = Jednostki.Id
                 // counts at zero, no notice is shown.
                 if (ProductsNOOK > 0 && ProductsOK > 0)
                 {
-                    if (Agent)
+                    if (showInfoOnGUI)
                     {
                         cylaVan.TerminalInfoNoStatic("Uwaga: ", result, ToolTipIcon.Warning);
                     }
@@ -452,7 +452,7 @@ Left Join Jednostki ON T3.IdJedNorm = Jednostki.Id
 
                 if (ProductsNOOK > 0 && ProductsOK == 0)
                 {
-                    if (Agent)
+                    if (showInfoOnGUI)
                     {
                         cylaVan.TerminalInfoNoStatic("Uwaga: ", result, ToolTipIcon.Error);
                     }
@@ -460,13 +460,13 @@ Left Join Jednostki ON T3.IdJedNorm = Jednostki.Id
 
                 if (ProductsNOOK == 0 && ProductsOK > 0)
                 {
-                    if (Agent)
+                    if (showInfoOnGUI)
                     {
                         cylaVan.TerminalInfoNoStatic("Uwaga: ", result, ToolTipIcon.Info);
                     }
                 }
 
-                if (Agent)
+                if (showInfoOnGUI)
                 {
                     lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + result;
                 }
