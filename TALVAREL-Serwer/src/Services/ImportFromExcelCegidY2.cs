@@ -30,7 +30,7 @@ namespace Services
                 {
                     if (cell == null || String.IsNullOrEmpty(cell.ToString()))
                     {
-                        return String.Format("Komórka nie może być pusta.");
+                        return "Komórka nie może być pusta.";
                     }
                 }
 
@@ -48,11 +48,11 @@ namespace Services
             {
                 return true;
             }
-            if ((cell as ICell).CellType == CellType.Blank)
+            if (cell.CellType == CellType.Blank)
             {
                 return true;
             }
-            if ((cell as ICell).CellType == CellType.String && string.IsNullOrEmpty((cell as ICell).StringCellValue))
+            if (cell.CellType == CellType.String && string.IsNullOrEmpty(cell.StringCellValue))
             {
                 return true;
             }
@@ -135,7 +135,7 @@ namespace Services
                 // read after the stream is closed.
                 ISheet sheet = book.GetSheet(sTabName);
 
-                if ((sheet as ISheet) == null)
+                if (sheet == null)
                 {
                     result.MessageM = new MessageM(String.Format("Brak arkusza \"{0}\" w pliku. {1}", sTabName, filePathFull), TypeMessageEnum.Message);
                     return result;
@@ -184,7 +184,6 @@ namespace Services
                 col.DataType = typeof(float);
                 dt.Columns.Add(col);
 
-                ProductInExcel productInExcel = new ProductInExcel();
                 do
                 {
                     Product product = new Product();
@@ -203,7 +202,6 @@ namespace Services
                         // to stop.
                         emptyRowCount = 0;
                         ICell cellKodKreskowy = sheet.GetRow(iRow).GetCell(2);
-                        cellKodKreskowy.ToString();
                         // If column 0 is filled but column 2 is missing, this call throws. The
                         // outer catch then returns only a message and no partial table.
                         product.KodKreskowy = cellKodKreskowy.ToString();
@@ -212,7 +210,6 @@ namespace Services
                         ICell cellIloscPC = sheet.GetRow(iRow).GetCell(11);
                         ICell cellCenaPC = sheet.GetRow(iRow).GetCell(8);
                         ICell cellCenaPC2 = sheet.GetRow(iRow).GetCell(9);
-                        ICell cellGratatura = sheet.GetRow(iRow).GetCell(6);
                         ICell cellJednostka = sheet.GetRow(iRow).GetCell(7);
                         product.Nazwa = (cellNazwa != null) ? cellNazwa.ToString() : null;
                         // float.Parse uses the current culture's decimal separator. A missing cell
