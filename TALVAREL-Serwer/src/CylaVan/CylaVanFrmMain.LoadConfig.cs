@@ -133,7 +133,7 @@ namespace CylaVan
                 tabControl1.TabPages.Remove(my_all_Steps[no_step]);
                 // After a page is hidden, step 1 is selected. That page must still be in
                 // tabControl1.
-                tabControl1.SelectedTab = my_all_Steps[1];
+                tabControl1.SelectedTab = my_all_Steps[(int)ParEnum_tab.ParMain];
             }
             par_UsingTabPageShow = false;
         }

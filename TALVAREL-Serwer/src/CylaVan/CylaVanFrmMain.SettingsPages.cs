@@ -79,7 +79,7 @@ namespace CylaVan
             Control page = (Control)sender;
             while (!(page is TabPage)) page = page.Parent;
             // Mono looks up the old index when the selected page is removed while its button has the focus.
-            tabControl1.SelectedTab = my_all_Steps[1];
+            tabControl1.SelectedTab = my_all_Steps[(int)ParEnum_tab.ParMain];
             TabPageShow(my_all_Steps.IndexOf((TabPage)page), false);
         }
 

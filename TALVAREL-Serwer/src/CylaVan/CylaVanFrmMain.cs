@@ -72,7 +72,7 @@ namespace CylaVan
         /// it.
         /// </summary>
         bool Par_device_android_IsConnected = false;
-        bool Par_device_Android = true;   //domyslnie uï¿½ywane
+        bool Par_device_Android = true;   //domyslnie używane
 
         /// <summary>
         /// This counter is static, so it keeps counting across operations for the whole process
@@ -507,17 +507,17 @@ namespace CylaVan
             // Pages 2 to 12 are hidden here, leaving pages 0 and 1 visible. This matches
             // par_tab_Is_Show, where only the first two of its thirteen flags are true. If a tab
             // page is added or removed, the calls here and that array have to change together.
-            TabPageShow(2, false);
-            TabPageShow(3, false);
-            TabPageShow(4, false);
-            TabPageShow(5, false);
-            TabPageShow(6, false);
-            TabPageShow(7, false);
-            TabPageShow(8, false);
-            TabPageShow(9, false);
-            TabPageShow(10, false);
-            TabPageShow(11, false);
-            TabPageShow(12, false);
+            TabPageShow((int)ParEnum_tab.ParSQL, false);
+            TabPageShow((int)ParEnum_tab.ParCSV, false);
+            TabPageShow((int)ParEnum_tab.ParDocTypes, false);
+            TabPageShow((int)ParEnum_tab.ParDocFromDeviceCSV, false);
+            TabPageShow((int)ParEnum_tab.ParCegidY2, false);
+            TabPageShow((int)ParEnum_tab.ParDocForWinshop, false);
+            TabPageShow((int)ParEnum_tab.ParBaseFile, false);
+            TabPageShow((int)ParEnum_tab.ParCCCsv, false);
+            TabPageShow((int)ParEnum_tab.ParCCEdi, false);
+            TabPageShow((int)ParEnum_tab.ParDocFromDeviceEDI, false);
+            TabPageShow((int)ParEnum_tab.ParTextLength, false);
             // The main page is selected after the hiding calls, so the window always opens on
             // tPage1_Main whatever page the designer left selected.
             tabControl1.SelectedTab = tPage1_Main;
@@ -544,7 +544,7 @@ namespace CylaVan
             LoadDocTypeTableFromXML("");
 
 
-            //polï¿½czenia na starcie - odblokowuje w skutek nierozwiï¿½zanych problemï¿½w z wielowï¿½tkowoï¿½ci
+            //połączenia na starcie - odblokowuje w skutek nierozwiązanych problemów z wielowątkowością
             if (!Par_device_Android)
             {
                 try

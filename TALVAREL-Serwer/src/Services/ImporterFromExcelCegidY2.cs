@@ -470,7 +470,7 @@ namespace Services
             List<SelratorProduct> selratorProductModelList = new List<SelratorProduct>();
             foreach (var product in excelSelratorProductList)
             {
-                selratorProductModelList.Add(MapSingleExcelRecordToJSelratorModel(product));
+                selratorProductModelList.Add(MapSingleExcelRecordToSelratorModel(product));
             }
             return selratorProductModelList;
         }
@@ -480,7 +480,7 @@ namespace Services
         /// is ignored. Parsing uses the current culture, so "12,50" and "12.50" can parse
         /// differently.
         /// </summary>
-        protected virtual SelratorProduct MapSingleExcelRecordToJSelratorModel(SelratorY2ExcelRecordModel excelRecord)
+        protected virtual SelratorProduct MapSingleExcelRecordToSelratorModel(SelratorY2ExcelRecordModel excelRecord)
         {
             if (excelRecord == null) { throw new ArgumentNullException(nameof(excelRecord)); }
 
