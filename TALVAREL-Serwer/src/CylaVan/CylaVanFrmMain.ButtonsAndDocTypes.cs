@@ -460,7 +460,7 @@ namespace CylaVan
             }
             catch (Exception ex)
             {
-                errormsg = infomsg + " Błąd: " + ex.Message.ToString();
+                errormsg = infomsg + " Błąd: " + ex.Message;
 
             }
 

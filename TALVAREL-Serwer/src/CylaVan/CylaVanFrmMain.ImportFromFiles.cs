@@ -136,7 +136,7 @@ namespace CylaVan
             }
             catch (Exception ex)
             {
-                ret = "Błąd: " + ex.Message.ToString();
+                ret = "Błąd: " + ex.Message;
             }
 
             return ret;
@@ -353,7 +353,7 @@ namespace CylaVan
             }
             catch (Exception ex)
             {
-                ret = "Błąd: " + ex.Message.ToString();
+                ret = "Błąd: " + ex.Message;
             }
 
             return ret;
@@ -437,7 +437,7 @@ namespace CylaVan
             }
             catch (Exception ex)
             {
-                ret = "Błąd: " + ex.Message.ToString();
+                ret = "Błąd: " + ex.Message;
             }
 
             return ret;
@@ -464,7 +464,7 @@ namespace CylaVan
             }
             catch (Exception ex)
             {
-                ret = "Błąd: " + ex.Message.ToString();
+                ret = "Błąd: " + ex.Message;
             }
 
             return ret;
@@ -503,7 +503,7 @@ namespace CylaVan
             }
             catch (Exception ex)
             {
-                ret = "Błąd: " + ex.Message.ToString();
+                ret = "Błąd: " + ex.Message;
             }
 
             return ret;
@@ -546,7 +546,7 @@ namespace CylaVan
             }
             catch (Exception ex)
             {
-                ret = "Błąd: " + ex.Message.ToString();
+                ret = "Błąd: " + ex.Message;
             }
 
             return ret;

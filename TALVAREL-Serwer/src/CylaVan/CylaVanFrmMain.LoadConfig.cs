@@ -93,7 +93,7 @@ namespace CylaVan
             {
                 notifyIcon.Visible = false;
                 HelperMethodsService.SaveLog(new Logs() { LOG_Description = "End -> tryb CommandMode: ( " + "Command = " + my_args[0] + ", Return = Nieznana komenda -1 )" });
-                LastMessageSaveFromString("Nieznane parametry wywołania: " + string.Join(" ", my_args.ToArray()));
+                LastMessageSaveFromString("Nieznane parametry wywołania: " + string.Join(" ", my_args));
                 Environment.Exit(-1);
             }
         }

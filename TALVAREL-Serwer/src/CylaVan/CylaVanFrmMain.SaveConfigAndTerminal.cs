@@ -419,7 +419,7 @@ namespace CylaVan {
                     result = komunikat;
                 }
             } catch( Exception ex ) {
-                result = "Błąd: " + ex.Message.ToString();
+                result = "Błąd: " + ex.Message;
             }
             rapi.Disconnect();
             return result;
@@ -452,7 +452,7 @@ namespace CylaVan {
                 if( Config.MobileUruchamiacWait )
                     rapi.CreateProcess("\\Program Files\\JMobileInw\\TALVARELWait.exe", "STOP");
             } catch( Exception ex ) {
-                result = "Błąd: " + ex.Message.ToString();
+                result = "Błąd: " + ex.Message;
                 if( Config.MobileUruchamiacWait )
                     try { rapi.CreateProcess("\\Program Files\\JMobileInw\\TALVARELWait.exe", "STOP"); } catch { }
             }
@@ -484,7 +484,7 @@ namespace CylaVan {
                 if( Config.MobileUruchamiacWait )
                     rapi.CreateProcess("\\Program Files\\JMobileInw\\TALVARELWait.exe", "STOP");
             } catch( Exception ex ) {
-                result = "Błąd: " + ex.Message.ToString();
+                result = "Błąd: " + ex.Message;
                 if( Config.MobileUruchamiacWait )
                     try { rapi.CreateProcess("\\Program Files\\JMobileInw\\TALVARELWait.exe", "STOP"); } catch { }
             }
@@ -513,7 +513,7 @@ namespace CylaVan {
                 // with its message.
                 if( this.MobileSDFInsertTow.ExecuteNonQuery() == 1 ) result = "1";
             } catch( Exception ex ) {
-                result = "Błąd: " + ex.Message.ToString();
+                result = "Błąd: " + ex.Message;
             }
             return result;
         }

@@ -171,7 +171,7 @@ namespace CylaVan
                 }
                 catch (Exception ex)
                 {
-                    result = pingTest + " Błąd: " + ex.Message.ToString();
+                    result = pingTest + " Błąd: " + ex.Message;
                 }
             GC.Collect();
             if (result == "")
@@ -245,7 +245,7 @@ namespace CylaVan
                 if ((dataTableResult.MessageM != null)
                     && (dataTableResult.MessageM.TypeMessage != TypeMessageEnum.Success))
                 {
-                    lab_info.Text += GetTimeNow() + "Błąd: " + dataTableResult.MessageM.Text.ToString();
+                    lab_info.Text += GetTimeNow() + "Błąd: " + dataTableResult.MessageM.Text;
                 }
                 else
                 {
@@ -505,7 +505,7 @@ namespace CylaVan
             }
             catch (Exception ex)
             {
-                result = "Błąd: " + connection + "\n" + ex.Message.ToString();
+                result = "Błąd: " + connection + "\n" + ex.Message;
             }
             return result;
         }
@@ -558,7 +558,7 @@ namespace CylaVan
             }
             catch (Exception ex)
             {
-                result = "Błąd: podczas pobierania bazy z terminala Android (" + ex.Message.ToString() + ")";
+                result = "Błąd: podczas pobierania bazy z terminala Android (" + ex.Message + ")";
             }
             return result;
         }
@@ -630,7 +630,7 @@ namespace CylaVan
             }
             catch (Exception ex)
             {
-                result = "Błąd: GetBaseFormDevice (" + ex.Message.ToString() + ")";
+                result = "Błąd: GetBaseFormDevice (" + ex.Message + ")";
             }
             return result;
         }
