@@ -112,7 +112,7 @@ namespace CylaVan
                 colIndex = int.Parse(Config.ParCSV_Col7_CenaZaJednostke) - 1;
                 MobileSQLiteInsertTow.Parameters["@CenaZaJednostke"].Value = (line_rekord.Length > colIndex && colIndex >= 0) ? line_rekord[colIndex].TrimStart(charDelay).TrimEnd(charDelay) : (object)DBNull.Value;
 
-                MobileSQLiteInsertTow.Parameters["@Gramatura"].Value = (object)DBNull.Value;
+                MobileSQLiteInsertTow.Parameters["@Gramatura"].Value = DBNull.Value;
 
                 colIndex = int.Parse(Config.ParCSV_Col9_DzielnikCenyJednostkowej) - 1;
                 d = int.Parse(Config.ParCSV_Col9_DzielnikDzielnik) == 0 ? 1 : int.Parse(Config.ParCSV_Col9_DzielnikDzielnik);
@@ -121,15 +121,15 @@ namespace CylaVan
 
 
                 // y is never set in this method; the error text depends only on x.
-                int x = 0, y = 0;
+                int affected = 0;
 
                 // A failed insert, such as a duplicate key, is caught here so the method returns a
                 // message and the import can go on with the next line.
-                try { x = MobileSQLiteInsertTow.ExecuteNonQuery(); }
+                try { affected = MobileSQLiteInsertTow.ExecuteNonQuery(); }
                 catch (Exception ex) { exMsg = ex.Message; try { MobileSQLiteInsertTow.Reset(); } catch { } }
 
 
-                if (x != 0 || y != 0)
+                if (affected != 0)
                     ret = "1";
                 else
                     ret = "Błąd dodania towaru: " + exMsg;
@@ -198,7 +198,6 @@ namespace CylaVan
                 // runs once.
                 while (true)
                 {
-                    int fieldCount = line_rekord.Count();
 
                     char charDelay = Config.ParTextLength3_CharDelay[0]; //białe znaki do "Trim"'owania
 
@@ -207,84 +206,84 @@ namespace CylaVan
                     string przecinek_ok_char = Models.Config.Par_przecinek_ok_char;
                     string przecinek_nook_char = Models.Config.Par_przecinek_nook_char;
 
-                    int startBarcode = int.Parse(Config.ParTextLength_Col1_BarcodeStart), lengthBardcode = int.Parse(Config.ParTextLength_Col1_BarcodeLength);
+                    int start = int.Parse(Config.ParTextLength_Col1_BarcodeStart), length = int.Parse(Config.ParTextLength_Col1_BarcodeLength);
                     int startIndeks = int.Parse(Config.ParTextLength_Col5_IndeksStart), lengthIndeks = int.Parse(Config.ParTextLength_Col5_IndeksLength);
 
                     // The barcode field has no length check, so a line shorter than its start plus
                     // length throws here and the whole line is reported through the outer catch.
-                    string toCheck1 = line_rekord.Substring(startBarcode, lengthBardcode)
+                    string barcode = line_rekord.Substring(start, length)
                         .TrimStart(charDelay).TrimEnd(charDelay);
 
                     // The index is taken only when the line reaches start plus length; example:
                     // start 10, length 5 needs at least 15 characters.
-                    object  toCheck2 = (line_rekord.Length >= startIndeks + lengthIndeks && lengthIndeks > 0) ?
+                    object  indeks = (line_rekord.Length >= startIndeks + lengthIndeks && lengthIndeks > 0) ?
                         line_rekord.Substring(startIndeks, lengthIndeks).TrimStart(charDelay).TrimEnd(charDelay) : (object)DBNull.Value;
 
                     // Index present and barcode filled: use both in turn. Barcode empty: key the
                     // row by the index. Index missing: key it by the barcode, even when the
                     // barcode is empty.
-                    if (!string.IsNullOrEmpty(toCheck1) && !toCheck2.Equals(DBNull.Value))
+                    if (!string.IsNullOrEmpty(barcode) && !indeks.Equals(DBNull.Value))
                     {
                         isBarCodeFlag = true;
                         if (!isSecondAttemptFlag)
                         {
-                            MobileSQLiteInsertTow.Parameters["@KodKreskowy"].Value = toCheck2;
+                            MobileSQLiteInsertTow.Parameters["@KodKreskowy"].Value = indeks;
                         }
                         else
                         {
-                            MobileSQLiteInsertTow.Parameters["@KodKreskowy"].Value = toCheck1;
+                            MobileSQLiteInsertTow.Parameters["@KodKreskowy"].Value = barcode;
                         }
                     }
-                    else if(string.IsNullOrEmpty(toCheck1) && !toCheck2.Equals(DBNull.Value))
+                    else if(string.IsNullOrEmpty(barcode) && !indeks.Equals(DBNull.Value))
                     {
-                        MobileSQLiteInsertTow.Parameters["@KodKreskowy"].Value = toCheck2;
+                        MobileSQLiteInsertTow.Parameters["@KodKreskowy"].Value = indeks;
                     }
                     else
                     {
-                        MobileSQLiteInsertTow.Parameters["@KodKreskowy"].Value = toCheck1;
+                        MobileSQLiteInsertTow.Parameters["@KodKreskowy"].Value = barcode;
                     }
 
-                    startBarcode = int.Parse(Config.ParTextLength_Col2_NameStart); lengthBardcode = int.Parse(Config.ParTextLength_Col2_NameLength);
-                    MobileSQLiteInsertTow.Parameters["@Nazwa"].Value = (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ? 
-                        line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay) : (object)DBNull.Value;
+                    start = int.Parse(Config.ParTextLength_Col2_NameStart); length = int.Parse(Config.ParTextLength_Col2_NameLength);
+                    MobileSQLiteInsertTow.Parameters["@Nazwa"].Value = (line_rekord.Length >= start + length && length > 0) ? 
+                        line_rekord.Substring(start, length).TrimStart(charDelay).TrimEnd(charDelay) : (object)DBNull.Value;
 
                     // A divisor of 0 is treated as 1, so a zero setting leaves the value
                     // unchanged. The division is a float division: raw "1234" with divisor 100
                     // gives 12.34 (as a float, with float rounding).
                     d = int.Parse(Config.ParTextLength_Col3_Dzielnik) == 0 ? 1 : int.Parse(Config.ParTextLength_Col3_Dzielnik);
-                    startBarcode = int.Parse(Config.ParTextLength_Col3_CenaZakupuNettoStart); lengthBardcode = int.Parse(Config.ParTextLength_Col3_CenaZakupuNettoLength);
+                    start = int.Parse(Config.ParTextLength_Col3_CenaZakupuNettoStart); length = int.Parse(Config.ParTextLength_Col3_CenaZakupuNettoLength);
                     // Decimal separators are swapped before parsing, because float.Parse follows
                     // the current culture. An empty or non-numeric field throws and fails the
                     // whole line.
                     MobileSQLiteInsertTow.Parameters["@CenaPC"].Value =
-                        (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
+                        (line_rekord.Length >= start + length && length > 0) ?
                          (float.Parse(
-                             line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay).Replace(przecinek_nook_char, przecinek_ok_char)
+                             line_rekord.Substring(start, length).TrimStart(charDelay).TrimEnd(charDelay).Replace(przecinek_nook_char, przecinek_ok_char)
                              )) / d : (object)DBNull.Value;
 
                     d = int.Parse(Config.ParTextLength_Col4_Dzielnik) == 0 ? 1 : int.Parse(Config.ParTextLength_Col4_Dzielnik);
-                    startBarcode = int.Parse(Config.ParTextLength_Col4_CenaBruttoSprzedazyStart); lengthBardcode = int.Parse(Config.ParTextLength_Col4_CenaBruttoSprzedazyLength);
+                    start = int.Parse(Config.ParTextLength_Col4_CenaBruttoSprzedazyStart); length = int.Parse(Config.ParTextLength_Col4_CenaBruttoSprzedazyLength);
                     MobileSQLiteInsertTow.Parameters["@CenaPC2"].Value =
-                        (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
+                        (line_rekord.Length >= start + length && length > 0) ?
                             (float.Parse(
-                                line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay).Replace(przecinek_nook_char, przecinek_ok_char)
+                                line_rekord.Substring(start, length).TrimStart(charDelay).TrimEnd(charDelay).Replace(przecinek_nook_char, przecinek_ok_char)
                                 )) / d : (object)DBNull.Value;
 
                     d = int.Parse(Config.ParTextLength_Col41_Dzielnik) == 0 ? 1 : int.Parse(Config.ParTextLength_Col41_Dzielnik);
-                    startBarcode = int.Parse(Config.ParTextLength_Col41_IloscPCStart); lengthBardcode = int.Parse(Config.ParTextLength_Col41_IloscPCLength);
+                    start = int.Parse(Config.ParTextLength_Col41_IloscPCStart); length = int.Parse(Config.ParTextLength_Col41_IloscPCLength);
                     MobileSQLiteInsertTow.Parameters["@IloscPC"].Value =
-                        (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
+                        (line_rekord.Length >= start + length && length > 0) ?
                             (float.Parse(
-                                line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay).Replace(przecinek_nook_char, przecinek_ok_char)
+                                line_rekord.Substring(start, length).TrimStart(charDelay).TrimEnd(charDelay).Replace(przecinek_nook_char, przecinek_ok_char)
                                 )) / d : (object)DBNull.Value;
 
-                    startBarcode = int.Parse(Config.ParTextLength_Col5_IndeksStart); lengthBardcode = int.Parse(Config.ParTextLength_Col5_IndeksLength);
-                    MobileSQLiteInsertTow.Parameters["@Indeks"].Value = (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
-                        line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay) : (object)DBNull.Value;
+                    start = int.Parse(Config.ParTextLength_Col5_IndeksStart); length = int.Parse(Config.ParTextLength_Col5_IndeksLength);
+                    MobileSQLiteInsertTow.Parameters["@Indeks"].Value = (line_rekord.Length >= start + length && length > 0) ?
+                        line_rekord.Substring(start, length).TrimStart(charDelay).TrimEnd(charDelay) : (object)DBNull.Value;
 
-                    startBarcode = int.Parse(Config.ParTextLength_Col6_JednostkaStart); lengthBardcode = int.Parse(Config.ParTextLength_Col6_JednostkaLength);
-                    string _jednostka = (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
-                        line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay) : null;
+                    start = int.Parse(Config.ParTextLength_Col6_JednostkaStart); length = int.Parse(Config.ParTextLength_Col6_JednostkaLength);
+                    string _jednostka = (line_rekord.Length >= start + length && length > 0) ?
+                        line_rekord.Substring(start, length).TrimStart(charDelay).TrimEnd(charDelay) : null;
                     
                     // The dictionary is a ';'-separated list. The first entry containing the read
                     // unit has that text removed and the remainder becomes the unit. Example:
@@ -306,29 +305,29 @@ namespace CylaVan
                     // becomes NULL.
                     MobileSQLiteInsertTow.Parameters["@Jednostka"].Value = (object)_jednostka ?? DBNull.Value;
 
-                    startBarcode = int.Parse(Config.ParTextLength_Col7_CenaZaJednostkeStart); lengthBardcode = int.Parse(Config.ParTextLength_Col7_CenaZaJednostkeLength);
-                    MobileSQLiteInsertTow.Parameters["@CenaZaJednostke"].Value = (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
-                        line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay) : (object)DBNull.Value;
+                    start = int.Parse(Config.ParTextLength_Col7_CenaZaJednostkeStart); length = int.Parse(Config.ParTextLength_Col7_CenaZaJednostkeLength);
+                    MobileSQLiteInsertTow.Parameters["@CenaZaJednostke"].Value = (line_rekord.Length >= start + length && length > 0) ?
+                        line_rekord.Substring(start, length).TrimStart(charDelay).TrimEnd(charDelay) : (object)DBNull.Value;
 
-                    MobileSQLiteInsertTow.Parameters["@Gramatura"].Value = (object)DBNull.Value;
+                    MobileSQLiteInsertTow.Parameters["@Gramatura"].Value = DBNull.Value;
 
                     d = int.Parse(Config.ParTextLength_Col9_DzielnikDzielnik) == 0 ? 1 : int.Parse(Config.ParTextLength_Col9_DzielnikDzielnik);
-                    startBarcode = int.Parse(Config.ParTextLength_Col9_DzielnikCenyJednostkowejStart); lengthBardcode = int.Parse(Config.ParTextLength_Col9_DzielnikCenyJednostkowejLength);
+                    start = int.Parse(Config.ParTextLength_Col9_DzielnikCenyJednostkowejStart); length = int.Parse(Config.ParTextLength_Col9_DzielnikCenyJednostkowejLength);
                     MobileSQLiteInsertTow.Parameters["@Dzielnik"].Value =
-                        (line_rekord.Length >= startBarcode + lengthBardcode && lengthBardcode > 0) ?
+                        (line_rekord.Length >= start + length && length > 0) ?
                             (float.Parse(
-                                line_rekord.Substring(startBarcode, lengthBardcode).TrimStart(charDelay).TrimEnd(charDelay).Replace(przecinek_nook_char, przecinek_ok_char)
+                                line_rekord.Substring(start, length).TrimStart(charDelay).TrimEnd(charDelay).Replace(przecinek_nook_char, przecinek_ok_char)
                                 )) / d : (object)DBNull.Value;
 
 
 
-                    int x = 0, y = 0;
+                    int affected = 0;
 
-                    try { x = MobileSQLiteInsertTow.ExecuteNonQuery(); }
+                    try { affected = MobileSQLiteInsertTow.ExecuteNonQuery(); }
                     catch (Exception ex) { exMsg = ex.Message; try { MobileSQLiteInsertTow.Reset(); } catch { } }
 
 
-                    if (x != 0 || y != 0)
+                    if (affected != 0)
                         ret = "1";
                     else
                         ret = "Błąd dodania towaru: " + exMsg;
@@ -393,27 +392,26 @@ namespace CylaVan
                     MobileSDFInsertTow.Prepare();
                 }
 
-                int fieldCount = line_rekord.Count();
 
                 MobileSDFInsertTow.Parameters[0].Value = line_rekord[Config.ImportzCSV_Par_NrPolaKod - 1].TrimStart(Config.ImportCSV_Par_ZnakPoczatkaKonca).TrimEnd(Config.ImportCSV_Par_ZnakPoczatkaKonca);
                 MobileSDFInsertTow.Parameters[1].Value = line_rekord[Config.ImportzCSV_Par_NrPolaNazwa - 1].TrimStart(Config.ImportCSV_Par_ZnakPoczatkaKonca).TrimEnd(Config.ImportCSV_Par_ZnakPoczatkaKonca);
                 // The price is passed as text with '.' turned into ',', which leaves the
                 // conversion to a float to the provider.
                 MobileSDFInsertTow.Parameters[2].Value = line_rekord[4].TrimStart(Config.ImportCSV_Par_ZnakPoczatkaKonca).TrimEnd(Config.ImportCSV_Par_ZnakPoczatkaKonca).Replace(".", ",");
-                MobileSDFInsertTow.Parameters[3].Value = (object)DBNull.Value;
+                MobileSDFInsertTow.Parameters[3].Value = DBNull.Value;
                 MobileSDFInsertTow.Parameters[4].Value = line_rekord[3].TrimStart(Config.ImportCSV_Par_ZnakPoczatkaKonca).TrimEnd(Config.ImportCSV_Par_ZnakPoczatkaKonca);
                 MobileSDFInsertTow.Parameters[5].Value = line_rekord[1].TrimStart(Config.ImportCSV_Par_ZnakPoczatkaKonca).TrimEnd(Config.ImportCSV_Par_ZnakPoczatkaKonca);
                 MobileSDFInsertTow.Parameters[6].Value = line_rekord[5].TrimStart(Config.ImportCSV_Par_ZnakPoczatkaKonca).TrimEnd(Config.ImportCSV_Par_ZnakPoczatkaKonca);
 
                 MobileSDFInsertTow.Parameters[7].Value = line_rekord[11].TrimStart(Config.ImportCSV_Par_ZnakPoczatkaKonca).TrimEnd(Config.ImportCSV_Par_ZnakPoczatkaKonca);
                 MobileSDFInsertTow.Parameters[8].Value = line_rekord[12].TrimStart(Config.ImportCSV_Par_ZnakPoczatkaKonca).TrimEnd(Config.ImportCSV_Par_ZnakPoczatkaKonca);
-                MobileSDFInsertTow.Parameters[9].Value = (object)DBNull.Value;
+                MobileSDFInsertTow.Parameters[9].Value = DBNull.Value;
 
-                int x = 0, y = 0;
+                int insertedProduct = 0, insertedAlias = 0;
 
                 // Insert errors are swallowed; a zero row count then makes the result depend on
                 // the alias insert alone.
-                try { x = MobileSDFInsertTow.ExecuteNonQuery(); }
+                try { insertedProduct = MobileSDFInsertTow.ExecuteNonQuery(); }
                 catch { }
 
 
@@ -421,16 +419,16 @@ namespace CylaVan
                 // line counts as saved if either insert succeeds.
                 if (MobileSDFInsertTow.Parameters[5].Value != DBNull.Value && !string.IsNullOrEmpty(MobileSDFInsertTow.Parameters[5].Value.ToString()))
                 {
-                    System.Data.SqlServerCe.SqlCeCommand mycmd = new System.Data.SqlServerCe.SqlCeCommand(
+                    System.Data.SqlServerCe.SqlCeCommand insertAlias = new System.Data.SqlServerCe.SqlCeCommand(
                         "INSERT INTO TowAlias (KodAlias, Kod) VALUES (@KodAlias, @Kod)", MobileSDFConnect);
-                    mycmd.Parameters.AddWithValue("@KodAlias", MobileSDFInsertTow.Parameters[5].Value.ToString());
-                    mycmd.Parameters.AddWithValue("@Kod", Convert.ToString(MobileSDFInsertTow.Parameters[0].Value));
-                    try { y = mycmd.ExecuteNonQuery(); }
+                    insertAlias.Parameters.AddWithValue("@KodAlias", MobileSDFInsertTow.Parameters[5].Value.ToString());
+                    insertAlias.Parameters.AddWithValue("@Kod", Convert.ToString(MobileSDFInsertTow.Parameters[0].Value));
+                    try { insertedAlias = insertAlias.ExecuteNonQuery(); }
                     catch { }
-                    mycmd.Dispose();
+                    insertAlias.Dispose();
                 }
 
-                if (x != 0 || y != 0)
+                if (insertedProduct != 0 || insertedAlias != 0)
                     ret = "1";
                 else
                     ret = "Błąd dodania towaru";
@@ -565,7 +563,6 @@ namespace CylaVan
             string fullFilePath = "";
 
             OpenFileDialog ldlg = new OpenFileDialog();
-            baza_dokument = null;
             baza_dokument = new System.Data.DataTable();
 
             ldlg.DefaultExt = "*.dbf";
@@ -630,8 +627,8 @@ namespace CylaVan
             // Komendy ma ustawione - nie ma czasu na to czekać
             if(IsCommandMode())
             {
-                var ifs = new ImportFilesService();
-                ldlg.FileName = ifs.GetLastFile(ldlg.InitialDirectory, ldlg.Filter);
+                var importFilesService = new ImportFilesService();
+                ldlg.FileName = importFilesService.GetLastFile(ldlg.InitialDirectory, ldlg.Filter);
             }
             else
                 ldlg.ShowDialog();
@@ -678,8 +675,8 @@ namespace CylaVan
             // Komendy ma ustawione - nie ma czasu na to czekać
             if (IsCommandMode())
             {
-                var ifs = new ImportFilesService();
-                ldlg.FileName = ifs.GetLastFile(ldlg.InitialDirectory, ldlg.Filter);
+                var importFilesService = new ImportFilesService();
+                ldlg.FileName = importFilesService.GetLastFile(ldlg.InitialDirectory, ldlg.Filter);
             }
             else
                 ldlg.ShowDialog();
