@@ -711,8 +711,8 @@ namespace CylaVan
             this.Location = new Point(xCoord, yCoord);
 
             //Tytuł z numerem wersji programu
-            var ApplicationAssembly = System.Reflection.Assembly.GetExecutingAssembly().GetName();
-            System.Version version = ApplicationAssembly.Version;
+            var assemblyName = System.Reflection.Assembly.GetExecutingAssembly().GetName();
+            System.Version version = assemblyName.Version;
 
             Text = string.Format("{0} ( {1} )", Models.ParametryGlobal.AppName ?? "", version.ToString());
 
@@ -782,42 +782,42 @@ namespace CylaVan
             lab_info.ForeColor = Color.Black;
             lab_info.Text = GetTimeNow() + "Rozpoczynam proces...";
             Cursor.Current = Cursors.WaitCursor;
-            string StepResult = "1";
+            string stepResult = "1";
 
             //Sprawdź czy w terminalu jest wymagany program
-            if (StepResult=="1")
+            if (stepResult=="1")
             {
-                StepResult = MobileSprawdzObecnoscAplikacji(Models.Config.MobileProgramFullName, "Brak programu JMobileInw na terminalu !");
+                stepResult = MobileSprawdzObecnoscAplikacji(Models.Config.MobileProgramFullName, "Brak programu JMobileInw na terminalu !");
             }
             //JmobileInw przejscie do głównego menu
-            if (StepResult == "1")
+            if (stepResult == "1")
             {
-                StepResult = MobileSprawdzObecnoscAplikacji(Models.Config.MobileStatusMenu, "Przejdź w programie JMobileInw na terminalu do głównego menu !");
+                stepResult = MobileSprawdzObecnoscAplikacji(Models.Config.MobileStatusMenu, "Przejdź w programie JMobileInw na terminalu do głównego menu !");
             }
 
             //Skopiuj plik bazy z terminala na komputer
-            if (StepResult == "1")
+            if (stepResult == "1")
             {
-                StepResult = MobileCopyFileFromDevice(Models.Config.MobileFlashPath + Models.Config.MobileFlashPathBase + Models.Config.MobileBaseFile, Models.Config.MobilePCPath + Models.Config.MobileBaseFile, true, "Brak pliku bazy.");
+                stepResult = MobileCopyFileFromDevice(Models.Config.MobileFlashPath + Models.Config.MobileFlashPathBase + Models.Config.MobileBaseFile, Models.Config.MobilePCPath + Models.Config.MobileBaseFile, true, "Brak pliku bazy.");
             }
             //pobierz dane z csv
-            if (StepResult == "1")
+            if (stepResult == "1")
             {
-                StepResult = MobileImportTowarow_z_CSV(list_dane);
+                stepResult = MobileImportTowarow_z_CSV(list_dane);
             }
             //wyczyść obecne dane w towarach na komputerze
-            if (StepResult == "1")
+            if (stepResult == "1")
             {
-                StepResult = MobileTowaryClearSDF();
+                stepResult = MobileTowaryClearSDF();
             }
             //wrzuć dane towarów do bazy na komputerze
-            if (StepResult == "1")
+            if (stepResult == "1")
             {
-                StepResult = MobileEksportTowarow_z_listyDoSDF();
+                stepResult = MobileEksportTowarow_z_listyDoSDF();
             }
 
             //indeksuj tablice
-            if (StepResult == "1")
+            if (stepResult == "1")
             {
 
                 //Połącz z bazą SDF
@@ -857,7 +857,7 @@ namespace CylaVan
                 {
                     // Runs when MessageM is null or a success. Rows[0][0] holds the COUNT(*)
                     // value.
-                    iTowarow_Ilosc = iR.Item.Rows[0][0].ToString(); ;
+                    iTowarow_Ilosc = iR.Item.Rows[0][0].ToString();
                 }
 
                 //Ilosc aliasów
@@ -870,7 +870,7 @@ namespace CylaVan
                 }
                 else
                 {
-                    iAlias_Ilosc = iR.Item.Rows[0][0].ToString(); ;
+                    iAlias_Ilosc = iR.Item.Rows[0][0].ToString();
                 }
 
 
@@ -889,7 +889,7 @@ namespace CylaVan
                 }
                 else
                 {
-                    lab_info.Text += GetTimeNow() + "Aktualizacja: " + iTowarow_Ilosc + Environment.NewLine + "Zwróciła: " + iRR.Item.ToString(); ;
+                    lab_info.Text += GetTimeNow() + "Aktualizacja: " + iTowarow_Ilosc + Environment.NewLine + "Zwróciła: " + iRR.Item.ToString();
                 }
 
 
@@ -898,18 +898,18 @@ namespace CylaVan
 
 
             //Skopiuj plik bazy z komputera na terminal
-            if (StepResult == "1")
+            if (stepResult == "1")
             {
                 // Runs only when every earlier step returned "1", so a failed import never
                 // overwrites the database on the terminal.
-                StepResult = MobileCopyFileToDevice(Models.Config.MobilePCPath + Models.Config.MobileBaseFile, Models.Config.MobileFlashPath + Models.Config.MobileFlashPathBase + Models.Config.MobileBaseFile, true, "Brak pliku bazy.");
+                stepResult = MobileCopyFileToDevice(Models.Config.MobilePCPath + Models.Config.MobileBaseFile, Models.Config.MobileFlashPath + Models.Config.MobileFlashPathBase + Models.Config.MobileBaseFile, true, "Brak pliku bazy.");
             }
 
             //Wyświetl informację o błędzie
-            if (StepResult != "1")
+            if (stepResult != "1")
             {
                 lab_info.ForeColor = Color.Maroon;
-                lab_info.Text += GetTimeNow() + StepResult;
+                lab_info.Text += GetTimeNow() + stepResult;
             }
 
 
@@ -921,29 +921,29 @@ namespace CylaVan
             lab_info.ForeColor = Color.Black;
             lab_info.Text = GetTimeNow() + "Rozpoczynam proces...";
             Cursor.Current = Cursors.WaitCursor;
-            string StepResult = "1";
+            string stepResult = "1";
 
             //Sprawdź czy w terminalu jest wymagany program
-            if (StepResult == "1")
+            if (stepResult == "1")
             {
-                StepResult = MobileSprawdzObecnoscAplikacji(Models.Config.MobileProgramFullName, "Brak programu JMobileInw na terminalu !");
+                stepResult = MobileSprawdzObecnoscAplikacji(Models.Config.MobileProgramFullName, "Brak programu JMobileInw na terminalu !");
             }
             //JmobileInw przejscie do głównego menu
-            if (StepResult == "1")
+            if (stepResult == "1")
             {
-                StepResult = MobileSprawdzObecnoscAplikacji(Models.Config.MobileStatusMenu, "Przejdź w programie JMobileInw na terminalu do głównego menu !");
+                stepResult = MobileSprawdzObecnoscAplikacji(Models.Config.MobileStatusMenu, "Przejdź w programie JMobileInw na terminalu do głównego menu !");
             }
 
             //Skopiuj plik bazy z terminala na komputer
-            if (StepResult == "1")
+            if (stepResult == "1")
             {
-                StepResult = MobileCopyFileFromDevice(Models.Config.MobileFlashPath + Models.Config.MobileFlashPathBase +  Models.Config.MobileBaseFile, Models.Config.MobilePCPath + Models.Config.MobileBaseFile, true, "Brak pliku bazy.");
+                stepResult = MobileCopyFileFromDevice(Models.Config.MobileFlashPath + Models.Config.MobileFlashPathBase +  Models.Config.MobileBaseFile, Models.Config.MobilePCPath + Models.Config.MobileBaseFile, true, "Brak pliku bazy.");
             }
 
             //pobierz dane z dbf
-            if (StepResult == "1")
+            if (stepResult == "1")
             {
-                StepResult = MobileImportDokumentow_z_DBF(list_dane);
+                stepResult = MobileImportDokumentow_z_DBF(list_dane);
             }
 
             // This runs even when an earlier step has failed, and it shows a message box in both
@@ -975,16 +975,16 @@ namespace CylaVan
 
 
             //Skopiuj plik bazy z komputera na terminal
-            if (StepResult == "1")
+            if (stepResult == "1")
             {
-                StepResult = MobileCopyFileToDevice(Models.Config.MobilePCPath + Models.Config.MobileBaseFile, Models.Config.MobileFlashPath + Models.Config.MobileFlashPathBase + Models.Config.MobileBaseFile, true, "Brak pliku bazy.");
+                stepResult = MobileCopyFileToDevice(Models.Config.MobilePCPath + Models.Config.MobileBaseFile, Models.Config.MobileFlashPath + Models.Config.MobileFlashPathBase + Models.Config.MobileBaseFile, true, "Brak pliku bazy.");
             }
 
             //Wyświetl informację o błędzie
-            if (StepResult != "1")
+            if (stepResult != "1")
             {
                 lab_info.ForeColor = Color.Maroon;
-                lab_info.Text += GetTimeNow() + StepResult;
+                lab_info.Text += GetTimeNow() + stepResult;
             }
 
 
@@ -1024,7 +1024,7 @@ namespace CylaVan
             else
             {
                 dt = iR.Item;
-                ilosc = dt.Rows[0][0].ToString(); ;
+                ilosc = dt.Rows[0][0].ToString();
                 MessageBox.Show("Tablica:" + Environment.NewLine + "Rekordów: " + ilosc);
             }
 

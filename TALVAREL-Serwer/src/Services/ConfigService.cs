@@ -957,11 +957,11 @@ namespace Services
                 //log
                 if (isConnectDB)
                 {
-                    HelperMethodsService.SaveLog(new Logs() { LOG_LogType = (int)LogTypeEnum.Info, LOG_Title = "IsConnectDB", LOG_Description = "Połączenie z bazą wykonano prawidłowo." }); ;
+                    HelperMethodsService.SaveLog(new Logs() { LOG_LogType = (int)LogTypeEnum.Info, LOG_Title = "IsConnectDB", LOG_Description = "Połączenie z bazą wykonano prawidłowo." });
                 }
                 else
                 {
-                    HelperMethodsService.SaveLog(new Logs() { LOG_LogType = (int)LogTypeEnum.Info, LOG_Title = "IsConnectDB", LOG_Description = "Problem z połączeniem się do bazy danych." }); ;
+                    HelperMethodsService.SaveLog(new Logs() { LOG_LogType = (int)LogTypeEnum.Info, LOG_Title = "IsConnectDB", LOG_Description = "Problem z połączeniem się do bazy danych." });
                 }
             }
             catch (Exception ex)
