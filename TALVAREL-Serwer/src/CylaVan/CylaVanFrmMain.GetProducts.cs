@@ -39,16 +39,16 @@ namespace CylaVan
                 lab_info.Text += GetTimeNow() + "Rozpoczynam proces indeksowania towarów...";
                 // These selects use a code that does not match any row, and their result is
                 // discarded. Only the fact that each query runs matters.
-                Models.IResult<DataTable> idx2 = this.jm_ediServiceSQLite.SQLite_SQL_Table("Select KodKreskowy, Nazwa, CenaPC, Indeks, CenaZaJednostke from Table1 where KodKreskowy = '{0}'", "9?9");
-                if (idx2.MessageM == null || idx2.MessageM.TypeMessage == Models.TypeMessageEnum.Success)
+                Models.IResult<DataTable> indexResult = this.jm_ediServiceSQLite.SQLite_SQL_Table("Select KodKreskowy, Nazwa, CenaPC, Indeks, CenaZaJednostke from Table1 where KodKreskowy = '{0}'", "9?9");
+                if (indexResult.MessageM == null || indexResult.MessageM.TypeMessage == Models.TypeMessageEnum.Success)
                 {
-                    DataTable dane_idx = idx2.Item;
+                    DataTable dane_idx = indexResult.Item;
                 }
                 lab_info.Text += GetTimeNow() + "Rozpoczynam proces indeksowania aliasów...";
-                idx2 = this.jm_ediServiceSQLite.SQLite_SQL_Table("Select KodAlias, Kod from TowAlias where KodAlias = '{0}'", "9?9");
-                if (idx2.MessageM == null || idx2.MessageM.TypeMessage == Models.TypeMessageEnum.Success)
+                indexResult = this.jm_ediServiceSQLite.SQLite_SQL_Table("Select KodAlias, Kod from TowAlias where KodAlias = '{0}'", "9?9");
+                if (indexResult.MessageM == null || indexResult.MessageM.TypeMessage == Models.TypeMessageEnum.Success)
                 {
-                    DataTable dane_idx = idx2.Item;
+                    DataTable dane_idx = indexResult.Item;
                 }
 
                 // ilosc 
@@ -179,11 +179,11 @@ namespace CylaVan
                 // presumably so they pick up the new path. This start-phase call (first flag true)
                 // runs before the list is exported, and the finish-phase call (third flag true)
                 // runs after it. Keep that order.
-                Models.IResult<int> result_test1 = this.jm_ediServiceSQLite.SQLite_SaveTowaryOnlyStartOrFinish(true, false, false, daneStanMag, daneActiveProducts, 0, 0, "", kod_operacji);
-                if (result_test1.MessageM != null && result_test1.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
+                Models.IResult<int> sqliteResult = this.jm_ediServiceSQLite.SQLite_SaveTowaryOnlyStartOrFinish(true, false, false, daneStanMag, daneActiveProducts, 0, 0, "", kod_operacji);
+                if (sqliteResult.MessageM != null && sqliteResult.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
                 {
-                    result = result_test1.MessageM.Text;
-                    lab_info.Text += GetTimeNow() + result_test1.MessageM.Text;
+                    result = sqliteResult.MessageM.Text;
+                    lab_info.Text += GetTimeNow() + sqliteResult.MessageM.Text;
                 }
                 else
                 {
@@ -204,11 +204,11 @@ namespace CylaVan
                      DataTable daneActiveProducts = null;
                     DataTable daneStanMag = null;
 
-                Models.IResult<int> result_test1 = this.jm_ediServiceSQLite.SQLite_SaveTowaryOnlyStartOrFinish(false, false, true, daneStanMag, daneActiveProducts, 0, 0, "", kod_operacji);
-                if (result_test1.MessageM != null && result_test1.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
+                Models.IResult<int> sqliteResult = this.jm_ediServiceSQLite.SQLite_SaveTowaryOnlyStartOrFinish(false, false, true, daneStanMag, daneActiveProducts, 0, 0, "", kod_operacji);
+                if (sqliteResult.MessageM != null && sqliteResult.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
                 {
-                    result = result_test1.MessageM.Text;
-                    lab_info.Text += GetTimeNow() + result_test1.MessageM.Text;
+                    result = sqliteResult.MessageM.Text;
+                    lab_info.Text += GetTimeNow() + sqliteResult.MessageM.Text;
                 }
                 else
                 {
@@ -255,11 +255,11 @@ namespace CylaVan
                 DataTable daneActiveProducts = null;
                 DataTable daneStanMag = null;
 
-                Models.IResult<int> result_test1 = this.jm_ediServiceSQLite.SQLite_SaveTowaryOnlyStartOrFinish(true, false, false, daneStanMag, daneActiveProducts, 0, 0, "", kod_operacji);
-                if (result_test1.MessageM != null && result_test1.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
+                Models.IResult<int> sqliteResult = this.jm_ediServiceSQLite.SQLite_SaveTowaryOnlyStartOrFinish(true, false, false, daneStanMag, daneActiveProducts, 0, 0, "", kod_operacji);
+                if (sqliteResult.MessageM != null && sqliteResult.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
                 {
-                    result = result_test1.MessageM.Text;
-                    lab_info.Text += GetTimeNow() + result_test1.MessageM.Text;
+                    result = sqliteResult.MessageM.Text;
+                    lab_info.Text += GetTimeNow() + sqliteResult.MessageM.Text;
                 }
                 else
                 {
@@ -278,11 +278,11 @@ namespace CylaVan
                 DataTable daneActiveProducts = null;
                 DataTable daneStanMag = null;
 
-                Models.IResult<int> result_test1 = this.jm_ediServiceSQLite.SQLite_SaveTowaryOnlyStartOrFinish(false, false, true, daneStanMag, daneActiveProducts, 0, 0, "", kod_operacji);
-                if (result_test1.MessageM != null && result_test1.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
+                Models.IResult<int> sqliteResult = this.jm_ediServiceSQLite.SQLite_SaveTowaryOnlyStartOrFinish(false, false, true, daneStanMag, daneActiveProducts, 0, 0, "", kod_operacji);
+                if (sqliteResult.MessageM != null && sqliteResult.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
                 {
-                    result = result_test1.MessageM.Text;
-                    lab_info.Text += GetTimeNow() + result_test1.MessageM.Text;
+                    result = sqliteResult.MessageM.Text;
+                    lab_info.Text += GetTimeNow() + sqliteResult.MessageM.Text;
                 }
                 else
                 {
@@ -330,24 +330,24 @@ namespace CylaVan
             // Callers must compare against the right value.
             string messageErr = "";
 
-            DataTable daneDokument = new DataTable();
+            DataTable daneTowary = new DataTable();
             Models.IResult<DataTable> result1 = this.MobileImportTowarow_z_Excel();
             if (result1.MessageM != null && result1.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
             {
-                daneDokument = null;
+                daneTowary = null;
                 lab_info.Text += GetTimeNow() + "Błąd pobrania towarów z Excel: " + result1.MessageM.Text;
                 messageErr = result1.MessageM.Text;
             }
             else
             {
-                daneDokument = result1.Item;
-                lab_info.Text += GetTimeNow() + "Znaleziono towarów: " + daneDokument.Rows.Count.ToString();
+                daneTowary = result1.Item;
+                lab_info.Text += GetTimeNow() + "Znaleziono towarów: " + daneTowary.Rows.Count.ToString();
             }
 
 
-            // If the Excel read failed, daneDokument is null and the SQLite save is skipped.
+            // If the Excel read failed, daneTowary is null and the SQLite save is skipped.
             // messageErr already holds the error, so the device copy is skipped too.
-            if (daneDokument != null)
+            if (daneTowary != null)
             {
                 int kod_operacji = 1;
                 Models.Config.ConnectionStringSQLite = $"Data Source ={Models.Config.MobilePCPath + Models.Config.MobileBaseFileSQLite};Version=3";
@@ -355,11 +355,11 @@ namespace CylaVan
                 jm_ediServiceSQLite = new JM_EDIServiceSQLite();
                 DataTable daneActiveProducts = null;
 
-                Models.IResult<int> result_test1 = this.jm_ediServiceSQLite.SQLite_SaveTowary(daneDokument, daneActiveProducts, 0, 0, "", kod_operacji);
-                if (result_test1.MessageM != null && result_test1.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
+                Models.IResult<int> sqliteResult = this.jm_ediServiceSQLite.SQLite_SaveTowary(daneTowary, daneActiveProducts, 0, 0, "", kod_operacji);
+                if (sqliteResult.MessageM != null && sqliteResult.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
                 {
-                    messageErr = result_test1.MessageM.Text;
-                    lab_info.Text += GetTimeNow() + result_test1.MessageM.Text;
+                    messageErr = sqliteResult.MessageM.Text;
+                    lab_info.Text += GetTimeNow() + sqliteResult.MessageM.Text;
                 }
                 
                 lab_info.Text += GetTimeNow() + "Zapisano rekordów do SQLite: " + Models.Config.MobileUpdateOKQty.ToString();
@@ -583,11 +583,11 @@ where Aktywny {1}
                 // Passing daneActiveProducts as null, and the zeros and empty string, follows the
                 // same call pattern used elsewhere in this file. The last two flags are passed
                 // through from configuration unchanged.
-                Models.IResult<int> result_test1 = this.jm_ediServiceSQLite.SQLite_SaveTowary(daneProdukty, daneActiveProducts, 0, 0, "", kod_operacji, null, Models.Config.ParPcMarket7_IsSpecialForJShopper, Models.Config.ParPcMarket7_IsSpecialForJShopperWithTandem);
-                if (result_test1.MessageM != null && result_test1.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
+                Models.IResult<int> sqliteResult = this.jm_ediServiceSQLite.SQLite_SaveTowary(daneProdukty, daneActiveProducts, 0, 0, "", kod_operacji, null, Models.Config.ParPcMarket7_IsSpecialForJShopper, Models.Config.ParPcMarket7_IsSpecialForJShopperWithTandem);
+                if (sqliteResult.MessageM != null && sqliteResult.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
                 {
-                    messageErr = result_test1.MessageM.Text;
-                    lab_info.Text += GetTimeNow() + result_test1.MessageM.Text;
+                    messageErr = sqliteResult.MessageM.Text;
+                    lab_info.Text += GetTimeNow() + sqliteResult.MessageM.Text;
                 }
 
                 // These counters are read from Models.Config after the save. They are printed even
