@@ -58,20 +58,20 @@ namespace CylaVan
             // Zapis towarów do urządzenia
             if (table != null)
             {
-                int par_1 = 1;
+                int kod_operacji = 1;
                 // The SQLite connection string must be set before the unit of work and service are
                 // created, because they are built here right after it.
                 Config.ConnectionStringSQLite = string.Format(@"Data Source ={0};Version=3", Config.MobilePCPath + Config.MobileBaseFileSQLite);
                 unitOfWorkSQLite = new UnitOfWorkSQLite();
                 jm_ediServiceSQLite = new JM_EDIServiceSQLite();
-                DataTable table0 = null;
-                IResult<int> result0 = jm_ediServiceSQLite.SQLite_SaveTowary(table, table0, 0, 0,
-                    "", par_1);
+                DataTable kody = null;
+                IResult<int> saveResult = jm_ediServiceSQLite.SQLite_SaveTowary(table, kody, 0, 0,
+                    "", kod_operacji);
 
-                if ((result0.MessageM != null) && (result0.MessageM.TypeMessage != TypeMessageEnum.Success))
+                if ((saveResult.MessageM != null) && (saveResult.MessageM.TypeMessage != TypeMessageEnum.Success))
                 {
-                    result = result0.MessageM.Text;
-                    lab_info.Text += GetTimeNow() + result0.MessageM.Text;
+                    result = saveResult.MessageM.Text;
+                    lab_info.Text += GetTimeNow() + saveResult.MessageM.Text;
                 }
 
                 lab_info.Text += GetTimeNow() + "Zapisano rekordów do SQLite: " + Config.MobileUpdateOKQty.ToString();
@@ -89,35 +89,34 @@ namespace CylaVan
         }
         /// <summary>
         /// Does the same as the Subiekt GT variant, but for RMS over MySQL. Any exception is turned
-        /// into an error message prefixed with the last step reached in pingTest.
+        /// into an error message prefixed with the last step reached.
         /// </summary>
         private string GetProductsFromRMS()
         {
                 lab_info.Text = "Czekaj. Sprawdzam połączenie.";
                 Application.DoEvents();
                 
-                string pingTest = "";
+                string step = "";
                 string result = "";
                 try
                 {
-                    pingTest = "Pobieramy parametry dla RMS";
-                    parametry pg = new parametry();
-                    registry rg = new registry();
+                    step = "Pobieramy parametry dla RMS";
+                    parametry rmsParametry = new parametry();
                     // połączenia MYSQL
-                    pingTest = "Sprawdzam połączenie z MySQL";
+                    step = "Sprawdzam połączenie z MySQL";
                     MySql.Data.MySqlClient.MySqlConnection myConnLocal = null;
-                    myConnLocal = pg.objConnectionLocal;
+                    myConnLocal = rmsParametry.objConnectionLocal;
                     // An empty local connection string from the registry means RMS is not
                     // configured, so no query is run.
-                    if (String.IsNullOrEmpty(pg.localConnectionString()))
+                    if (String.IsNullOrEmpty(rmsParametry.localConnectionString()))
                     {
                         result = "Błąd. Nie wykryto definicji połączeń dla RMS w rejestrze.";
                     }
                     else
                     {
-                        pg.polaczLocal();
+                        rmsParametry.polaczLocal();
 
-                        pingTest = "Pobieram towary z RMS";
+                        step = "Pobieram towary z RMS";
                         MySql.Data.MySqlClient.MySqlCommand cmd = new MySqlCommand(@"select SYSB_KOD As Kod, SYSP_NAZWA As Nazwa, TmpTable1.SYSA_CENAZAKN As CenaEw, 
                     TmpTable1.SYSA_CENASP As CenaDet, TmpTable2.SYSA_STAN As StanMag from sys_barcode
                     LEFT JOIN SYS_PRODUKT ON sys_produkt.SYSP_ID = sys_barcode.SYSP_ID
@@ -129,27 +128,27 @@ namespace CylaVan
                     AS TmpTable2 ON TmpTable2.SYSP_ID = sys_barcode.SYSP_ID", myConnLocal);
                         // Create DataTable & file it
                         DataTable table = new DataTable();
-                        MySqlDataAdapter ad = new MySqlDataAdapter(cmd);
-                        ad.Fill(table);
+                        MySqlDataAdapter adapter = new MySqlDataAdapter(cmd);
+                        adapter.Fill(table);
 
                         // Przeglądanie tablicy
                         if (table != null)
                         {
-                            pingTest = "Połączenie OK. Wierszy w tablicy: " + table.Rows.Count.ToString() + ".";
-                            int par_1 = 1;
+                            step = "Połączenie OK. Wierszy w tablicy: " + table.Rows.Count.ToString() + ".";
+                            int kod_operacji = 1;
                             Config.ConnectionStringSQLite = string.Format(@"Data Source ={0};Version=3", Config.MobilePCPath + Config.MobileBaseFileSQLite);
                             unitOfWorkSQLite = new UnitOfWorkSQLite();
                             jm_ediServiceSQLite = new JM_EDIServiceSQLite();
-                            DataTable table0 = null;
-                            pingTest = "Zapis rekordów do SQLite.";
-                            IResult<int> result0 = jm_ediServiceSQLite.SQLite_SaveTowary(table, table0, 0, 0,
-                                "", par_1);
+                            DataTable kody = null;
+                            step = "Zapis rekordów do SQLite.";
+                            IResult<int> saveResult = jm_ediServiceSQLite.SQLite_SaveTowary(table, kody, 0, 0,
+                                "", kod_operacji);
                             // As in the Subiekt GT path, only an error message is taken as the
                             // result and blocks the upload.
-                            if (result0.MessageM != null && result0.MessageM.TypeMessage != TypeMessageEnum.Success)
+                            if (saveResult.MessageM != null && saveResult.MessageM.TypeMessage != TypeMessageEnum.Success)
                             {
-                                result = result0.MessageM.Text;
-                                lab_info.Text += GetTimeNow() + result0.MessageM.Text;
+                                result = saveResult.MessageM.Text;
+                                lab_info.Text += GetTimeNow() + saveResult.MessageM.Text;
                             }
                             lab_info.Text += GetTimeNow() + "Zapisano rekordów do SQLite: " + Config.MobileUpdateOKQty.ToString();
                             lab_info.Text += GetTimeNow() + "Błędnych rekordów do SQLite: " + Config.MobileUpdateNOQty.ToString();
@@ -171,11 +170,11 @@ namespace CylaVan
                 }
                 catch (Exception ex)
                 {
-                    result = pingTest + " Błąd: " + ex.Message;
+                    result = step + " Błąd: " + ex.Message;
                 }
             GC.Collect();
             if (result == "")
-                lab_info.Text = GetTimeNow() + pingTest + "\r\nPrawidłowo zakończono ładowanie towarów z RMS do Android";
+                lab_info.Text = GetTimeNow() + step + "\r\nPrawidłowo zakończono ładowanie towarów z RMS do Android";
             else
                 lab_info.Text = GetTimeNow() + "Błąd ładowania towarów z RMS do Android " + result;
 
@@ -216,17 +215,17 @@ namespace CylaVan
         private string GetDocIdFromDocTable()
         {
             string result = "";
-            string connection = "";
+            string step = "";
             try
             {
-                connection = Config.MobilePCInsoftEDIPath;
+                step = Config.MobilePCInsoftEDIPath;
                 if (!(Directory.Exists(Config.MobilePCInsoftEDIPath)))
                 {
                     Directory.CreateDirectory(Config.MobilePCInsoftEDIPath);
                 }
-                connection = "Inicjowanie ConnectionString";
+                step = "Inicjowanie ConnectionString";
                 Config.ConnectionStringSQLite = string.Format(@"Data Source ={0};Version=3", Config.MobilePCPath + Config.MobileBaseFileSQLite);
-                connection = "Inicjowanie ConnectionString" + Config.ConnectionStringSQLite;
+                step = "Inicjowanie ConnectionString" + Config.ConnectionStringSQLite;
                 unitOfWorkSQLite = new UnitOfWorkSQLite();
                 jm_ediServiceSQLite = new JM_EDIServiceSQLite();
                 DataTable table = new DataTable();
@@ -258,16 +257,16 @@ namespace CylaVan
                 {
                     if ((table != null) && (table.Rows.Count > 1) && !IsCommandMode())
                     {
-                        ExportSelectedDocumentFrm f1 = new ExportSelectedDocumentFrm(table);
-                        if (DialogResult.Yes == f1.ShowDialog())
+                        ExportSelectedDocumentFrm selectForm = new ExportSelectedDocumentFrm(table);
+                        if (DialogResult.Yes == selectForm.ShowDialog())
                         {
-                            table = f1._docsHeadTable;
+                            table = selectForm._docsHeadTable;
                         }
                         else
                         {
-                            table = f1._docsHeadTable;
+                            table = selectForm._docsHeadTable;
                         }
-                        f1.Dispose();
+                        selectForm.Dispose();
                     }
                 }
 
@@ -348,7 +347,7 @@ namespace CylaVan
 
                             // Tworzenie pliku
                             // Nagłówek pliku
-                            connection = "Próba zapisu pliku: " + pathAndFile;
+                            step = "Próba zapisu pliku: " + pathAndFile;
                             // The "IloscLinii:" header belongs only to the default format, and
                             // CEGID Y2 (5) never gets it. It counts table1 rows, so it is written
                             // as 0 when the document has no lines.
@@ -367,7 +366,7 @@ namespace CylaVan
                                 string magazynTmp = string.Empty;
                                 string Par_FileFromDeviceCSV2_LineStructure_tmp = Config.Par_FileFromDeviceCSV2_LineStructure;
                                 string Par_CharComma_tmp = Config.Par_FileFromDeviceCSV3_CharComma;
-                                string Par_ParametrSystemMagazynowyNoFileFromDevice_tmp = Config.Par_FileFromDeviceCSV4_Mnoznik;
+                                string Par_Mnoznik_tmp = Config.Par_FileFromDeviceCSV4_Mnoznik;
                                 string par_FileFromDeviceWinshop5 = Config.Par_FileFromDeviceWinshop5_CharFill;
                                 string par_FileFromDeviceWinshop6 = Config.Par_FileFromDeviceWinshop6_CharFillLength;
                                 if (Config.ParametrSystemMagazynowyNo == (int)SystemImportProductsEnum.EWID_Cegid)
@@ -386,7 +385,7 @@ namespace CylaVan
                                 {
                                     Par_FileFromDeviceCSV2_LineStructure_tmp = Config.Par_FileFromDeviceWinshop2_LineStructure;
                                     Par_CharComma_tmp = Config.Par_FileFromDeviceWinshop3_CharComma;
-                                    Par_ParametrSystemMagazynowyNoFileFromDevice_tmp = Config.Par_FileFromDeviceWinshop4_Mnoznik;
+                                    Par_Mnoznik_tmp = Config.Par_FileFromDeviceWinshop4_Mnoznik;
                                 }
                                 string strKOD;
                                 string strILOSC = "";
@@ -445,7 +444,7 @@ namespace CylaVan
                                             // 2.5 with multiplier "100" gives 250. The multiplier
                                             // must parse as an int, or the exception ends the
                                             // whole export through the outer catch.
-                                            iloscFloat = float.Parse(table1.Rows[r][1].ToString()) * int.Parse(Par_ParametrSystemMagazynowyNoFileFromDevice_tmp);
+                                            iloscFloat = float.Parse(table1.Rows[r][1].ToString()) * int.Parse(Par_Mnoznik_tmp);
                                             strILOSC = string.IsNullOrEmpty(Par_CharComma_tmp) == true ? iloscFloat.ToString() : iloscFloat.ToString().Replace(Config.Par_przecinek_ok_char, Config.Par_FileFromDeviceCSV3_CharComma);
                                             strKOD = table1.Rows[r][0].ToString();
                                             File.AppendAllText(pathAndFile, Par_FileFromDeviceCSV2_LineStructure_tmp.Replace("KOD", strKOD).Replace("ILOSC", strILOSC) + System.Environment.NewLine, System.Text.Encoding.GetEncoding(1250));
@@ -505,7 +504,7 @@ namespace CylaVan
             }
             catch (Exception ex)
             {
-                result = "Błąd: " + connection + "\n" + ex.Message;
+                result = "Błąd: " + step + "\n" + ex.Message;
             }
             return result;
         }
@@ -533,7 +532,7 @@ namespace CylaVan
         }
         public string GetOnlyRealText(string par)
         {
-            // These strips the display prefixes from the device list entries so the raw MTP names
+            // This strips the display prefixes from the device list entries so the raw MTP names
             // and folders can be passed on.
             return par.Replace("Plik: JMobileInwDatabase3.5v4.db = ", "").Replace("Urządzenie: ", "").Replace("Katalog: Download = ", "").Replace("Katalog: download = ", "");
         }
@@ -549,11 +548,11 @@ namespace CylaVan
             {
                 lab_info.Text += GetTimeNow() + "Pobieranie danych z terminala. Czekaj...";
                 Application.DoEvents();
-                JMTP_Device my_mtp_cs = new JMTP_Device();
+                JMTP_Device device = new JMTP_Device();
                 PortableDeviceFile myFile;
 
                 myFile = new PortableDeviceFile(GetOnlyRealText(myGoodDevice.list_devices[3]), "JMobileInwDatabase3.5v4.db", true, "");
-                result = my_mtp_cs.MTP_DownloadFile(GetOnlyRealText(myGoodDevice.list_devices[0]), myFile, AppDomain.CurrentDomain.BaseDirectory);
+                result = device.MTP_DownloadFile(GetOnlyRealText(myGoodDevice.list_devices[0]), myFile, AppDomain.CurrentDomain.BaseDirectory);
 
             }
             catch (Exception ex)
@@ -575,24 +574,24 @@ namespace CylaVan
             {
                 my_label.Text += GetTimeNow() + "Przesyłanie danych do terminala. Czekaj...";
                 Application.DoEvents();
-                string connection = "";
+                string currentStep = "";
 
                 string sourceFile = AppDomain.CurrentDomain.BaseDirectory + "JMobileInwDatabase3.5v4.db";
-                string StatusFile = AppDomain.CurrentDomain.BaseDirectory + "StatusPC5.txt";
+                string statusFile = AppDomain.CurrentDomain.BaseDirectory + "StatusPC5.txt";
 
                 if (File.Exists(sourceFile))
                 {
-                    connection = "Usuwanie pliku z terminala - start.";
-                    JMTP_Device myMTP = new JMTP_Device();
-                    PortableDeviceFile getFile = new PortableDeviceFile(GetOnlyRealText(myGoodDevice.list_devices[3]), "JMobileInwDatabase3.5v4.db", true, "");
+                    currentStep = "Usuwanie pliku z terminala - start.";
+                    JMTP_Device device = new JMTP_Device();
+                    PortableDeviceFile baseFile = new PortableDeviceFile(GetOnlyRealText(myGoodDevice.list_devices[3]), "JMobileInwDatabase3.5v4.db", true, "");
                     // The device copy is deleted first, and upload starts only after a clean
                     // delete.
-                    result = myMTP.MTP_DeleteFile(GetOnlyRealText(myGoodDevice.list_devices[0]), getFile);
+                    result = device.MTP_DeleteFile(GetOnlyRealText(myGoodDevice.list_devices[0]), baseFile);
                     if (result == "")
                     {
                         // Skopiuj prawidłowy plik
-                        connection = "Kopiowanie pliku na terminal.";
-                        result = myMTP.MTP_TransferContentToDevice(GetOnlyRealText(myGoodDevice.list_devices[0]), sourceFile,
+                        currentStep = "Kopiowanie pliku na terminal.";
+                        result = device.MTP_TransferContentToDevice(GetOnlyRealText(myGoodDevice.list_devices[0]), sourceFile,
                             GetOnlyRealText(myGoodDevice.list_devices[2]));
                     }
 
@@ -601,8 +600,8 @@ namespace CylaVan
                     {
                         // The status file content is the last step text, so the terminal receives
                         // "Kopiowanie pliku na terminal.".
-                        File.WriteAllText(StatusFile, connection);
-                        result = myMTP.MTP_TransferContentToDevice(GetOnlyRealText(myGoodDevice.list_devices[0]), StatusFile,
+                        File.WriteAllText(statusFile, currentStep);
+                        result = device.MTP_TransferContentToDevice(GetOnlyRealText(myGoodDevice.list_devices[0]), statusFile,
                             GetOnlyRealText(myGoodDevice.list_devices[2]));
                     }
                     
@@ -612,8 +611,8 @@ namespace CylaVan
                         {
                             // The form field takes priority over the Config counter when both hold
                             // a count.
-                            int Par_File_10_Tmp = Par10_pobranych_plikow > 0 ? Par10_pobranych_plikow : Config.Par10_pobranych_plikow;
-                            TerminalInfo("Uwaga: ", "Odebrano dokumenty z terminala. \nIlość dokumentów: " + Par_File_10_Tmp.ToString(), ToolTipIcon.Info);
+                            int pobranePliki = Par10_pobranych_plikow > 0 ? Par10_pobranych_plikow : Config.Par10_pobranych_plikow;
+                            TerminalInfo("Uwaga: ", "Odebrano dokumenty z terminala. \nIlość dokumentów: " + pobranePliki.ToString(), ToolTipIcon.Info);
                         }
                         else if (Config.MobileUpdateOKQty > 0) // Wysyłka towarów
                         {
@@ -697,7 +696,7 @@ namespace CylaVan
                             }
                             else
                             {
-                                result = ((IJM_EDIServiceFrm)new JM_EDIServiceFrm()).GetDocIdFromDocTableByDelivery();
+                                result = new JM_EDIServiceFrm().GetDocIdFromDocTableByDelivery();
                             }
 
                             if (string.IsNullOrEmpty(result) == false)
@@ -749,7 +748,7 @@ namespace CylaVan
                     }
                     else
                     {
-                        result = ((IJM_EDIServiceFrm)new JM_EDIServiceFrm()).GetDocIdFromDocTableByDelivery();
+                        result = new JM_EDIServiceFrm().GetDocIdFromDocTableByDelivery();
                     }
                     if (string.IsNullOrEmpty(result) == false)
                     {
@@ -789,14 +788,14 @@ namespace CylaVan
                 GetInfoFromDevice_list();
                 if (myGoodDevice.list_devices.Count() == 5)
                 {
-                    string DevName = myGoodDevice.list_devices[0];
+                    string devName = myGoodDevice.list_devices[0];
                     GetAndroidDevicesAndFiles();
                     lab_info.Text += GetTimeNow() + "Plików do pobrania:" +
                      myGoodDevice.list_files.Count().ToString();
                     if ((myGoodDevice.list_files.Count() > 0))
                     {
                         //---MTP pliki                                
-                        result = ((IJM_EDIServiceFrm)new JM_EDIServiceFrm()).GetAndroidFilesFromDevice(DevName,
+                        result = new JM_EDIServiceFrm().GetAndroidFilesFromDevice(devName,
                             myGoodDevice.list_files);
                     }
                     if (result != "")
