@@ -420,7 +420,6 @@ namespace CylaVan
                 // infomsg is updated before each step, so an exception message shows which step
                 // failed.
                 rms.parametry.parametry objParametry = new rms.parametry.parametry();
-                rms.parametry.registry objRegistry = new rms.parametry.registry();
                 infomsg = "Sprawdzam połączenie z MySQL";
 
                 MySql.Data.MySqlClient.MySqlConnection mConn = null;
@@ -492,11 +491,11 @@ namespace CylaVan
             UnitOfWork UOW = new UnitOfWork();
             // The connection string is built from the text boxes that have not been saved yet, so
             // settings can be tested before saving.
-            string conection = String.Format("Server={0};Database={1};User Id={2};Password={3};",
+            string connectionString = String.Format("Server={0};Database={1};User Id={2};Password={3};",
                                             TB_Server.Text, TB_Database.Text,
                                             TB_UserId.Text, TB_Password.Text);
 
-            string errormsg = UOW.TestConnectionString(conection);
+            string errormsg = UOW.TestConnectionString(connectionString);
 
             GC.Collect();
             Cursor.Current = Cursors.Default;
@@ -525,14 +524,14 @@ namespace CylaVan
             // The ODBC template carries the vServer, vDB, vUID, vPWD and vPort placeholders. These
             // are plain text replacements, so a placeholder text that also appears inside a field
             // value gets replaced as well.
-            string conection = TB_ConnectionStringOdbc.Text;
-            conection = conection.Replace("vServer", TB_ServerOdbc.Text);
-            conection = conection.Replace("vDB", TB_DatabaseOdbc.Text);
-            conection = conection.Replace("vUID", TB_UserIdOdbc.Text);
-            conection = conection.Replace("vPWD", TB_PasswordOdbc.Text);
-            conection = conection.Replace("vPort", TB_PortOdbc.Text);
+            string connectionString = TB_ConnectionStringOdbc.Text;
+            connectionString = connectionString.Replace("vServer", TB_ServerOdbc.Text);
+            connectionString = connectionString.Replace("vDB", TB_DatabaseOdbc.Text);
+            connectionString = connectionString.Replace("vUID", TB_UserIdOdbc.Text);
+            connectionString = connectionString.Replace("vPWD", TB_PasswordOdbc.Text);
+            connectionString = connectionString.Replace("vPort", TB_PortOdbc.Text);
 
-            string errormsg = UOW.TestConnectionString(conection);
+            string errormsg = UOW.TestConnectionString(connectionString);
 
             GC.Collect();
             Cursor.Current = Cursors.Default;
@@ -850,16 +849,14 @@ namespace CylaVan
                 {
                     if (!string.IsNullOrEmpty(par_add_default_xml))
                     {
-                        string xmlData1 = par_add_default_xml;
-                        stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xmlData1));
+                        stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(par_add_default_xml));
                         stream.Position = 0;
                         bufor_doctype.ReadXml(stream);
                     }
 
                     if (!string.IsNullOrEmpty(TB_ParDocTypes_XML.Text))
                     {
-                        string xmlData2 = TB_ParDocTypes_XML.Text;
-                        stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xmlData2));
+                        stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(TB_ParDocTypes_XML.Text));
                         stream.Position = 0;
                         result.ReadXml(stream);
                     }
@@ -915,8 +912,7 @@ namespace CylaVan
             Models.DocType bufor = new Models.DocType();
             DataSet result = bufor.SetDataTable();
 
-            DataTable savetyp = new DataTable();
-            savetyp = result.Tables["dokument"];
+            DataTable savetyp = result.Tables["dokument"];
 
             for (int i = 0; i < DGV_DocTypes.ColumnCount; i++)
             {
@@ -930,8 +926,7 @@ namespace CylaVan
         {
             string xmlData = "";
 
-            DataTable savetyp = new DataTable();
-            savetyp = (DataTable)DGV_DocTypes.DataSource;
+            DataTable savetyp = (DataTable)DGV_DocTypes.DataSource;
 
             MemoryStream stream = new MemoryStream();
 
@@ -980,13 +975,13 @@ namespace CylaVan
 
         private void DGV_DocTypes_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            string columnWith = "Pozwalac";
-            string columnWith2 = "Domyslny";
-            string columnWith3 = "PokazNaLiscie";
+            string columnPozwalac = "Pozwalac";
+            string columnDomyslny = "Domyslny";
+            string columnPokazNaLiscie = "PokazNaLiscie";
 
             try
             {
-                if (DGV_DocTypes.Columns[e.ColumnIndex].Name.Contains(columnWith))
+                if (DGV_DocTypes.Columns[e.ColumnIndex].Name.Contains(columnPozwalac))
                 {
                     combobox_dgv_popup.Items.Clear();
                     combobox_dgv_popup.Items.Add("TAK");
@@ -1006,9 +1001,9 @@ namespace CylaVan
                     this.combobox_dgv_popup.Visible = false;
                 }
 
-                if (DGV_DocTypes.Columns[e.ColumnIndex].Name.Contains(columnWith2))
+                if (DGV_DocTypes.Columns[e.ColumnIndex].Name.Contains(columnDomyslny))
                 {
-                    int rowc = 0;
+                    int checkedRows = 0;
                     foreach (DataGridViewRow row in DGV_DocTypes.Rows)
                     {
                         try
@@ -1018,9 +1013,9 @@ namespace CylaVan
                                 // Comparing with true.ToString() works whether the cell holds a
                                 // bool or its text form; null cells throw and are skipped by the
                                 // catch.
-                                if (row.Cells[columnWith2].Value.ToString() == true.ToString())
+                                if (row.Cells[columnDomyslny].Value.ToString() == true.ToString())
                                 {
-                                    rowc++;
+                                    checkedRows++;
                                 }
                             }
                         }
@@ -1032,7 +1027,7 @@ namespace CylaVan
                     // this cell is still false, the first attempt shows the message and cancels
                     // the edit. The flag then flips, so the next attempt to begin the edit goes
                     // through, and the flag is reset for the time after.
-                    if (rowc > 0 && (bool)DGV_DocTypes.CurrentCell.Value == false)
+                    if (checkedRows > 0 && (bool)DGV_DocTypes.CurrentCell.Value == false)
                     {
                         if (first_confirm_domyslny == true)
                         {
@@ -1049,18 +1044,18 @@ namespace CylaVan
                     }
                 }
 
-                if (DGV_DocTypes.Columns[e.ColumnIndex].Name.Contains(columnWith3))
+                if (DGV_DocTypes.Columns[e.ColumnIndex].Name.Contains(columnPokazNaLiscie))
                 {
-                    int rowc = 0;
+                    int checkedRows = 0;
                     foreach (DataGridViewRow row in DGV_DocTypes.Rows)
                     {
                         try
                         {
                             if (!row.Selected)
                             {
-                                if (row.Cells[columnWith3].Value.ToString() == true.ToString())
+                                if (row.Cells[columnPokazNaLiscie].Value.ToString() == true.ToString())
                                 {
-                                    rowc++;
+                                    checkedRows++;
                                 }
                             }
                         }
@@ -1071,7 +1066,7 @@ namespace CylaVan
                     // PokazNaLiscie is the reverse rule: if no other row has it and this cell is
                     // true, clearing it would leave none, so the first attempt is cancelled. The
                     // flag alternates the same way as for Domyslny.
-                    if (rowc == 0 && (bool)DGV_DocTypes.CurrentCell.Value == true)
+                    if (checkedRows == 0 && (bool)DGV_DocTypes.CurrentCell.Value == true)
                     {
                         if (first_confirm_pokazacnaliscie == true)
                         {
