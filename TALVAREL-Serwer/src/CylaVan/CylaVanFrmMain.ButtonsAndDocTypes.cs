@@ -1120,7 +1120,7 @@ namespace CylaVan
         {
             // c counts the unselected rows that keep PokazNaLiscie set, meaning the rows that stay
             // after the selected ones are deleted.
-            int c = 0;
+            int shownTypes = 0;
             foreach (DataGridViewRow row in DGV_DocTypes.Rows)
             {
                 try
@@ -1129,7 +1129,7 @@ namespace CylaVan
                     // that row so it is not counted.
                     if (!row.Selected && (bool)row.Cells["PokazNaLiscie"].Value == true)
                     {
-                        c++;
+                        shownTypes++;
                     }
                 }
                 catch
@@ -1142,7 +1142,7 @@ namespace CylaVan
             // is refused.
             if (DGV_DocTypes.Rows.Count > 2)
             {
-                if (c > 0)
+                if (shownTypes > 0)
                 {
                     // Deleting is allowed only while at least one other, unselected row still has
                     // PokazNaLiscie set, so the table never loses its last row shown on the list;

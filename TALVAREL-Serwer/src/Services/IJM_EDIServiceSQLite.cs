@@ -11,16 +11,16 @@ namespace Services
         /// <summary>
         /// Metoda oferuje pobranie DataTable dla wskazanego zapytania SQL dla bazy SQLite.
         /// </summary>
-        /// <param name="sqlat">string, zapytanie sql</param>
+        /// <param name="sql">string, zapytanie sql</param>
         /// <param name="par1">string, parametr dodatkowy</param>
-        IResult<DataTable> SQLite_SQL_Table(string sqlat, string par1 = "");
+        IResult<DataTable> SQLite_SQL_Table(string sql, string par1 = "");
 
         /// <summary>
         /// Metoda oferuje wykonanie wskazanego zapytania SQL dla bazy SQLite.
         /// </summary>
-        /// <param name="sqlat">string, zapytanie sql</param>
+        /// <param name="sql">string, zapytanie sql</param>
         /// <param name="par1">string, parametr dodatkowy</param>
-        IResult<int> SQLite_SQL_Execute(string sqlat, string par1);
+        IResult<int> SQLite_SQL_Execute(string sql, string par1);
 
         /// <summary>
         /// Przygotowuje transakcyjnie tabele towar i kod_kreskowy w bazie SQLite akceptujacą atrybut unikatowości dla kolumny kod_kreskowy_id.
