@@ -25,12 +25,12 @@ namespace CylaVan
         private ProfilesService profilesService;
         private IJM_EDIServiceSDF jm_ediServiceSDF;
 
-        global::Services.UnitOfWorkSDF unitOfWorkSDF;
+        UnitOfWorkSDF unitOfWorkSDF;
         private IJM_EDIService jm_ediService;
-        global::Services.UnitOfWork unitOfWork;
+        UnitOfWork unitOfWork;
 
         private IJM_EDIServiceSQLite jm_ediServiceSQLite;
-        global::Services.UnitOfWorkSQLite unitOfWorkSQLite;
+        UnitOfWorkSQLite unitOfWorkSQLite;
         
         /// <summary>
         /// The static label, tray icon, RAPI and device fields are shared across the process. The
