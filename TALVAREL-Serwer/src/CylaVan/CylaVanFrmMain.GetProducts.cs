@@ -85,13 +85,13 @@ namespace CylaVan
                 // the Int32 range.
                 int suma = Convert.ToInt32(ile) + Convert.ToInt32(ile_aliasy);
                 string ilosc = suma.ToString();
-                Models.IResult<int> res2 = this.jm_ediServiceSQLite.SQLite_SQL_Execute("UPDATE Table1Info SET Wartosc = {0} where Parametr = 1", ilosc);
-                if (res2.MessageM != null && res2.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
+                Models.IResult<int> updateResult = this.jm_ediServiceSQLite.SQLite_SQL_Execute("UPDATE Table1Info SET Wartosc = {0} where Parametr = 1", ilosc);
+                if (updateResult.MessageM != null && updateResult.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
                 {
-                    lab_info.Text += GetTimeNow() + "Błąd:" + Environment.NewLine + res2.MessageM?.ToString();
+                    lab_info.Text += GetTimeNow() + "Błąd:" + Environment.NewLine + updateResult.MessageM?.ToString();
                     return;
                 }
-                int iDane = res2.Item;
+                int iDane = updateResult.Item;
                 // The text labelled Aktualizacja shows the product count only, not the stored sum.
                 // iDane is the number of rows the update changed, which is 0 if no row has
                 // Parametr 1.
@@ -331,16 +331,16 @@ namespace CylaVan
             string messageErr = "";
 
             DataTable daneTowary = new DataTable();
-            Models.IResult<DataTable> result1 = this.MobileImportTowarow_z_Excel();
-            if (result1.MessageM != null && result1.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
+            Models.IResult<DataTable> readResult = this.MobileImportTowarow_z_Excel();
+            if (readResult.MessageM != null && readResult.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
             {
                 daneTowary = null;
-                lab_info.Text += GetTimeNow() + "Błąd pobrania towarów z Excel: " + result1.MessageM.Text;
-                messageErr = result1.MessageM.Text;
+                lab_info.Text += GetTimeNow() + "Błąd pobrania towarów z Excel: " + readResult.MessageM.Text;
+                messageErr = readResult.MessageM.Text;
             }
             else
             {
-                daneTowary = result1.Item;
+                daneTowary = readResult.Item;
                 lab_info.Text += GetTimeNow() + "Znaleziono towarów: " + daneTowary.Rows.Count.ToString();
             }
 
@@ -558,17 +558,17 @@ where Aktywny {1}
 ", warunekMag, Models.Config.ParPcMarket7_ProductStatusCondition);
             }
 
-            Models.IResult<DataTable> result1 = jm_ediService.FT_DGV_GetUniversal("", zapytanieNewForWithCena2);
+            Models.IResult<DataTable> readResult = jm_ediService.FT_DGV_GetUniversal("", zapytanieNewForWithCena2);
 
-            if (result1.MessageM != null && result1.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
+            if (readResult.MessageM != null && readResult.MessageM.TypeMessage != Models.TypeMessageEnum.Success)
             {
                 daneProdukty = null;
-                lab_info.Text += GetTimeNow() + "Błąd pobrania towarów z MS SQL: " + result1.MessageM.Text;
-                messageErr = result1.MessageM.Text;
+                lab_info.Text += GetTimeNow() + "Błąd pobrania towarów z MS SQL: " + readResult.MessageM.Text;
+                messageErr = readResult.MessageM.Text;
             }
             else
             {
-                daneProdukty = result1.Item;
+                daneProdukty = readResult.Item;
                 lab_info.Text += GetTimeNow() + "Znaleziono towarów: " + daneProdukty.Rows.Count.ToString();
             }
 

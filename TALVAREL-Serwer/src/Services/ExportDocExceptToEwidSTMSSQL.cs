@@ -70,17 +70,17 @@ LEFT JOIN Table2 ON(DocId = DocId1)
 where DocDoEksportu = 1
 GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
 
-                IResult<DataTable> tempResult;
+                IResult<DataTable> readResult;
 
-                tempResult = jm_ediServiceSQLite.SQLite_SQL_Table(v_query1);
-                if (tempResult.MessageM != null
-                    && tempResult.MessageM.TypeMessage != TypeMessageEnum.Success)
+                readResult = jm_ediServiceSQLite.SQLite_SQL_Table(v_query1);
+                if (readResult.MessageM != null
+                    && readResult.MessageM.TypeMessage != TypeMessageEnum.Success)
                 {
-                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() +"Błąd: " + tempResult.MessageM.Text;
+                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() +"Błąd: " + readResult.MessageM.Text;
                 }
                 else
                 {
-                    v_table = tempResult.Item;
+                    v_table = readResult.Item;
                 }
                 // With multi-document export disabled and more than one candidate, the user picks
                 // documents in a form; whatever the dialog result, its _docsHeadTable replaces the
@@ -126,15 +126,15 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                         {
                             // The {0} placeholder is filled by the service with the numeric id, so
                             // no user text reaches this query.
-                            tempResult = jm_ediServiceSQLite.SQLite_SQL_Table("select KodKreskowy1, Ilosc from Table2 where DocId1 = {0}", v_DocId1.ToString());
-                            if (tempResult.MessageM == null || tempResult.MessageM.TypeMessage == TypeMessageEnum.Success)
+                            readResult = jm_ediServiceSQLite.SQLite_SQL_Table("select KodKreskowy1, Ilosc from Table2 where DocId1 = {0}", v_DocId1.ToString());
+                            if (readResult.MessageM == null || readResult.MessageM.TypeMessage == TypeMessageEnum.Success)
                             {
-                                DocPos = tempResult.Item;
+                                DocPos = readResult.Item;
                             }
                             else
                             {
                                 // A document whose lines cannot be read is left marked for export.
-                                lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Błąd: " + tempResult.MessageM.Text;
+                                lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Błąd: " + readResult.MessageM.Text;
                                 continue;
                             }
                         }

@@ -235,17 +235,17 @@ LEFT JOIN Table2 ON(DocId = DocId1)
 where DocDoEksportu = 1
 GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
 
-                IResult<DataTable> tempResult;
+                IResult<DataTable> readResult;
 
-                tempResult = jm_ediServiceSQLite.SQLite_SQL_Table(v_query1);
-                if (tempResult.MessageM != null
-                    && tempResult.MessageM.TypeMessage != TypeMessageEnum.Success)
+                readResult = jm_ediServiceSQLite.SQLite_SQL_Table(v_query1);
+                if (readResult.MessageM != null
+                    && readResult.MessageM.TypeMessage != TypeMessageEnum.Success)
                 {
-                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() +"Błąd: " + tempResult.MessageM.Text;
+                    lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() +"Błąd: " + readResult.MessageM.Text;
                 }
                 else
                 {
-                    v_table = tempResult.Item;
+                    v_table = readResult.Item;
                 }
                 if (!cylaVan.IsEnablePobranieWieluDokumentow()
                     && v_table != null && v_table.Rows.Count > 1)
@@ -288,15 +288,15 @@ GROUP BY DocId, DocOpis, DocTyp ORDER BY DocId DESC";
                         {
                             // Joins the item catalogue so that positions carry Nazwa, IloscZad and
                             // CenaZaJednostke, which JR_Dodaj_Pozycje reads by column name.
-                            tempResult = jm_ediServiceSQLite.SQLite_SQL_Table("select * from Table2 LEFT JOIN Table1 ON Table2.KodKreskowy1 = Table1.KodKreskowy where DocId1 = {0}", v_DocId1.ToString());
-                            if (tempResult.MessageM == null || tempResult.MessageM.TypeMessage == TypeMessageEnum.Success)
+                            readResult = jm_ediServiceSQLite.SQLite_SQL_Table("select * from Table2 LEFT JOIN Table1 ON Table2.KodKreskowy1 = Table1.KodKreskowy where DocId1 = {0}", v_DocId1.ToString());
+                            if (readResult.MessageM == null || readResult.MessageM.TypeMessage == TypeMessageEnum.Success)
                             {
-                                DocPos = tempResult.Item;
+                                DocPos = readResult.Item;
                             }
                             else
                             {
                                 // A document whose lines cannot be read is not sent and stays marked.
-                                lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Błąd: " + tempResult.MessageM.Text;
+                                lab_info.Text = lab_info.Text + cylaVan.GetTimeNowNoStatic() + "Błąd: " + readResult.MessageM.Text;
                                 continue;
                             }
                         }
